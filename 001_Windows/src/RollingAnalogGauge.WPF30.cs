@@ -1,0 +1,38 @@
+using System.Windows.Automation.Peers;
+using ValmeMex.Windows.Controls.Gauge;
+
+#region AutomationPeer
+
+/// <summary>
+/// Automation peer that reports the rolling gauge to screen readers as a custom control, named by
+/// its runtime type.
+/// </summary>
+internal sealed class RollingAnalogGaugeAutomationPeer : System.Windows.Automation.Peers.FrameworkElementAutomationPeer
+{
+    public RollingAnalogGaugeAutomationPeer(RollingAnalogGauge owner)
+        : base(owner)
+    {
+
+    }
+
+    protected override System.Windows.Automation.Peers.AutomationControlType GetAutomationControlTypeCore()
+    {
+        return System.Windows.Automation.Peers.AutomationControlType.Custom;
+    }
+
+    protected override string GetClassNameCore()
+    {
+        // Runtime type name, so derived gauges report their own class.
+        return this.Owner.GetType().Name;
+    }
+
+    public override object GetPattern(System.Windows.Automation.Peers.PatternInterface patternInterface)
+    {
+        // Only the Value pattern is offered; any other pattern request gets null.
+        if (System.Windows.Automation.Peers.PatternInterface.Value == patternInterface)
+            return this;
+        return null;
+    }
+}
+
+#endregion
