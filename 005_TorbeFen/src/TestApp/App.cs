@@ -9,7 +9,7 @@ namespace TestApp
         [DebuggerNonUserCode()]
         public void InitializeComponent()
         {
-            StartupUri = new System.Uri("Chart\\Window1.xaml", UriKind.Relative);
+            StartupUri = new System.Uri("SampleBrowser/Window1.xaml", UriKind.Relative);
         }
 
         [DebuggerNonUserCode()]
