@@ -53,13 +53,13 @@ namespace ValmeMex.Products.Gauge.Design
 			// rim entries below.
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundGeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry for the frame background."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image for the frame background."));
-			// 0.9 is a ratio of the frame, so the background is drawn at 90% of its size.
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundSizeRatioProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0.9), new DescriptionAttribute("The size ratio of frame background."));
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularBackgroundType.Gradient), new DescriptionAttribute("The type of frame background rendered."));
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.FrameTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularFrameType.Flat), new DescriptionAttribute("The type of frame rendered."));
+			// 0.88 is a ratio of the frame, so the background is drawn at 88% of its size.
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundSizeRatioProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0.88), new DescriptionAttribute("The size ratio of frame background."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularBackgroundType.RoundedRectangleLightGradient), new DescriptionAttribute("The type of frame background rendered."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.FrameTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularFrameType.RoundedRectangleDarkerGradient), new DescriptionAttribute("The type of frame rendered."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.RimGeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry for the rim."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.RimImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image for the rim."));
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.RimTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularRimType.Pointed), new DescriptionAttribute("The type of rim rendered."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.RimTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.RectangularRimType.RoundedRectangleDarkerGradient), new DescriptionAttribute("The type of rim rendered."));
 		}
 
 		/// <summary>

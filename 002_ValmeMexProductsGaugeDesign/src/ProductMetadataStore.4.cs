@@ -30,12 +30,12 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(AnalogPanel.BorderBrushProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.Black), new DescriptionAttribute("The border brush."));
             builder.AddCustomAttributes(AnalogPanel.BorderWidthProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(0.0), new DescriptionAttribute("The border width."));
             builder.AddCustomAttributes(AnalogPanel.CharacterCountProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(4), new DescriptionAttribute("The character count of the analog panel."));
-            builder.AddCustomAttributes(AnalogPanel.CharacterHorizontalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterHorizontalAlignment.Left), new DescriptionAttribute("The horizontal alignment of the analog character."));
+            builder.AddCustomAttributes(AnalogPanel.CharacterHorizontalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterHorizontalAlignment.Left), new DescriptionAttribute("The horizontal alignment of the analog character."));
             // Unit.Pixel(100.0) is a Unit value rather than a double, so the designer compares the
             // property against a 100-pixel Unit.
             builder.AddCustomAttributes(AnalogPanel.CharacterSizeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(Unit.Pixel(100.0)), new DescriptionAttribute("The size of the analog characters."));
             builder.AddCustomAttributes(AnalogPanel.CharacterSpacingProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(5.0), new DescriptionAttribute("The spacing between characters of the analog panel."));
-            builder.AddCustomAttributes(AnalogPanel.CharacterVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog character."));
+            builder.AddCustomAttributes(AnalogPanel.CharacterVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog character."));
             // CustomizedCharacters is registered by name, not through a dependency property field.
             // Content serialization makes the designer write out the collection's items instead of
             // replacing the collection, and NewItemTypes limits the collection editor to adding
@@ -48,15 +48,15 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(AnalogPanel.DimmedBrushProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.White), new DescriptionAttribute("The dimmed brush, which is used to render the background of character ."));
             builder.AddCustomAttributes(AnalogPanel.ForegroundProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.Black), new DescriptionAttribute("The foreground brush, which is used to render the foreground of character."));
             // GlassType on the panel defaults to a bool, whereas CircularGauge.GlassType defaults
-            // to a GlassType enum value, so each default has to match its own property type.
+            // to a CircularGlassType enum value, so each default has to match its own property type.
             builder.AddCustomAttributes(AnalogPanel.GlassTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(false), new DescriptionAttribute("The glass rendered for the analog panel."));
             // With Minimum 0 and Maximum 9, each character rolls through the ten digits 0 to 9 by
             // default.
             builder.AddCustomAttributes(AnalogPanel.MaximumProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(9), new DescriptionAttribute("The maximum value of the analog character."));
             builder.AddCustomAttributes(AnalogPanel.MinimumProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0), new DescriptionAttribute("The maximum value of the analog character."));
-            builder.AddCustomAttributes(AnalogPanel.PanelVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog panel."));
-            builder.AddCustomAttributes(AnalogPanel.RollingDirectionProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterRollingDirection.Auto), new DescriptionAttribute("The rolling direction of the analog character."));
-            builder.AddCustomAttributes(AnalogPanel.RollingMethodProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterRollingMethod.Dampening), new DescriptionAttribute("The rolling method of the analog character."));
+            builder.AddCustomAttributes(AnalogPanel.PanelVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog panel."));
+            builder.AddCustomAttributes(AnalogPanel.RollingDirectionProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterRollingDirection.DiagonalTopLeft), new DescriptionAttribute("The rolling direction of the analog character."));
+            builder.AddCustomAttributes(AnalogPanel.RollingMethodProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterRollingMethod.BackAndForth), new DescriptionAttribute("The rolling method of the analog character."));
             // Value is an int default, so the designer compares it against integer 0 and not 0.0.
             builder.AddCustomAttributes(AnalogPanel.ValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0), new DescriptionAttribute("The value of the analog panel."));
         }
@@ -76,16 +76,16 @@ namespace ValmeMex.Products.Gauge.Design
             // that dependency property wherever it is used.
             builder.AddCustomAttributes(DigitalGauge.DimmedBrushProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.White), new DescriptionAttribute("The dimmed brush, which is used to render the background of character."));
             builder.AddCustomAttributes(AnalogCharacter.ForegroundProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.Black), new DescriptionAttribute("The foreground brush, which is used to render the foreground of character."));
-            builder.AddCustomAttributes(AnalogCharacter.CharacterHorizontalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterHorizontalAlignment.Left), new DescriptionAttribute("The horizontal alignment of the analog character."));
+            builder.AddCustomAttributes(AnalogCharacter.CharacterHorizontalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterHorizontalAlignment.Left), new DescriptionAttribute("The horizontal alignment of the analog character."));
             // CharacterIndex picks which character of the panel this element customizes. With the
             // panel's default CharacterCount of 4, indexes 0 to 3 cover every character.
             builder.AddCustomAttributes(AnalogCharacter.CharacterIndexProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0), new DescriptionAttribute("The index of the analog character to be customized."));
             builder.AddCustomAttributes(AnalogCharacter.CharacterSizeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(Unit.Pixel(100.0)), new DescriptionAttribute("The size of the analog character."));
-            builder.AddCustomAttributes(AnalogCharacter.CharacterVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog character."));
+            builder.AddCustomAttributes(AnalogCharacter.CharacterVerticalAlignmentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterVerticalAlignment.Bottom), new DescriptionAttribute("The vertical alignment of the analog character."));
             builder.AddCustomAttributes(AnalogCharacter.MaximumProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(9), new DescriptionAttribute("The maximum value of the analog character."));
             builder.AddCustomAttributes(AnalogCharacter.MinimumProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0), new DescriptionAttribute("The maximum value of the analog character."));
-            builder.AddCustomAttributes(AnalogCharacter.RollingDirectionProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterRollingDirection.Auto), new DescriptionAttribute("The rolling direction of the analog character."));
-            builder.AddCustomAttributes(AnalogCharacter.RollingMethodProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(AnalogCharacterRollingMethod.Dampening), new DescriptionAttribute("The rolling method of the analog character."));
+            builder.AddCustomAttributes(AnalogCharacter.RollingDirectionProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterRollingDirection.DiagonalTopLeft), new DescriptionAttribute("The rolling direction of the analog character."));
+            builder.AddCustomAttributes(AnalogCharacter.RollingMethodProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RollingAnalogCharacterRollingMethod.BackAndForth), new DescriptionAttribute("The rolling method of the analog character."));
         }
 
         /// <summary>
@@ -98,16 +98,16 @@ namespace ValmeMex.Products.Gauge.Design
             // applies to the other Geometry and ImageSource properties below.
             builder.AddCustomAttributes(CircularGauge.BackgroundGeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry for the frame background."));
             builder.AddCustomAttributes(CircularGauge.BackgroundImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image for the frame background."));
-            // Sets the background radius as a fraction of the gauge radius. With the default
-            // Radius of 100 px and a ratio of 0.9, the background spans 90 px.
-            builder.AddCustomAttributes(CircularGauge.BackgroundRadiusRatioProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0.9), new DescriptionAttribute("The radius ratio of frame background."));
-            builder.AddCustomAttributes(CircularGauge.BackgroundTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularBackgroundType.Gradient), new DescriptionAttribute("The type of frame background rendered."));
-            builder.AddCustomAttributes(CircularGauge.FrameTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularFrameType.Suisho), new DescriptionAttribute("The type of frame rendered."));
-            builder.AddCustomAttributes(CircularGauge.GlassTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(GlassType.Flat), new DescriptionAttribute("The type of glass rendered."));
-            builder.AddCustomAttributes(CircularGauge.RadiusProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(Unit.Pixel(100.0)), new DescriptionAttribute("The radius of the gauge."));
+            // Sets the background radius as a fraction of the gauge radius. With a ratio of
+            // 0.7846, the background spans 78.46% of the radius.
+            builder.AddCustomAttributes(CircularGauge.BackgroundRadiusRatioProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0.7846), new DescriptionAttribute("The radius ratio of frame background."));
+            builder.AddCustomAttributes(CircularGauge.BackgroundTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularBackgroundType.CircularOrb), new DescriptionAttribute("The type of frame background rendered."));
+            builder.AddCustomAttributes(CircularGauge.FrameTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularFrameType.CircularOrb), new DescriptionAttribute("The type of frame rendered."));
+            builder.AddCustomAttributes(CircularGauge.GlassTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularGlassType.None), new DescriptionAttribute("The type of glass rendered."));
+            builder.AddCustomAttributes(CircularGauge.RadiusProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(Unit.Percentage(100.0)), new DescriptionAttribute("The radius of the gauge."));
             builder.AddCustomAttributes(CircularGauge.RimGeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry for the rim."));
             builder.AddCustomAttributes(CircularGauge.RimImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image for the rim."));
-            builder.AddCustomAttributes(CircularGauge.RimTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularRimType.Round), new DescriptionAttribute("The type of rim rendered."));
+            builder.AddCustomAttributes(CircularGauge.RimTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(CircularRimType.CircularMediumRim), new DescriptionAttribute("The type of rim rendered."));
             // Scales is registered by name with content serialization, so the designer writes out
             // the scale elements as children instead of assigning a new collection.
             builder.AddCustomAttributes("Scales", new CategoryAttribute("Common Properties"), new DescriptionAttribute("The scale elements within the gauge."), new DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Content));
@@ -119,7 +119,7 @@ namespace ValmeMex.Products.Gauge.Design
         static void RegisterMetadata_3(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
-            builder.AddCustomAttributes(CircularPointerBar.BarOriginProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(PointerBarOrigin.Inside), new DescriptionAttribute("The origin of the bar."));
+            builder.AddCustomAttributes(CircularPointerBar.BarOriginProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(PointerBarOrigin.Minimum), new DescriptionAttribute("The origin of the bar."));
             // PointerExtent is declared on PointerBase and gets only a default value here, with no
             // category or description, so the designer lists it under its default grouping.
             builder.AddCustomAttributes(PointerBase.PointerExtentProperty, new DefaultValueAttribute(Unit.Pixel(10.0)));

@@ -28,7 +28,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// is shown as not set and not written to XAML. It should match the dependency
 			// property's registered default, or the designer will mark or serialize the wrong
 			// values.
-			builder.AddCustomAttributes(ABC.CircularPointerCap.CapTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerCapType.Default), new DescriptionAttribute("The type of cap rendered."));
+			builder.AddCustomAttributes(ABC.CircularPointerCap.CapTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerCapType.CircleConcave), new DescriptionAttribute("The type of cap rendered."));
 			builder.AddCustomAttributes(ABC.CircularPointerCap.GeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry."));
 			builder.AddCustomAttributes(ABC.CircularPointerCap.ImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image."));
 			builder.AddCustomAttributes(ABC.CircularPointerCap.IsBackgroundEffectEnabledProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(true), new DescriptionAttribute("Whether a special effect should be rendered for the background of the cap."));
@@ -44,7 +44,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			builder.AddCustomAttributes(ABC.CircularPointerMarker.GeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry."));
 			builder.AddCustomAttributes(ABC.CircularPointerMarker.ImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image."));
-			builder.AddCustomAttributes(ABC.CircularPointerMarker.MarkerTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerMarkerType.Kite), new DescriptionAttribute("The type of marker rendered."));
+			builder.AddCustomAttributes(ABC.CircularPointerMarker.MarkerTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerMarkerType.Diamond), new DescriptionAttribute("The type of marker rendered."));
 			// The marker's ascent and extent are fixed pixel sizes, 10 and 20.
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerAscentProperty, new DefaultValueAttribute(Unit.Pixel(10d)));
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerExtentProperty, new DefaultValueAttribute(Unit.Pixel(20d)));
@@ -56,7 +56,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			builder.AddCustomAttributes(ABC.CircularPointerNeedle.GeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry."));
 			builder.AddCustomAttributes(ABC.CircularPointerNeedle.ImageSourceProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The source of a custom image."));
-			builder.AddCustomAttributes(ABC.CircularPointerNeedle.NeedleTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerNeedleType.Line), new DescriptionAttribute("The type of needle rendered."));
+			builder.AddCustomAttributes(ABC.CircularPointerNeedle.NeedleTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.PointerNeedleType.Rectangle), new DescriptionAttribute("The type of needle rendered."));
 			// The needle uses percentages rather than pixels, an ascent of 10% and an extent of
 			// 100%, unlike the cap and marker.
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerAscentProperty, new DefaultValueAttribute(Unit.Percentage(10d)));
@@ -106,10 +106,10 @@ namespace ValmeMex.Products.Gauge.Design
 			// NaN is the default for StartValue and EndValue, so in the designer an unset bound
 			// appears as NaN rather than a number.
 			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.EndValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(double.NaN), new DescriptionAttribute("The last value that should be rendered."));
-			// Ticks at the minimum and maximum values default to Hidden, and only the major label
+			// Ticks at the minimum and maximum values default to Always, and only the major label
 			// and major tick mark types expose these two properties.
-			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.MaximumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Hidden), new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
-			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.MinimumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Hidden), new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
+			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.MaximumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Always), new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
+			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.MinimumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Always), new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
 			// NewItemTypesAttribute(typeof(double)) lets the property grid's collection editor add
 			// plain double entries to SkipValues. The default of null means no values are skipped
 			// until a list is given.
@@ -142,8 +142,8 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.EndValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(double.NaN), new DescriptionAttribute("The last value that should be rendered."));
 			builder.AddCustomAttributes(ABC.Primitives.CircularTickMarkBase.GeometryProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The custom geometry."));
-			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.MaximumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Hidden), new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
-			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.MinimumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Hidden), new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
+			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.MaximumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Always), new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
+			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.MinimumTickVisibilityProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ABC.TickVisibility.Always), new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
 			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.SkipValuesProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(null), new DescriptionAttribute("The values that should not be rendered."), new NewItemTypesAttribute(typeof(double)));
 			builder.AddCustomAttributes(ABC.CircularTickMarkMajor.StartValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(double.NaN), new DescriptionAttribute("The first value that should be rendered."));
 			// Tick mark ascent and extent default to 3 and 8 pixels and get no category, so they

@@ -134,7 +134,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// displayed is larger than the number that is defined.
 			builder.AddCustomAttributes(DigitalGauge.CharacterOverflowAlignmentProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(DigitalCharacterOverflowAlignment.Default),
+				new DefaultValueAttribute(DigitalCharacterOverflowAlignment.Left),
 				new DescriptionAttribute("The alignment of the characters when the text is longer than what can be displayed."));
 
 			// Gets or sets the spacing between characters.
@@ -146,7 +146,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the type of the characters.
 			builder.AddCustomAttributes(DigitalGauge.CharacterTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(DigitalCharacterType.SevenSegment),
+				new DefaultValueAttribute(DigitalCharacterType.Segment14Normal),
 				new DescriptionAttribute("The type of the characters displayed."));
 
 			// Gets or sets the width of the characters as a ratio of the height.
@@ -176,7 +176,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the state of Led.
 			builder.AddCustomAttributes(DigitalGauge.LedStateProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(LedState.On),
+				new DefaultValueAttribute(LedState.Blinking),
 				new DescriptionAttribute("The state of Led rendered."));
 
 			// Gets or sets the refresh rate.
@@ -192,9 +192,9 @@ namespace ValmeMex.Products.Gauge.Design
 				new DescriptionAttribute("The scrolling interval of text to be rendered."));
 
 			// Gets or sets the state of scrolling text.
-			builder.AddCustomAttributes(DigitalGauge.ScrollingStateProperty,
+			builder.AddCustomAttributes(DigitalGauge.ScrollStateProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(DigitalCharacterScrollingState.Reset),
+				new DefaultValueAttribute(DigitalCharacterScrollState.None),
 				new DescriptionAttribute("The state of scrolling text rendered."));
 
 			// Gets or sets the skew angle about the X-axis.
@@ -228,7 +228,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the glass effect of the gauge.
 			builder.AddCustomAttributes(LinearGauge.GlassTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(GlassType.Mirror),
+				new DefaultValueAttribute(RectangularGlassType.None),
 				new DescriptionAttribute("The glass effect of the gauge."));
 
 			// Gets or sets the orientation of a linear gauge.
@@ -267,13 +267,13 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the background radius ratio.
 			builder.AddCustomAttributes(Led.BackgroundRadiusRatioProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(0.9),
+				new DefaultValueAttribute(0.7846),
 				new DescriptionAttribute("The radius ratio of Led background."));
 
 			// Gets or sets the type of Led background.
 			builder.AddCustomAttributes(Led.BackgroundTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(LedType.Circular),
+				new DefaultValueAttribute(CircularBackgroundType.None),
 				new DescriptionAttribute("The type of Led background rendered."));
 
 			// Gets or sets the blinking interval of Led.
@@ -285,7 +285,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the type of glass effect.
 			builder.AddCustomAttributes(Led.GlassTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute((false)),
+				new DefaultValueAttribute(CircularGlassType.None),
 				new DescriptionAttribute("The type of glass effect rendered."));
 
 			// Gets or sets whether a special effect should be rendered for the background of the segment.
@@ -309,7 +309,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the radius of the Led.
 			builder.AddCustomAttributes(Led.RadiusProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(Unit.Pixel(100)),
+				new DefaultValueAttribute(Unit.Percentage(100)),
 				new DescriptionAttribute("The radius of the Led."));
 
 			// Gets or sets the rim brush.
@@ -333,7 +333,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the type of Led rim.
 			builder.AddCustomAttributes(Led.RimTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(CircularRimType.Led),
+				new DefaultValueAttribute(CircularRimType.CircularMediumRim),
 				new DescriptionAttribute("The type of Led rim rendered."));
 		}
 

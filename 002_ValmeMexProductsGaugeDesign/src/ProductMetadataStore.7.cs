@@ -66,7 +66,7 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearPointerMarker.MarkerTypeProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(PointerMarkerType.Triangle),
+                new DefaultValueAttribute(PointerMarkerType.Circle),
                 new DescriptionAttribute("The type of marker rendered."));
 
             // This overrides the inherited ascent default for markers only. The bar keeps its own

@@ -13,7 +13,6 @@ namespace ValmeMex.Products.Gauge.Design
     using ValmeMex;
     using ValmeMex.Windows;
     using ValmeMex.Windows.Controls;
-    using ValmeMex.Windows.Controls.Core;
     using ValmeMex.Windows.Controls.Gauge;
     using ValmeMex.Windows.Media;
     #endregion
@@ -34,66 +33,67 @@ namespace ValmeMex.Products.Gauge.Design
             // A DefaultValueAttribute only tells the property grid which value counts as unchanged
             // and need not be serialized. It never sets the value itself, so each default here has
             // to match the control's own default, or the designer writes or drops values wrongly.
-            builder.AddCustomAttributes(Switch.BackgroundProperty,
+            builder.AddCustomAttributes(ToggleSwitch.BackgroundProperty,
                 new CategoryAttribute("Brushes"),
                 new DefaultValueAttribute(Brushes.Gray),
                 new DescriptionAttribute("The background brush."));
-            builder.AddCustomAttributes(Switch.BackgroundRadiusRatioProperty,
+            builder.AddCustomAttributes(ToggleSwitch.BackgroundRadiusRatioProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(1D),
+                new DefaultValueAttribute(0.7846),
                 new DescriptionAttribute("The radius ratio of Switch background."));
-            builder.AddCustomAttributes(Switch.BackgroundTypeProperty,
+            builder.AddCustomAttributes(ToggleSwitch.SwitchTypeProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(SwitchType.Circular),
+                new DefaultValueAttribute(ToggleSwitchType.Circular),
                 new DescriptionAttribute("The type of switch background rendered."));
-            builder.AddCustomAttributes(Switch.FocusBrushProperty,
+            builder.AddCustomAttributes(ToggleSwitch.FocusBrushProperty,
                 new CategoryAttribute("Brushes"),
-                new DefaultValueAttribute(Brushes.Yellow),
+                new DefaultValueAttribute(Brushes.DarkGoldenrod),
                 new DescriptionAttribute("The switch focus brush."));
-            // Unit.Pixel builds a new instance on each call, so the comparison with this default
-            // relies on Unit equality by value.
-            builder.AddCustomAttributes(Switch.FocusThicknessProperty,
+            // Unit.Percentage builds a new instance on each call, so the comparison with this
+            // default relies on Unit equality by value.
+            builder.AddCustomAttributes(ToggleSwitch.FocusExtentProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(Unit.Pixel(5)),
+                new DefaultValueAttribute(Unit.Percentage(3)),
                 new DescriptionAttribute("The thickness of switch rendered."));
-            builder.AddCustomAttributes(Switch.IsRimEffectEnabledProperty,
+            builder.AddCustomAttributes(ToggleSwitch.IsRimEffectEnabledProperty,
                 new CategoryAttribute("Appearance"),
                 new DefaultValueAttribute(true),
                 new DescriptionAttribute("Whether a special effect should be rendered for the rim portion of the switch."));
-            builder.AddCustomAttributes(Switch.IsSwitchFocusedProperty,
+            // The focus flag is a protected property of the switch, so it is named by its name.
+            builder.AddCustomAttributes("RenderedFocused",
                 new CategoryAttribute("Common Properties"),
                 new DefaultValueAttribute(false),
                 new DescriptionAttribute("Whether switch is in mouse focused."));
-            builder.AddCustomAttributes(Switch.IsThreeStatesProperty,
+            builder.AddCustomAttributes(ToggleSwitch.IsThreeStateProperty,
                 new CategoryAttribute("Common Properties"),
                 new DefaultValueAttribute(false),
                 new DescriptionAttribute("Whether switch is in three states."));
-            builder.AddCustomAttributes(Switch.RadiusProperty,
+            builder.AddCustomAttributes(ToggleSwitch.RadiusProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(Unit.Pixel(100)),
+                new DefaultValueAttribute(Unit.Percentage(100)),
                 new DescriptionAttribute("The radius of the switch."));
-            builder.AddCustomAttributes(Switch.RimBrushProperty,
+            builder.AddCustomAttributes(ToggleSwitch.RimBrushProperty,
                 new CategoryAttribute("Brushes"),
                 new DefaultValueAttribute(Brushes.DarkGray),
                 new DescriptionAttribute("The rim brush."));
             // A null default means an unset geometry counts as unchanged. The same holds for the
             // rim image source below.
-            builder.AddCustomAttributes(Switch.RimGeometryProperty,
+            builder.AddCustomAttributes(ToggleSwitch.RimGeometryProperty,
                 new CategoryAttribute("Common Properties"),
                 new DefaultValueAttribute(null),
                 new DescriptionAttribute("The custom geometry for the switch rim."));
-            builder.AddCustomAttributes(Switch.RimImageSourceProperty,
+            builder.AddCustomAttributes(ToggleSwitch.RimImageSourceProperty,
                 new CategoryAttribute("Common Properties"),
                 new DefaultValueAttribute(null),
                 new DescriptionAttribute("The source of a custom image for the switch rim."));
-            builder.AddCustomAttributes(Switch.RimTypeProperty,
+            builder.AddCustomAttributes(ToggleSwitch.RimTypeProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(CircularRimType.Violet),
+                new DefaultValueAttribute(CircularRimType.CircularMediumRim),
                 new DescriptionAttribute("The type of switch rim rendered."));
-            // SwitchState.Off is the default state, whether or not IsThreeStates is set.
-            builder.AddCustomAttributes(Switch.SwitchStateProperty,
+            // IsChecked starts as null, whether or not IsThreeState is set.
+            builder.AddCustomAttributes(ToggleSwitch.IsCheckedProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(SwitchState.Off),
+                new DefaultValueAttribute(null),
                 new DescriptionAttribute("The state of switch background rendered."));
         }
     }

@@ -28,7 +28,9 @@ namespace ValmeMex.Products.Gauge.Design
             // method.
             AttributeTableBuilder attributeTableBuilder = new AttributeTableBuilder();
             // AddCallback defers the attribute work until the designer first asks for metadata on
-            // the given type, so the delegate bodies do not run during Register itself.
+            // the given type, so the delegate bodies do not run during Register itself. A type's
+            // callbacks run in the order added, and a later attribute of the same kind replaces an
+            // earlier one, so each type's attribute method is added after its inline callback.
             attributeTableBuilder.AddCallback(typeof(CircularPointerBase), delegate(AttributeCallbackBuilder builder)
             {
                 // Hiding the base pointer from the toolbox leaves the property metadata below in
@@ -65,19 +67,21 @@ namespace ValmeMex.Products.Gauge.Design
                 builder.AddCustomAttributes(CircularTickLabelBase.TextFormatProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute("{0:G}"), new DescriptionAttribute("The text format."));
                 // The orientation and rounding defaults below follow the same rule as the text
                 // format, and they share its category so all three appear together in the grid.
-                builder.AddCustomAttributes(CircularTickLabelBase.TextOrientationProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(TextOrientation.Horizontal), new DescriptionAttribute("The text orientation."));
-                builder.AddCustomAttributes(CircularTickLabelBase.TextRoundingProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(TextRounding.Normal), new DescriptionAttribute("The text rounding mode."));
+                builder.AddCustomAttributes(CircularTickLabelBase.TextOrientationProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(TextOrientation.Normal), new DescriptionAttribute("The text orientation."));
+                builder.AddCustomAttributes(CircularTickLabelBase.TextRoundingProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(TextRounding.NoRounding), new DescriptionAttribute("The text rounding mode."));
             });
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkBase), AddCircularTickMarkBaseAttributes);
             // The gauge and panel base types are abstract helpers, so they are kept out of the
             // toolbox to stop them from being dropped onto a design surface.
             attributeTableBuilder.AddCallback(typeof(GaugeBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(GaugeBase), AddGaugeBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(GaugeElement), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -94,164 +98,208 @@ namespace ValmeMex.Products.Gauge.Design
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelBase), AddLinearTickLabelBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkBase), AddLinearTickMarkBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(PointerBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(PointerBase), AddPointerBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(RangeBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(RangeBase), AttributeCallbackBuilderRangeBase);
             attributeTableBuilder.AddCallback(typeof(RectangularGaugeBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(RectangularGaugeBase), AttributeCallbackBuilderRectangularGaugeBase);
             attributeTableBuilder.AddCallback(typeof(ScaleBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(ScaleBase), AttributeCallbackBuilderScaleBase);
             attributeTableBuilder.AddCallback(typeof(TickBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(TickBase), AttributeCallbackBuilderTickBase);
             attributeTableBuilder.AddCallback(typeof(TickSetBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            // From here on, concrete types are hidden from the toolbox as well. Because each type
-            // has its own callback, whether a type is browsable can be changed by editing its
-            // entry alone without touching the others.
+            attributeTableBuilder.AddCallback(typeof(TickSetBase), AttributeCallbackBuilderTickSetBase);
+            // From here on, concrete types are hidden from the toolbox as well, unless their
+            // attribute method shows them (the panel, the gauges, the LED and the switch). Because
+            // each type has its own callbacks, whether a type is browsable can be changed by
+            // editing its entries alone without touching the others.
             attributeTableBuilder.AddCallback(typeof(AnalogPanel), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(AnalogPanel), RegisterMetadata_0);
             attributeTableBuilder.AddCallback(typeof(AnalogCharacter), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(AnalogCharacter), RegisterMetadata_1);
             // The gauges, their pointers, ranges, scales and ticks are all registered here with
-            // toolbox browsing turned off. Any type that should appear in the toolbox needs its
-            // entry removed, or changed to ToolboxBrowsable true.
+            // toolbox browsing turned off; the gauge, LED and switch methods turn it back on. Any
+            // other type that should appear in the toolbox needs its entry changed to
+            // ToolboxBrowsable true.
             attributeTableBuilder.AddCallback(typeof(CircularGauge), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularGauge), RegisterMetadata_2);
             attributeTableBuilder.AddCallback(typeof(CircularPointerBar), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularPointerBar), RegisterMetadata_3);
             attributeTableBuilder.AddCallback(typeof(CircularPointerCap), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularPointerCap), CircularPointerCapCallback);
             attributeTableBuilder.AddCallback(typeof(CircularPointerMarker), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularPointerMarker), CircularPointerMarkerCallback);
             attributeTableBuilder.AddCallback(typeof(CircularPointerNeedle), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularPointerNeedle), CircularPointerNeedleCallback);
             attributeTableBuilder.AddCallback(typeof(CircularRange), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularRange), CircularRangeCallback);
             attributeTableBuilder.AddCallback(typeof(CircularScale), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularScale), CircularScaleCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelCustom), CircularTickLabelCustomCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMajor), CircularTickLabelMajorCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMinor), CircularTickLabelMinorCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkCustom), CircularTickMarkCustomCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMajor), CircularTickMarkMajorCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMinor), NonBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(CircularTickSet), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(CircularTickSet), CircularTickSetNotBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(DigitalGauge), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(DigitalGauge), AddDigitalGaugeAttributes);
+            attributeTableBuilder.AddCallback(typeof(DigitalGauge), DigitalGaugeBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(LinearGauge), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearGauge), AddLinearGaugeAttributes);
+            attributeTableBuilder.AddCallback(typeof(LinearGauge), LinearGaugeBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(Led), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(Led), AddLedAttributes);
+            attributeTableBuilder.AddCallback(typeof(Led), LedBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(LinearPointerBar), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearPointerBar), linearPointerBase);
             attributeTableBuilder.AddCallback(typeof(LinearPointerMarker), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearPointerMarker), linearPointerMarker);
             attributeTableBuilder.AddCallback(typeof(LinearRange), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearRange), linearRange);
             attributeTableBuilder.AddCallback(typeof(LinearScale), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearScale), linearScale);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelCustom), linearTickLabelCustom);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMajor), linearTickLabelMajor);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMinor), linearTickLabelMinor);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkCustom), linearTickMarkCustom);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMajor), linearTickMarkMajor);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMinor), linearTickMarkMinor);
             attributeTableBuilder.AddCallback(typeof(LinearTickSet), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(Switch), delegate(AttributeCallbackBuilder builder)
+            attributeTableBuilder.AddCallback(typeof(LinearTickSet), linearTickSet);
+            attributeTableBuilder.AddCallback(typeof(ToggleSwitch), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(ToggleSwitch), AddSwitchAttributes);
             // This must stay the last step, because callbacks added after CreateTable are not part
             // of the table that gets registered. Adding the table is what makes the attributes
             // above visible to the designer.
