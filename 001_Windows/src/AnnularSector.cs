@@ -62,7 +62,7 @@ internal sealed class AnnularSector
     /// ジオメトリを創造します。
     /// </summary>
     /// <returns>作成されたジオメトリを返します。</returns>
-    public override Geometry __n1adeb2ffd6e3097d50c64b0d()
+    public override Geometry GenerateGeometry()
     {
         // Sweeps are normalised, so a sweep of 0 or 360 takes the full-ring branch.
         double arcAngle = AngleMath.NormalizeAngle(this.GetSweepAngle());

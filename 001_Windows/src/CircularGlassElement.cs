@@ -34,7 +34,7 @@ internal sealed class CircularGlassElement : GaugeElement
         Point center = new Point(this.ActualWidth / 2, this.ActualHeight / 2);
         // Radius fits the smaller half-dimension, so a 200 by 100 element gets a circle based on
         // 50 before the pixel conversion.
-        double radius = this.at().GetPixels(Math.Min(this.ActualWidth / 2d, this.ActualHeight / 2d));
+        double radius = CircularGaugeBase.GetRadius(this).GetPixels(Math.Min(this.ActualWidth / 2d, this.ActualHeight / 2d));
         RadialGradientBrush brush = new RadialGradientBrush();
         // The gradient origin sits up and to the right, which puts the bright spot of the glass
         // off-centre.

@@ -15,7 +15,7 @@ sealed class DiamondShape : ShapeBase
     public DiamondShape() { }
     public DiamondShape(Rect bounds) { this.SetBounds(bounds); }
 
-    public override Geometry CreateGeometry()
+    public override Geometry GenerateGeometry()
     {
         Rect bounds = GetBounds();
         PathFigure pathFigure = new PathFigure();

@@ -36,7 +36,7 @@ sealed class DirectionalPointer : ShapeBase
         this.__direction = value;
     }
 
-    public override Geometry CreateGeometry()
+    public override Geometry GenerateGeometry()
     {
         Rect bounds = GetBounds();
         PathFigure pathFigure = new PathFigure();

@@ -45,7 +45,7 @@ internal sealed class PointerShapeGeometry : ShapeBase
     /// Builds one closed figure each call, so changes to bounds, kind or side show on the next
     /// build.
     /// </summary>
-    public override Geometry __n1adeb2ffd6e3097d50c64b0d()
+    public override Geometry GenerateGeometry()
     {
         var rect = GetBounds();
         var figure = new PathFigure();

@@ -11,7 +11,7 @@ internal sealed class QuadrantArc
     #region 非公開フィールド...
 
     /// <summary>
-    /// Rotated 90 degrees for each PointerSide in the switch in __n1adeb2ffd6e3097d50c64b0d; any
+    /// Rotated 90 degrees for each PointerSide in the switch in GenerateGeometry; any
     /// value other than Top, Right or Bottom is drawn as Left.
     /// </summary>
     private Point center;
@@ -53,7 +53,7 @@ internal sealed class QuadrantArc
     /// ジオメトリを創造します。
     /// </summary>
     /// <returns>作成されたジオメトリを返します。</returns>
-    public override Geometry __n1adeb2ffd6e3097d50c64b0d()
+    public override Geometry GenerateGeometry()
     {
         // The start and end angles of each case are always 140 degrees apart, and each side is the
         // Left pair turned by 90 degrees. The large-arc flag makes the arc take the longer

@@ -71,7 +71,7 @@ internal sealed class RoundedRectangle2
     /// ジオメトリを創造します。
     /// </summary>
     /// <returns>作成されたジオメトリを返します。</returns>
-    public override Geometry __n1adeb2ffd6e3097d50c64b0d()
+    public override Geometry GenerateGeometry()
     {
         // The path runs top edge, right, bottom, left. Every corner arc sweeps counterclockwise
         // while the outline turns the other way, so the corners bow into the shape and leave a

@@ -43,8 +43,8 @@ internal sealed class SidedCallout : ShapeBase
         var rect = Bounds;
         var pathFigure = new PathFigure();
 
-        // Any style other than Pointed takes the blunt branch.
-        if (Bluntness.Pointed == Style)
+        // Any style other than Sharp takes the blunt branch.
+        if (Bluntness.Sharp == Style)
         {
             switch (Side)
             {

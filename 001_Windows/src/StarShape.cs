@@ -52,7 +52,7 @@ internal sealed class StarShape
     /// ジオメトリを創造します。
     /// </summary>
     /// <returns>作成されたジオメトリを返します。</returns>
-    public override Geometry __n1adeb2ffd6e3097d50c64b0d()
+    public override Geometry GenerateGeometry()
     {
         Rect rect = this.GetBounds();
         int nob = this.GetSides();

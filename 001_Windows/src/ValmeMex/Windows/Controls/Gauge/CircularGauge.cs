@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 
 using ValmeMex.Windows.Controls.Gauge.Primitives;
-using ValmeMex.Windows.Controls.Gauge.Internal;
 
 namespace ValmeMex.Windows.Controls.Gauge
 {

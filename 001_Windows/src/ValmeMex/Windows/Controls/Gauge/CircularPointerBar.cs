@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 namespace ValmeMex.Windows.Controls.Gauge
 {
-    using Internal;
     using Primitives;
 
     /// <summary>

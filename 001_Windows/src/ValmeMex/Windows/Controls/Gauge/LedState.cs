@@ -6,6 +6,7 @@ namespace ValmeMex.Windows.Controls.Gauge
     public enum LedState : int
     {
         Blinking = 0,
+        Blink = Blinking,
         Off = 1,
         On = 2
     }

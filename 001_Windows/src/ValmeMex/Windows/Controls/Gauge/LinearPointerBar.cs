@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ValmeMex.Windows.Controls.Gauge.Primitives;
-using ValmeMex.Windows.Controls.Primitives;
 
 namespace ValmeMex.Windows.Controls.Gauge
 {

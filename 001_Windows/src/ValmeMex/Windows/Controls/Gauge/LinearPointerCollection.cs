@@ -1,4 +1,3 @@
-using ValmeMex.Windows.Controls.Gauge.Adorners;
 using ValmeMex.Windows.Controls.Gauge.Primitives;
 
 namespace ValmeMex.Windows.Controls.Gauge

@@ -288,7 +288,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         {
             // The glass element stays null until GlassType first changes. With the default None it
             // is never created unless the property is set, so layout must tolerate its absence.
-            if (_childFreezedPanel is not null)
+            if (_childFreezedPanel != null)
             {
                 // The overlay always covers the whole arranged area from the origin, independent
                 // of where the base class places the other children.
@@ -306,7 +306,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </returns>
         protected override Size MeasureOverride(Size availableSize)
         {
-            if (_childFreezedPanel is not null)
+            if (_childFreezedPanel != null)
             {
                 // The glass receives the full available size. Its desired size does not feed into
                 // the size returned by the base class.
@@ -389,7 +389,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
                 case RectangularBackgroundType.CustomBackgroundGeometry:
                     var customGeometry = BackgroundGeometry;
-                    if (customGeometry is not null)
+                    if (customGeometry != null)
                     {
                         var geoBounds = customGeometry.Bounds;
                         var center = new Point(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2));
@@ -438,7 +438,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                 // The image is stretched to the ratio of each axis separately. Its own aspect
                 // ratio is not preserved.
                 case RectangularBackgroundType.CustomBackgroundImage:
-                    if (BackgroundImageSource is not null)
+                    if (BackgroundImageSource != null)
                     {
                         var center = new Point(ActualWidth / 2, ActualHeight / 2);
                         var imageDrawing = new ImageDrawing(BackgroundImageSource, new Rect(
@@ -561,7 +561,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
                 case RectangularRimType.CustomRimGeometry:
                     var customGeometry = RimGeometry;
-                    if (customGeometry is not null)
+                    if (customGeometry != null)
                     {
                         var geoBounds = customGeometry.Bounds;
                         var center = new Point(rect.Left + (rect.Width / 2), rect.Top + (rect.Height / 2));
@@ -602,7 +602,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     break;
 
                 case RectangularRimType.CustomRimImage:
-                    if (RimImageSource is not null)
+                    if (RimImageSource != null)
                     {
                         var center = new Point(ActualWidth / 2, ActualHeight / 2);
                         // The rim image always fills the whole control.
@@ -826,7 +826,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </summary>
         private void OnGlassTypePropertyChanged()
         {
-            if (_childFreezedPanel is not null)
+            if (_childFreezedPanel != null)
             {
                 RemoveVisualChild(_childFreezedPanel);
                 RemoveLogicalChild(_childFreezedPanel);
