@@ -38,6 +38,11 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
         {
             this.InitializeComponent();
 
+            // The collection and object charts read the sales classes (their DataMapping is in the
+            // XAML); the XML chart reads Sales.xml through the XmlDataProvider of the XAML.
+            this.CollectionBindingSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            this.ObjectBindingSeries.DataSource = new System.Windows.Data.ObjectDataProvider { ObjectType = typeof(SamplesBrowser.Resources.DataSources.ProductZSaleCollection) };
+
             string[] data = { 
                                 "Area",
 	                            "Bar",
@@ -93,8 +98,7 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
                 CustomPointData cpd = new CustomPointData();
                 dp.Value = value;
                 cpd.ValueX = t;
-                // Only the Y value is stored on each point. The X position comes from the order in
-                // which points are added.
+                dp.CustomPointData = cpd;
                 this.FormulaBindingSeries.DataPoints.Add(dp);
             }
         }

@@ -34,29 +34,29 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Interaction
             // change which type each index selects.
             string[] chart2DTypes =
             {
-                "Area",
-                "Bar",
-                "Bubble",
-                "Column",
                 "Doughnut",
-                "Funnel",
+                "Area",
+                "Column",
+                "Bar",
+                "StackedBar",
+                "StackedBar100",
                 "Line",
-                "Pie",
-                "Pyramid",
+                "Spline",
+                "StepLine",
                 "RadarArea",
                 "RadarLine",
                 "RadarScatter",
                 "Scatter",
+                "StackedColumn",
+                "Bubble",
+                "Funnel",
                 "ScatterLine",
                 "SplineArea",
-                "Spline",
-                "StackedArea100",
+                "Pie",
                 "StackedArea",
-                "StackedBar100",
-                "StackedBar",
-                "StackedColumn100",
-                "StackedColumn",                
-                "StepLine"
+                "StackedArea100",
+                "StackedColumn100",                
+                "Pyramid"
             };
 
             chartTypeComboBox.ItemsSource = chart2DTypes;
@@ -69,26 +69,26 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Interaction
             // step when adding types.
             string[] chart3DTypes =
             {
-                "Area",
-                "Bar",
-                "Bubble",
-                "Column",
                 "Doughnut",
-                "Funnel",
+                "Area",
+                "Column",
+                "Bar",
+                "StackedBar",
+                "StackedBar100",
                 "Line",
-                "Pie",
-                "Pyramid",
+                "Spline",
+                "StepLine",
                 "Scatter",
+                "StackedColumn",
+                "Bubble",
+                "Funnel",
                 "ScatterLine",
                 "SplineArea",
-                "Spline",
-                "StackedArea100",
+                "Pie",
                 "StackedArea",
-                "StackedBar100",
-                "StackedBar",
-                "StackedColumn100",
-                "StackedColumn",                
-                "StepLine"
+                "StackedArea100",
+                "StackedColumn100",                
+                "Pyramid"
             };
 
             chart3DTypeComboBox.ItemsSource = chart3DTypes;
