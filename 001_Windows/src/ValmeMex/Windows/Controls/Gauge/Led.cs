@@ -274,6 +274,15 @@ namespace ValmeMex.Windows.Controls.Gauge
             return new LedAutomationPeer(this);
         }
 
+        /// <summary>
+        /// A state set in markup arrives before initialization; the animation for it starts here.
+        /// </summary>
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+            this.UpdateLedOpacity();
+        }
+
         protected virtual void OnLedStateChanged(LedState oldValue, LedState newValue)
         {
             LedStatePropertyChangedRoutedEventArgs args = new LedStatePropertyChangedRoutedEventArgs(
