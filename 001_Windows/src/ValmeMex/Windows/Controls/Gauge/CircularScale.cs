@@ -35,7 +35,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
         static CircularScale()
         {
-            BarExtentProperty.OverrideMetadata(typeof(CircularScale), new FrameworkPropertyMetadata(Unit.Pixel(5), FrameworkPropertyMetadataOptions.AffectsRender, OnBarPropertyChanged));
+            BarExtentProperty.OverrideMetadata(typeof(CircularScale), new FrameworkPropertyMetadata(Unit.Pixel(5), FrameworkPropertyMetadataOptions.AffectsRender));
         }
 
         public CircularScale()

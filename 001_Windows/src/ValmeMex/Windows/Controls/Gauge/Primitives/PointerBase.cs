@@ -222,7 +222,13 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
 
         private static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            PointerBase pointer = (PointerBase)d;
+            // Ticks that share ValueProperty through AddOwner also come here.
+            PointerBase pointer = d as PointerBase;
+            if (pointer == null)
+            {
+                return;
+            }
+
             pointer.MoveToValue((double)e.OldValue, (double)e.NewValue);
 
             PointerBaseAutomationPeer peer = UIElementAutomationPeer.FromElement(pointer) as PointerBaseAutomationPeer;
