@@ -92,11 +92,21 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             double extent = TickMarkExtent.GetPixels(ScaleRadius);
             double ascent = TickMarkAscent.GetPixels(ScaleRadius);
             Rect rect = new Rect(point.X - extent / 2, point.Y - ascent / 2, extent, ascent);
-            drawingContext.PushTransform(new RotateTransform(angle + Angle, point.X, point.Y));
+            DrawTickMark(drawingContext, TickMarkType, rect, point, angle + Angle, Background, GetBorderPen(), HasDropShadow, Geometry, ImageSource);
+        }
+
+        /// <summary>
+        /// Draws a mark of the type filling the rectangle, turned by the angle about the point; the
+        /// pointed kinds point to +x before the turn. Shared with the linear tick marks.
+        /// </summary>
+        internal static void DrawTickMark(DrawingContext drawingContext, TickMarkType type, Rect rect, Point point, double angle, Brush background, Pen pen, bool hasDropShadow, Geometry custom, ImageSource image)
+        {
+            double ascent = rect.Height;
+            drawingContext.PushTransform(new RotateTransform(angle, point.X, point.Y));
             try
             {
                 Geometry geometry = null;
-                switch (TickMarkType)
+                switch (type)
                 {
                     case TickMarkType.Diamond:
                         geometry = new DiamondShape(rect);
@@ -123,12 +133,12 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                         geometry = new SidedCallout(rect, Bluntness.Sharp, PointerSide.Right);
                         break;
                     case TickMarkType.CustomGeometry:
-                        geometry = FitGeometry(Geometry, rect);
+                        geometry = FitGeometry(custom, rect);
                         break;
                     case TickMarkType.CustomImage:
-                        if (ImageSource != null)
+                        if (image != null)
                         {
-                            drawingContext.DrawImage(ImageSource, rect);
+                            drawingContext.DrawImage(image, rect);
                         }
 
                         break;
@@ -136,12 +146,12 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
 
                 if (geometry != null)
                 {
-                    if (HasDropShadow)
+                    if (hasDropShadow)
                     {
-                        ShadowPainter.DrawShadow(drawingContext, geometry, 1, 1, angle + Angle);
+                        ShadowPainter.DrawShadow(drawingContext, geometry, 1, 1, angle);
                     }
 
-                    drawingContext.DrawGeometry(Background, GetBorderPen(), geometry);
+                    drawingContext.DrawGeometry(background, pen, geometry);
                 }
             }
             finally

@@ -1,0 +1,14 @@
+namespace ValmeMex.Windows.Controls.Gauge
+{
+    using ValmeMex.Windows.Controls.Gauge.Primitives;
+
+    /// <summary>
+    /// The items are logical and visual children of the parent.
+    /// </summary>
+    public class LinearRangeCollection : LogicalChildrenCollection<LinearRange>
+    {
+        public LinearRangeCollection(ILogicalParent parent)
+            : base(parent, true)
+        { }
+    }
+}
