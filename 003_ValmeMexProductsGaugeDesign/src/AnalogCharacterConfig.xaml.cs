@@ -29,7 +29,7 @@ namespace ValmeMex.Products.Gauge.Design
             bh.BindGradientPicker(this.dimmedBrush, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.DimmedBrushProperty]);
             // The character index is edited as text and bound as an integer.
             bh.BindTextBoxInt(this.characterIndex, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.CharacterIndexProperty]);
-            bh.BindSlider(this.characterSize, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.CharacterSizeProperty]);
+            bh.BindUnitSlider(this.characterSize, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.CharacterSizeProperty]);
             // Rolling direction and rolling method are chosen from combo boxes.
             bh.BindCombo(this.rollingDirection, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.RollingDirectionProperty]);
             bh.BindCombo(this.rollingMethod, item.Properties[ValmeMex.Windows.Controls.Gauge.AnalogCharacter.RollingMethodProperty]);

@@ -1,6 +1,5 @@
 using Microsoft.Windows.Design.Model;
 using ValmeMex.Windows.Controls.Gauge;
-using ValmeMex.Windows.Controls.Gauge.Shared;
 using System;
 using System.Collections.Generic;
 using Microsoft.Windows.Design.PropertyEditing;

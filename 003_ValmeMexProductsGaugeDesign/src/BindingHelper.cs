@@ -110,6 +110,11 @@ namespace ValmeMex.Products.Gauge.Design
 
         public void BindCombo(ComboBox box, ModelProperty property)
         {
+            // The combo offers the values of the property's type: an enum's members, the system's
+            // font families, or checked, unchecked and indeterminate for a nullable flag.
+            Type type = property.PropertyType;
+            box.ItemsSource = type.IsEnum ? Enum.GetValues(type) : type == typeof(FontFamily) ? (System.Collections.IEnumerable)Fonts.SystemFontFamilies
+                : type == typeof(bool?) ? new object[] { true, false, null } : null;
             if (property.Value != null)
             {
                 // Matching is by item equality, so the combo's items must be values of the

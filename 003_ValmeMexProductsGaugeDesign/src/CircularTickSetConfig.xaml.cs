@@ -21,10 +21,9 @@ namespace ValmeMex.Products.Gauge.Design
             InitializeComponent();
             BindingHelper h = new BindingHelper();
 
-            // The start box maps to Maximum and the end box maps to Minimum. Swapping these keys
-            // changes which bound the user edits.
-            h.BindTextBox(startValue, item.Properties[TickSetBase.MaximumProperty]);
-            h.BindTextBox(endValue, item.Properties[TickSetBase.MinimumProperty]);
+            // The start box maps to Minimum and the end box maps to Maximum.
+            h.BindTextBox(startValue, item.Properties[TickSetBase.MinimumProperty]);
+            h.BindTextBox(endValue, item.Properties[TickSetBase.MaximumProperty]);
             h.BindTextBox(majorstep, item.Properties[TickSetBase.MajorIntervalProperty]);
             h.BindTextBox(minorStep, item.Properties[TickSetBase.MinorIntervalProperty]);
             // The logarithmic base box stays bound even while the check box is cleared.

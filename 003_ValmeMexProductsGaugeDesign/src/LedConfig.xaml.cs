@@ -37,11 +37,11 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindCombo(backgroundType, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.BackgroundTypeProperty]);
             helper.BindCombo(this.frameType, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.RimTypeProperty]);
 
-            // Sliders carry numeric properties, such as the background radius ratio and the
-            // radius.
+            // Sliders carry numeric properties: the background radius ratio is a double, the
+            // radius a Unit.
             helper.BindSlider(backgroundSizeRatio, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.BackgroundRadiusRatioProperty]);
             helper.BindCombo(this.glassType, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.GlassTypeProperty]);
-            helper.BindSlider(radius, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.RadiusProperty]);
+            helper.BindUnitSlider(radius, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.RadiusProperty]);
             // The LED state is edited from a combo box, so every state value the combo offers is
             // written straight to the control.
             helper.BindCombo(this.ledState, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.LedStateProperty]);

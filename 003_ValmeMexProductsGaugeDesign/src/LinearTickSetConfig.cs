@@ -22,8 +22,8 @@ namespace ValmeMex.Products.Gauge.Design
             BindingHelper helper = new BindingHelper();
             // These fields go through BindTextBox, the numeric variant, as opposed to
             // BindTextBoxString used for plain text.
-            helper.BindTextBox(this.startValue, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MaximumProperty]);
-            helper.BindTextBox(this.endValue, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MinimumProperty]);
+            helper.BindTextBox(this.startValue, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MinimumProperty]);
+            helper.BindTextBox(this.endValue, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MaximumProperty]);
             helper.BindTextBox(this.majorstep, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MajorIntervalProperty]);
             helper.BindTextBox(this.minorStep, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MinorIntervalProperty]);
             // Both the logarithmic flag and its base are bound, so the base box stays editable

@@ -7,7 +7,7 @@ namespace ValmeMex.Products.Gauge.Design
 {
     /// <summary>
     /// Registers designer metadata so the shared context menu provider is attached to each gauge,
-    /// panel, LED and switch type.
+    /// panel, LED and toggle switch type.
     /// </summary>
     public sealed class ProductMetadataStore : IRegisterMetadata
     {
@@ -22,7 +22,7 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(typeof(LinearGauge), new FeatureAttribute(typeof(BaseGaugeContextMenuProvider)));
             builder.AddCustomAttributes(typeof(DigitalGauge), new FeatureAttribute(typeof(BaseGaugeContextMenuProvider)));
             builder.AddCustomAttributes(typeof(Led), new FeatureAttribute(typeof(BaseGaugeContextMenuProvider)));
-            builder.AddCustomAttributes(typeof(Switch), new FeatureAttribute(typeof(BaseGaugeContextMenuProvider)));
+            builder.AddCustomAttributes(typeof(ToggleSwitch), new FeatureAttribute(typeof(BaseGaugeContextMenuProvider)));
 
             // The table only takes effect once added to the MetadataStore, so this must come after
             // every AddCustomAttributes call.

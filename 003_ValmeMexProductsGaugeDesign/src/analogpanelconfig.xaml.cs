@@ -40,11 +40,10 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindCombo(glassType, item.Properties[AnalogPanel.GlassTypeProperty]);
             b.BindGradientPicker(foreground, item.Properties[AnalogPanel.ForegroundProperty]);
             b.BindGradientPicker(dimmedBrush, item.Properties[AnalogPanel.DimmedBrushProperty]);
-            // Character count goes through the integer text box binding, while the displayed value
-            // uses the string one.
+            // Character count and the displayed value go through the integer text box binding.
             b.BindTextBoxInt(charactercount, item.Properties[AnalogPanel.CharacterCountProperty]);
-            b.BindTextBoxString(displayValue, item.Properties[AnalogPanel.ValueProperty]);
-            b.BindSlider(characterSize, item.Properties[AnalogPanel.CharacterSizeProperty]);
+            b.BindTextBoxInt(displayValue, item.Properties[AnalogPanel.ValueProperty]);
+            b.BindUnitSlider(characterSize, item.Properties[AnalogPanel.CharacterSizeProperty]);
             b.BindSlider(spacing, item.Properties[AnalogPanel.CharacterSpacingProperty]);
             b.BindCombo(rollingDirection, item.Properties[AnalogPanel.RollingDirectionProperty]);
             b.BindCombo(rollingMethod, item.Properties[AnalogPanel.RollingMethodProperty]);

@@ -29,11 +29,12 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindGradientPicker(spectrumColorPicker, item.Properties[GaugeBase.BackgroundProperty]);
             b.BindGradientPicker(FramePicker, item.Properties[GaugeBase.RimBrushProperty]);
 
-            // Radius and background radius ratio use the unit slider, not the plain one.
+            // Radius is a Unit and uses the unit slider; the background radius ratio is a plain
+            // double.
             b.BindUnitSlider(radius, item.Properties[CircularGauge.RadiusProperty]);
             b.BindCombo(BackgroundType, item.Properties[CircularGauge.BackgroundTypeProperty]);
             b.BindCombo(GlassType, item.Properties[CircularGauge.GlassTypeProperty]);
-            b.BindUnitSlider(backgroundRadiusRatio, item.Properties[CircularGauge.BackgroundRadiusRatioProperty]);
+            b.BindSlider(backgroundRadiusRatio, item.Properties[CircularGauge.BackgroundRadiusRatioProperty]);
         }       
     }
 }

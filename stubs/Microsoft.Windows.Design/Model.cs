@@ -143,6 +143,14 @@ namespace Microsoft.Windows.Design.Model
         }
 
         /// <summary>
+        /// Gets the type the property is declared with.
+        /// </summary>
+        public Type PropertyType
+        {
+            get { return _property != null ? _property.PropertyType : _info.PropertyType; }
+        }
+
+        /// <summary>
         /// Gets the property's current value as a ModelItem, or null when the value is null.
         /// </summary>
         public ModelItem Value
