@@ -32,8 +32,8 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindCheckBox(this.EnableCenterEffect, item.Properties[GaugeBase.IsBackgroundEffectEnabledProperty]);
             helper.BindCheckBox(this.EnableRimEffect, item.Properties[GaugeBase.IsRimEffectEnabledProperty]);
 
-            // The combo boxes here and below take enum-typed properties of the Led; their item
-            // lists are not set in the XAML shown.
+            // The combo boxes here and below take enum-typed properties of the Led; BindCombo
+            // fills their item lists with the enum's values.
             helper.BindCombo(backgroundType, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.BackgroundTypeProperty]);
             helper.BindCombo(this.frameType, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.RimTypeProperty]);
 
