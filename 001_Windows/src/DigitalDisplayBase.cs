@@ -26,6 +26,14 @@ abstract class DigitalDisplayBase : GaugeElement {
         this.UpdateAnimation();
     }
 
+    /// <summary>
+    /// Once initialized, the storyboard for the current LED state starts (blinking included).
+    /// </summary>
+    protected override void OnInitialized(EventArgs e) {
+        base.OnInitialized(e);
+        this.UpdateAnimation();
+    }
+
     #endregion
 
     #region Dependency Properties

@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Windows.Automation.Peers;
+using System.Windows.Automation.Provider;
 using ValmeMex.Windows.Controls.Gauge;
 
 #region AutomationPeer
@@ -7,9 +9,9 @@ using ValmeMex.Windows.Controls.Gauge;
 /// Automation peer that reports the rolling gauge to screen readers as a custom control, named by
 /// its runtime type.
 /// </summary>
-internal sealed class RollingAnalogGaugeAutomationPeer : System.Windows.Automation.Peers.FrameworkElementAutomationPeer
+internal sealed class RollingAnalogGaugeAutomationPeer : System.Windows.Automation.Peers.FrameworkElementAutomationPeer, IValueProvider
 {
-    public RollingAnalogGaugeAutomationPeer(RollingAnalogGauge owner)
+    public RollingAnalogGaugeAutomationPeer(AnalogPanel owner)
         : base(owner)
     {
 
@@ -32,6 +34,24 @@ internal sealed class RollingAnalogGaugeAutomationPeer : System.Windows.Automati
         if (System.Windows.Automation.Peers.PatternInterface.Value == patternInterface)
             return this;
         return null;
+    }
+
+    bool IValueProvider.IsReadOnly
+    {
+        get { return false; }
+    }
+
+    /// <summary>
+    /// Sets the panel's Value from its text in the current culture.
+    /// </summary>
+    void IValueProvider.SetValue(string value)
+    {
+        ((AnalogPanel)Owner).Value = int.Parse(value, CultureInfo.CurrentCulture);
+    }
+
+    string IValueProvider.Value
+    {
+        get { return ((AnalogPanel)Owner).Value.ToString(CultureInfo.CurrentCulture); }
     }
 }
 

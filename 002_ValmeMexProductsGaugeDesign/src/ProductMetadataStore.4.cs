@@ -47,9 +47,9 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(AnalogPanel.DampeningMinimumDurationProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(new Duration(TimeSpan.FromMilliseconds(0.0))), new DescriptionAttribute("The minimum Duration of the dampening effect."));
             builder.AddCustomAttributes(AnalogPanel.DimmedBrushProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.White), new DescriptionAttribute("The dimmed brush, which is used to render the background of character ."));
             builder.AddCustomAttributes(AnalogPanel.ForegroundProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.Black), new DescriptionAttribute("The foreground brush, which is used to render the foreground of character."));
-            // GlassType on the panel defaults to a bool, whereas CircularGauge.GlassType defaults
-            // to a CircularGlassType enum value, so each default has to match its own property type.
-            builder.AddCustomAttributes(AnalogPanel.GlassTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(false), new DescriptionAttribute("The glass rendered for the analog panel."));
+            // GlassType on the panel is RectangularGaugeBase's RectangularGlassType, whereas
+            // CircularGauge.GlassType is a CircularGlassType, so each default has its own type.
+            builder.AddCustomAttributes(AnalogPanel.GlassTypeProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(RectangularGlassType.None), new DescriptionAttribute("The glass rendered for the analog panel."));
             // With Minimum 0 and Maximum 9, each character rolls through the ten digits 0 to 9 by
             // default.
             builder.AddCustomAttributes(AnalogPanel.MaximumProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(9), new DescriptionAttribute("The maximum value of the analog character."));

@@ -170,13 +170,13 @@ namespace ValmeMex.Products.Gauge.Design
 			// Gets or sets the type of glass effect.
 			builder.AddCustomAttributes(DigitalGauge.GlassTypeProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute((false)),
+				new DefaultValueAttribute(RectangularGlassType.None),
 				new DescriptionAttribute("The glass rendered for the digital gauge."));
 
 			// Gets or sets the state of Led.
 			builder.AddCustomAttributes(DigitalGauge.LedStateProperty,
 				new CategoryAttribute("Common Properties"),
-				new DefaultValueAttribute(LedState.Blinking),
+				new DefaultValueAttribute(LedState.On),
 				new DescriptionAttribute("The state of Led rendered."));
 
 			// Gets or sets the refresh rate.

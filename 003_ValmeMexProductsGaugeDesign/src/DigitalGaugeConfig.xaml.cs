@@ -63,7 +63,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindSlider(skewy, item.Properties[DigitalGauge.SkewAngleYProperty]);
 
             helper.BindCombo(ledState, item.Properties[DigitalGauge.LedStateProperty]);
-            helper.BindCombo(scrollingState, item.Properties[DigitalGauge.ScrollingStateProperty]);
+            helper.BindCombo(scrollingState, item.Properties[DigitalGauge.ScrollStateProperty]);
 
             // Padding is not bound through the helper because one Thickness is spread over four
             // sliders. The copy must be read before the handlers are attached, or the later side
