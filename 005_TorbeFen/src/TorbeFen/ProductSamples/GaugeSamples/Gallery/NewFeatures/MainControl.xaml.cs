@@ -60,13 +60,13 @@ namespace TorbeFen.ProductSamples.GaugeSamples.Gallery.NewFeatures
             else
             {
                 // Ten ticks (5 s) with the display at 0 and the walking LED and display in the
-                // Undefined state before switching to standing.
+                // blinking state before switching to standing.
                 if (digitalDisplay > -10)
                 {
                     trafficLightDigitalDisplay.Value = 0;
-                    walkingManLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Undefined;
+                    walkingManLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Blink;
                     standingManLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Off;
-                    trafficLightDigitalDisplay.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Undefined;
+                    trafficLightDigitalDisplay.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Blink;
                 }
                 else
                 {
@@ -80,21 +80,21 @@ namespace TorbeFen.ProductSamples.GaugeSamples.Gallery.NewFeatures
         private void valueSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)
         {
             // Compares magnitudes, not signed values, so a move away from zero in either direction
-            // rolls HighToLow and any move toward zero (or no change in magnitude) rolls
-            // LowToHigh.
+            // rolls Decrease and any move toward zero (or no change in magnitude) rolls
+            // Increase.
             if (Math.Abs(e.NewValue) > Math.Abs(e.OldValue))
             {
                 // The panel and both character indices are set together so all digits roll the
                 // same way.
-                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.HighToLow;
-                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.HighToLow;
-                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.HighToLow;
+                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
+                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
+                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
             }
             else
             {
-                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.LowToHigh;
-                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.LowToHigh;
-                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.LowToHigh;
+                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
+                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
+                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
             }
         }
 
@@ -113,12 +113,12 @@ namespace TorbeFen.ProductSamples.GaugeSamples.Gallery.NewFeatures
         }
 
         /// <summary>
-        /// Third switch state: only yellow, in the Undefined LED state, with red and green off.
+        /// Third switch state: only yellow, blinking, with red and green off.
         /// </summary>
         private void trafficLightSwitch_Indeterminate(object sender, System.Windows.RoutedEventArgs e)
         {
             trafficLightRedLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Off;
-            trafficLightYellowLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Undefined;
+            trafficLightYellowLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Blink;
             trafficLightGreenLed.LedState = ValmeMex.Windows.Controls.Gauge.LedState.Off;
         }
     }
