@@ -35,7 +35,7 @@ namespace ValmeMex.Products.Gauge.Design
 			// them is set.
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.RangeBase.EndValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0.0), new DescriptionAttribute("The end value of the range."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.RangeBase.HasDropShadowProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(true), new DescriptionAttribute("Whether this instance has a drop shadow."));
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.RangeBase.ScaleOffsetProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(0.0), new DescriptionAttribute("The offset from the scale based on the ScalePlacement."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.RangeBase.ScaleOffsetProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(ValmeMex.Windows.Unit.Pixel(0)), new DescriptionAttribute("The offset from the scale based on the ScalePlacement."));
 			// Outside is the same placement default that the tick registration uses, so ranges and
 			// ticks line up the same way relative to the scale.
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.RangeBase.ScalePlacementProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.ScalePlacement.Outside), new DescriptionAttribute("The placement of the range relative to the scale."));
@@ -92,7 +92,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.BorderDashStyleProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(DashStyles.Solid), new DescriptionAttribute("The border dash style."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.BorderWidthProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(0.0), new DescriptionAttribute("The border width."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.HasDropShadowProperty, new CategoryAttribute("Appearance"), new DefaultValueAttribute(true), new DescriptionAttribute("Whether this instance has a drop shadow."));
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(0.0), new DescriptionAttribute("The offset from the scale based on the ScalePlacement."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(ValmeMex.Windows.Unit.Pixel(0)), new DescriptionAttribute("The offset from the scale based on the ScalePlacement."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScalePlacementProperty, new CategoryAttribute("Layout"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.ScalePlacement.Outside), new DescriptionAttribute("The placement of the tick relative to the scale."));
 		}
 
@@ -106,9 +106,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.IntervalOriginProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.IntervalOrigin.Zero), new DescriptionAttribute("The interval origin."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.IsLogarithmicProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(false), new DescriptionAttribute("Whether this tick-set is logarithmic."));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.IsReversedProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(false), new DescriptionAttribute("Whether this instance is reversed."));
-			// The literal 10 is an int while the other numeric defaults are doubles, so this
-			// default only matches if the property is typed int.
-			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.LogarithmicBaseProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(10), new DescriptionAttribute("The log base used this tick-set is logarithmic."));
+			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.LogarithmicBaseProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(10.0), new DescriptionAttribute("The log base used this tick-set is logarithmic."));
 			// With the defaults below, a tick set runs from 0 to 100. That gives a major tick
 			// every 10, so 11 marks including both ends, and a minor tick every 2.
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.MajorIntervalProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(10.0), new DescriptionAttribute("The major interval."));

@@ -30,7 +30,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindUnitSlider(this.barThickness, item.Properties[PointerBase.PointerExtentProperty]);
             helper.BindCheckBox(this.enableShadow, item.Properties[PointerBase.HasDropShadowProperty]);
             helper.BindTextBox(this.displayValue, item.Properties[PointerBase.ValueProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[PointerBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[PointerBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[PointerBase.ScalePlacementProperty]);
 
         }

@@ -25,11 +25,11 @@ namespace ValmeMex.Products.Gauge.Design{
             helper.BindSlider(this.borderthickness, item.Properties[PointerBase.BorderWidthProperty]);
             helper.BindCheckBox(this.enableShadow, item.Properties[PointerBase.HasDropShadowProperty]);
             helper.BindTextBox(this.displayValue, item.Properties[PointerBase.ValueProperty]);
-            // Length and height take unit sliders, while border width and scale offset take plain
-            // sliders.
+            // Length, height and scale offset take unit sliders, while border width takes a plain
+            // slider.
             helper.BindUnitSlider(this.markerLength, item.Properties[PointerBase.PointerAscentProperty]);
             helper.BindUnitSlider(this.markerHeight, item.Properties[PointerBase.PointerExtentProperty]);
-            helper.BindSlider(this.offsetfromscale, item.Properties[PointerBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetfromscale, item.Properties[PointerBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[PointerBase.ScalePlacementProperty]);
             // This is the one property read from CircularPointerMarker rather than PointerBase, so
             // the item must be that marker type.

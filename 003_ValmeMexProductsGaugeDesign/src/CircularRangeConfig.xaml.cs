@@ -23,11 +23,11 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindGradientPicker(fillColor, item.Properties[RangeBase.BackgroundProperty]);
             helper.BindGradientPicker(borderColor, item.Properties[RangeBase.BorderBrushProperty]);
             helper.BindSlider(borderThickness, item.Properties[RangeBase.BorderWidthProperty]);
-            // The start and end extents use BindUnitSlider rather than BindSlider, unlike the
-            // other numeric properties here.
+            // The start and end extents and the scale offset use BindUnitSlider rather than
+            // BindSlider, unlike the other numeric properties here.
             helper.BindUnitSlider(startWidth, item.Properties[CircularRange.StartExtentProperty]);
             helper.BindUnitSlider(endWidth, item.Properties[CircularRange.EndExtentProperty]);
-            helper.BindSlider(offsetFromScale, item.Properties[RangeBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(offsetFromScale, item.Properties[RangeBase.ScaleOffsetProperty]);
             // Placement is taken from RangeBase, the same owner as the scale offset above it.
             helper.BindCombo(position, item.Properties[RangeBase.ScalePlacementProperty]);
         }

@@ -24,7 +24,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindSlider(this.angle, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.AngleProperty]);
             helper.BindGradientPicker(this.fontColor, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickLabelBase.ForegroundProperty]);
             helper.BindSlider(this.fontSize, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickLabelBase.FontSizeProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScalePlacementProperty]);
             // Font family is chosen from a combo box, not entered as free text.
             helper.BindCombo(this.fontfamily, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickLabelBase.FontFamilyProperty]);

@@ -32,7 +32,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindUnitSlider(this.tickWidth, item.Properties[CircularTickMarkBase.TickMarkAscentProperty]);
             helper.BindUnitSlider(this.tickHeight, item.Properties[CircularTickMarkBase.TickMarkExtentProperty]);
             helper.BindCombo(this.tickType, item.Properties[CircularTickMarkBase.TickMarkTypeProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[TickBase.ScalePlacementProperty]);
             // Value belongs to CircularTickMarkCustom, so the model item must be that type or one
             // derived from it.

@@ -29,7 +29,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindUnitSlider(this.tickWidth, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickMarkBase.TickMarkAscentProperty]);
             helper.BindUnitSlider(this.tickHeight, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickMarkBase.TickMarkExtentProperty]);
             helper.BindCombo(this.tickType, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.CircularTickMarkBase.TickMarkTypeProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScalePlacementProperty]);
         }
 

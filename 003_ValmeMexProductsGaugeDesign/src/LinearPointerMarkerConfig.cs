@@ -29,11 +29,11 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindSlider(this.borderThickness, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.BorderWidthProperty]);
             helper.BindCheckBox(this.enableShadow, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.HasDropShadowProperty]);
             helper.BindTextBox(this.displayValue, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.ValueProperty]);
-            // Width and height use unit sliders, while border thickness and scale offset use plain
-            // sliders.
+            // Width, height and scale offset use unit sliders, while border thickness uses a plain
+            // slider.
             helper.BindUnitSlider(this.markerWidth, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.PointerExtentProperty]);
             helper.BindUnitSlider(this.markerHeight, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.PointerAscentProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.PointerBase.ScalePlacementProperty]);
             // Only the marker type is keyed on the derived class; the others use identifiers
             // registered on PointerBase.

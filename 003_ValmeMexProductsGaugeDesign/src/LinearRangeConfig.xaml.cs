@@ -31,7 +31,7 @@ namespace ValmeMex.Products.Gauge.Design
             // Start and end widths map to the ascent properties of LinearRange.
             helper.BindUnitSlider(this.startWidth, item.Properties[LinearRange.StartAscentProperty]);
             helper.BindUnitSlider(this.endWidth, item.Properties[LinearRange.EndAscentProperty]);
-            helper.BindSlider(this.offsetFromScale, item.Properties[RangeBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(this.offsetFromScale, item.Properties[RangeBase.ScaleOffsetProperty]);
             helper.BindCombo(this.position, item.Properties[RangeBase.ScalePlacementProperty]);
             helper.BindSlider(this.borderThickness, item.Properties[RangeBase.BorderWidthProperty]);
         }

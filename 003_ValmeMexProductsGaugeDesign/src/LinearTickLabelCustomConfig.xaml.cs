@@ -18,7 +18,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindSlider(angle, item.Properties[TickBase.AngleProperty]);
             helper.BindGradientPicker(fontColor, item.Properties[LinearTickLabelBase.ForegroundProperty]);
             helper.BindSlider(fontSize, item.Properties[LinearTickLabelBase.FontSizeProperty]);
-            helper.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             helper.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
             helper.BindCombo(fontfamily, item.Properties[LinearTickLabelBase.FontFamilyProperty]);
             // The value uses BindTextBox while the label text uses BindTextBoxString, so the two

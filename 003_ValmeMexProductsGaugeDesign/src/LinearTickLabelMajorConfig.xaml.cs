@@ -20,7 +20,7 @@ namespace ValmeMex.Products.Gauge.Design
             helper.BindSlider(angle, item.Properties[TickBase.AngleProperty]);
             helper.BindGradientPicker(fontColor, item.Properties[LinearTickLabelBase.ForegroundProperty]);
             helper.BindSlider(fontSize, item.Properties[LinearTickLabelBase.FontSizeProperty]);
-            helper.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            helper.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             helper.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
             // The font family is edited through a combo box. The orientation combo in the XAML is
             // never bound here.

@@ -24,7 +24,7 @@ namespace ValmeMex.Products.Gauge.Design
             bh.BindSlider(this.angle, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.AngleProperty]);
             bh.BindGradientPicker(this.fontColor, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.LinearTickLabelBase.ForegroundProperty]);
             bh.BindSlider(this.fontSize, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.LinearTickLabelBase.FontSizeProperty]);
-            bh.BindSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
+            bh.BindUnitSlider(this.offsetFromScale, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScaleOffsetProperty]);
             bh.BindCombo(this.position, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.TickBase.ScalePlacementProperty]);
             bh.BindCombo(this.fontfamily, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.LinearTickLabelBase.FontFamilyProperty]);
         }

@@ -29,7 +29,7 @@ namespace ValmeMex.Products.Gauge.Design
             h.BindUnitSlider(tickWidth, item.Properties[LinearTickMarkBase.TickMarkAscentProperty]);
             h.BindUnitSlider(tickHeight, item.Properties[LinearTickMarkBase.TickMarkExtentProperty]);
             h.BindCombo(tickType, item.Properties[LinearTickMarkBase.TickMarkTypeProperty]);
-            h.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            h.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             h.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
             // Value is declared on LinearTickMarkCustom, so this binding applies only to that
             // element type.

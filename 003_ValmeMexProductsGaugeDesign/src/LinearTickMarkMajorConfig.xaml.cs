@@ -31,7 +31,7 @@ namespace ValmeMex.Products.Gauge.Design
             // Combo boxes carry enumerated choices such as tick shape and placement relative to
             // the scale.
             h.BindCombo(tickType, item.Properties[LinearTickMarkBase.TickMarkTypeProperty]);
-            h.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            h.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             h.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
 
         }

@@ -28,7 +28,7 @@ namespace ValmeMex.Products.Gauge.Design
             // Combo boxes pick the tick shape and its placement. The slider sets the offset from
             // the scale.
             h.BindCombo(tickType, item.Properties[LinearTickMarkBase.TickMarkTypeProperty]);
-            h.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            h.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             h.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
 
         }

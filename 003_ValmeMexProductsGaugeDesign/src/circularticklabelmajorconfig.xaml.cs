@@ -26,7 +26,7 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindSlider(angle, item.Properties[TickBase.AngleProperty]);
             b.BindGradientPicker(fontColor, item.Properties[CircularTickLabelBase.ForegroundProperty]);
             b.BindSlider(fontSize, item.Properties[CircularTickLabelBase.FontSizeProperty]);
-            b.BindSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
+            b.BindUnitSlider(offsetFromScale, item.Properties[TickBase.ScaleOffsetProperty]);
             b.BindCombo(position, item.Properties[TickBase.ScalePlacementProperty]);
             b.BindCombo(fontfamily, item.Properties[CircularTickLabelBase.FontFamilyProperty]);
             b.BindCombo(orientation, item.Properties[CircularTickLabelBase.TextOrientationProperty]);

@@ -27,7 +27,7 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindCheckBox(enableShadow, item.Properties[PointerBase.HasDropShadowProperty]);
             // Value uses the untyped text box binding, unlike the panel's int and string variants.
             b.BindTextBox(displayValue, item.Properties[PointerBase.ValueProperty]);
-            b.BindSlider(offsetFromScale, item.Properties[PointerBase.ScaleOffsetProperty]);
+            b.BindUnitSlider(offsetFromScale, item.Properties[PointerBase.ScaleOffsetProperty]);
             b.BindCombo(position, item.Properties[PointerBase.ScalePlacementProperty]);
             // Bar type is the only property here that comes from LinearPointerBar rather than
             // PointerBase.
