@@ -91,7 +91,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
             Geometry band = new AnnularSector(
                 new Point(ActualWidth / 2, ActualHeight / 2),
-                outerStart, Math.Max(0, innerStart), outerEnd, Math.Max(0, innerEnd),
+                Math.Max(0, outerStart), Math.Max(0, innerStart), Math.Max(0, outerEnd), Math.Max(0, innerEnd),
                 scale.StartAngle + startAngle, endAngle - startAngle);
             if (HasDropShadow)
             {

@@ -304,6 +304,8 @@ namespace ValmeMex.Windows.Controls.Gauge
             if (_display != null)
             {
                 BindingOperations.ClearAllBindings(_display);
+                // Unbound, the display falls back to Blinking; a steady state ends its endless storyboard.
+                _display.SetValue(DigitalDisplayBase.LedStateProperty, LedState.On);
                 RemoveVisualChild(_display);
                 RemoveLogicalChild(_display);
             }
