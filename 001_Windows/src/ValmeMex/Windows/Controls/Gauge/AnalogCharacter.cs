@@ -224,9 +224,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             _target = to;
 
             double share = Math.Min(1, Math.Abs(to - from) / steps);
-            TimeSpan minimum = DampeningMinimumDuration.TimeSpan;
-            TimeSpan maximum = DampeningMaximumDuration.TimeSpan;
-            TimeSpan time = TimeSpan.FromTicks(minimum.Ticks + (long)((maximum.Ticks - minimum.Ticks) * share));
+            TimeSpan time = PointerBase.GetDampeningTime(DampeningMinimumDuration, DampeningMaximumDuration, share);
 
             if (!animate || time <= TimeSpan.Zero)
             {

@@ -341,8 +341,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </summary>
         private Rect[] GetCharacterRects(Size size)
         {
-            double inset = Math.Min(size.Width, size.Height) * (1 - BackgroundSizeRatio) * 0.5;
-            Rect face = new Rect(inset, inset, Math.Max(size.Width - 2 * inset, 0), Math.Max(size.Height - 2 * inset, 0));
+            Rect face = GetFaceRect(size);
 
             double spacing = CharacterSpacing;
             Rect[] rects = new Rect[_characters.Length];

@@ -287,13 +287,13 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </summary>
         private Rect GetCharacterArea(Size size)
         {
-            double inset = Math.Min(size.Width, size.Height) * (1 - BackgroundSizeRatio) * 0.5;
+            Rect face = GetFaceRect(size);
             Thickness padding = CharacterPadding;
             return new Rect(
-                inset + padding.Left,
-                inset + padding.Top,
-                Math.Max(size.Width - 2 * inset - padding.Left - padding.Right, 0),
-                Math.Max(size.Height - 2 * inset - padding.Top - padding.Bottom, 0));
+                face.Left + padding.Left,
+                face.Top + padding.Top,
+                Math.Max(face.Width - padding.Left - padding.Right, 0),
+                Math.Max(face.Height - padding.Top - padding.Bottom, 0));
         }
 
         /// <summary>

@@ -745,6 +745,16 @@ namespace ValmeMex.Windows.Controls.Gauge
             }
         }
 
+        /// <summary>
+        /// The face that OnRender draws for the given size: inset on every side by half the unused
+        /// BackgroundSizeRatio of the shorter side.
+        /// </summary>
+        internal Rect GetFaceRect(Size size)
+        {
+            double inset = Math.Min(size.Width, size.Height) * (1 - BackgroundSizeRatio) * 0.5;
+            return new Rect(inset, inset, Math.Max(size.Width - 2 * inset, 0), Math.Max(size.Height - 2 * inset, 0));
+        }
+
         #endregion Protected Methods
 
         #region Private Methods

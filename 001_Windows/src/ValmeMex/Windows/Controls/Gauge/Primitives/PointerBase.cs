@@ -268,9 +268,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             double from = DisplayedValue;
             double range = Math.Abs(Maximum - Minimum);
             double share = range > 0 ? Math.Min(1, Math.Abs(newValue - from) / range) : 1;
-            TimeSpan minimum = DampeningMinimumDuration.TimeSpan;
-            TimeSpan maximum = DampeningMaximumDuration.TimeSpan;
-            TimeSpan time = TimeSpan.FromTicks(minimum.Ticks + (long)((maximum.Ticks - minimum.Ticks) * share));
+            TimeSpan time = GetDampeningTime(DampeningMinimumDuration, DampeningMaximumDuration, share);
 
             if (!IsInitialized || IsMouseCaptured || time <= TimeSpan.Zero)
             {
@@ -282,6 +280,17 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             DoubleAnimation animation = new DoubleAnimation(from, newValue, new Duration(time));
             animation.DecelerationRatio = 0.5;
             BeginAnimation(DisplayedValueProperty, animation, HandoffBehavior.SnapshotAndReplace);
+        }
+
+        /// <summary>
+        /// The time of a move that covers the given share (0 to 1) of the whole way: from the minimum
+        /// duration for no way to the maximum duration for all of it.
+        /// </summary>
+        internal static TimeSpan GetDampeningTime(Duration minimumDuration, Duration maximumDuration, double share)
+        {
+            TimeSpan minimum = minimumDuration.TimeSpan;
+            TimeSpan maximum = maximumDuration.TimeSpan;
+            return TimeSpan.FromTicks(minimum.Ticks + (long)((maximum.Ticks - minimum.Ticks) * share));
         }
 
         protected override void OnInitialized(EventArgs e)
