@@ -123,12 +123,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
                 if (geometry != null)
                 {
-                    Pen pen = null;
-                    if (null != BorderBrush && BorderWidth != 0)
-                    {
-                        pen = new Pen(BorderBrush, BorderWidth);
-                        pen.DashStyle = BorderDashStyle;
-                    }
+                    Pen pen = GetBorderPen();
 
                     if (HasDropShadow)
                     {

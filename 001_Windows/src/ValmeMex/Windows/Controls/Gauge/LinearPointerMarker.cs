@@ -126,12 +126,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, angle);
                 }
 
-                Pen pen = null;
-                if (BorderBrush != null && BorderWidth != 0)
-                {
-                    pen = new Pen(BorderBrush, BorderWidth);
-                    pen.DashStyle = BorderDashStyle;
-                }
+                Pen pen = GetBorderPen();
 
                 drawingContext.DrawGeometry(Background, pen, geometry);
                 drawingContext.Pop();

@@ -98,16 +98,36 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         /// </summary>
         protected virtual string GetText(double value)
         {
-            RoundMode mode = TextRounding == TextRounding.Ceiling ? RoundMode.Ceiling : (TextRounding == TextRounding.Floor ? RoundMode.Floor : RoundMode.None);
-            return string.Format(CultureInfo.CurrentCulture, TextFormat ?? "{0}", MathHelper.Round(mode, value));
+            return FormatValue(this, value);
         }
 
         private FormattedText CreateText(double value)
         {
+            return CreateText(this, GetText(value));
+        }
+
+        /// <summary>
+        /// A value as a label's TextFormat shows it, rounded by its TextRounding; the linear labels
+        /// share these properties and this rule.
+        /// </summary>
+        internal static string FormatValue(DependencyObject label, double value)
+        {
+            TextRounding rounding = (TextRounding)label.GetValue(TextRoundingProperty);
+            RoundMode mode = rounding == TextRounding.Ceiling ? RoundMode.Ceiling : (rounding == TextRounding.Floor ? RoundMode.Floor : RoundMode.None);
+            return string.Format(CultureInfo.CurrentCulture, (string)label.GetValue(TextFormatProperty) ?? "{0}", MathHelper.Round(mode, value));
+        }
+
+        /// <summary>
+        /// A label's text in its font and Foreground (the TextElement properties both label bases share).
+        /// </summary>
+        internal static FormattedText CreateText(FrameworkElement label, string text)
+        {
             return new FormattedText(
-                GetText(value) ?? string.Empty, CultureInfo.CurrentCulture, FlowDirection,
-                new Typeface(FontFamily, FontStyle, FontWeight, FontStretches.Normal), FontSize, Foreground,
-                VisualTreeHelper.GetDpi(this).PixelsPerDip);
+                text ?? string.Empty, CultureInfo.CurrentCulture, label.FlowDirection,
+                new Typeface((FontFamily)label.GetValue(FontFamilyProperty), (FontStyle)label.GetValue(FontStyleProperty),
+                    (FontWeight)label.GetValue(FontWeightProperty), FontStretches.Normal),
+                (double)label.GetValue(FontSizeProperty), (Brush)label.GetValue(ForegroundProperty),
+                VisualTreeHelper.GetDpi(label).PixelsPerDip);
         }
 
         /// <summary>

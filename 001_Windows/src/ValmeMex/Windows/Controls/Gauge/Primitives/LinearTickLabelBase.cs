@@ -1,11 +1,9 @@
 namespace ValmeMex.Windows.Controls.Gauge.Primitives
 {
-    using System.Globalization;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
     using System.Windows.Media;
-    using ValmeMex.Windows.Data;
 
     /// <summary>
     /// Base of the tick labels of a linear scale: each value is rounded by TextRounding, written
@@ -84,16 +82,12 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         /// </summary>
         protected virtual string GetText(double value)
         {
-            RoundMode mode = TextRounding == TextRounding.Ceiling ? RoundMode.Ceiling : (TextRounding == TextRounding.Floor ? RoundMode.Floor : RoundMode.None);
-            return string.Format(CultureInfo.CurrentCulture, TextFormat ?? "{0}", MathHelper.Round(mode, value));
+            return CircularTickLabelBase.FormatValue(this, value);
         }
 
         private FormattedText CreateText(double value)
         {
-            return new FormattedText(
-                GetText(value) ?? string.Empty, CultureInfo.CurrentCulture, FlowDirection,
-                new Typeface(FontFamily, FontStyle, FontWeight, FontStretches.Normal), FontSize, Foreground,
-                VisualTreeHelper.GetDpi(this).PixelsPerDip);
+            return CircularTickLabelBase.CreateText(this, GetText(value));
         }
 
         /// <summary>

@@ -283,6 +283,26 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         }
 
         /// <summary>
+        /// The pen for the outline, or null when there is no brush or no width.
+        /// </summary>
+        protected Pen GetBorderPen()
+        {
+            return CreateBorderPen(BorderBrush, BorderWidth, BorderDashStyle);
+        }
+
+        internal static Pen CreateBorderPen(Brush brush, double width, DashStyle dashStyle)
+        {
+            if (brush == null || width == 0)
+            {
+                return null;
+            }
+
+            Pen pen = new Pen(brush, width);
+            pen.DashStyle = dashStyle;
+            return pen;
+        }
+
+        /// <summary>
         /// The time of a move that covers the given share (0 to 1) of the whole way: from the minimum
         /// duration for no way to the maximum duration for all of it.
         /// </summary>

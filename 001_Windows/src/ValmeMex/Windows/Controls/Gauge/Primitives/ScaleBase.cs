@@ -83,14 +83,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         /// </summary>
         protected Pen GetBorderPen()
         {
-            if (BorderBrush == null || BorderWidth == 0)
-            {
-                return null;
-            }
-
-            Pen pen = new Pen(BorderBrush, BorderWidth);
-            pen.DashStyle = BorderDashStyle;
-            return pen;
+            return PointerBase.CreateBorderPen(BorderBrush, BorderWidth, BorderDashStyle);
         }
 
         /// <summary>
