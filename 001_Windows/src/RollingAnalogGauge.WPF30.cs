@@ -1,4 +1,6 @@
 using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using ValmeMex.Windows.Controls.Gauge;
@@ -36,17 +38,27 @@ internal sealed class RollingAnalogGaugeAutomationPeer : System.Windows.Automati
         return null;
     }
 
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal void RaiseValueChanged(int oldValue, int newValue)
+    {
+        // Only a real change of the value is reported.
+        if (oldValue != newValue)
+            RaisePropertyChangedEvent(
+                ValuePatternIdentifiers.ValueProperty,
+                oldValue.ToString(CultureInfo.CurrentCulture),
+                newValue.ToString(CultureInfo.CurrentCulture));
+    }
+
     bool IValueProvider.IsReadOnly
     {
-        get { return false; }
+        get { return true; }
     }
 
     /// <summary>
-    /// Sets the panel's Value from its text in the current culture.
+    /// Ignored, because IsReadOnly is always true.
     /// </summary>
     void IValueProvider.SetValue(string value)
     {
-        ((AnalogPanel)Owner).Value = int.Parse(value, CultureInfo.CurrentCulture);
     }
 
     string IValueProvider.Value

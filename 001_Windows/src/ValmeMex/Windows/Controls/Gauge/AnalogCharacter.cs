@@ -282,10 +282,10 @@ namespace ValmeMex.Windows.Controls.Gauge
             }
 
             drawingContext.PushClip(new RectangleGeometry(rect));
-            DrawNumber(drawingContext, Minimum + step, rect, shift * -fraction);
+            DrawNumber(drawingContext, Minimum + step, rect, shift * fraction);
             if (fraction > 0)
             {
-                DrawNumber(drawingContext, Minimum + (step + 1) % steps, rect, shift * (1 - fraction));
+                DrawNumber(drawingContext, Minimum + (step + 1) % steps, rect, shift * (fraction - 1));
             }
             drawingContext.Pop();
         }

@@ -95,7 +95,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             "Value", typeof(int), typeof(AnalogPanel),
-            new FrameworkPropertyMetadata(0, (d, e) => ((AnalogPanel)d).ShowValue()));
+            new FrameworkPropertyMetadata(0, OnValuePropertyChanged));
 
         #endregion Public Fields
 
@@ -333,6 +333,19 @@ namespace ValmeMex.Windows.Controls.Gauge
         #endregion Protected Methods
 
         #region Private Methods
+
+        private static void OnValuePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            AnalogPanel panel = (AnalogPanel)d;
+            panel.ShowValue();
+
+            // Only a peer that already exists is notified; none is created just to raise this.
+            RollingAnalogGaugeAutomationPeer peer = UIElementAutomationPeer.FromElement(panel) as RollingAnalogGaugeAutomationPeer;
+            if (peer != null)
+            {
+                peer.RaiseValueChanged((int)e.OldValue, (int)e.NewValue);
+            }
+        }
 
         /// <summary>
         /// Lays the characters out in a row across the middle of the face (the face is inset as

@@ -196,7 +196,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             typeof(RectangularGaugeBase),
             new FrameworkPropertyMetadata(
                 0.88d,
-                FrameworkPropertyMetadataOptions.AffectsRender),
+                FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange),
                 _onBackgroundSizeRatioValidate
                 );
 
@@ -221,7 +221,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             typeof(RectangularGaugeBase),
             new FrameworkPropertyMetadata(
                 RectangularFrameType.RoundedRectangleDarkerGradient,
-                FrameworkPropertyMetadataOptions.AffectsRender,
+                FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange,
                 (d, e) => { (d as RectangularGaugeBase)?.OnFrameTypePropertyChanged(); })
                 );
 
@@ -351,11 +351,9 @@ namespace ValmeMex.Windows.Controls.Gauge
             // of 2. For example, a 200x100 control gives min(200,100)*0.2 = 20, and a 5x5 control
             // gives 2.
             double thickRadius = Math.Max(Math.Min(ActualWidth, ActualHeight) * 0.2, 2);
-            // The value is negative, so Inflate shrinks the face by half the unused ratio on each
-            // side. For example, min side 100 and ratio 0.88 give -100*0.12*0.5 = -6, so the face
-            // is 12 smaller in each dimension. The same inset is applied to both axes, so a wide
-            // control keeps the same margin all round.
-            double totalInflation = -Math.Min(ActualWidth, ActualHeight) * (1 - BackgroundSizeRatio) * 0.5;
+            // The preset shapes fill the face rect, which DigitalGauge and AnalogPanel lay their
+            // characters in too.
+            Rect faceRect = GetFaceRect(rect.Size);
             bool hasEffect = false;
             Color color = Colors.Transparent;
             // Gradient shading can only be derived from a single colour. Any other brush type, and
@@ -370,7 +368,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             {
                 case RectangularBackgroundType.ClippedRectangle:
                     double cornerRadiusForClipped = thickRadius * 0.4;
-                    rect.Inflate(totalInflation, totalInflation);
+                    rect = faceRect;
                     // RoundedRectangle2 is used here instead of RectangleGeometry. The clipped
                     // variant relies on that type's extra flag to shape the corners.
                     Geometry clipRectGro = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
@@ -454,7 +452,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     // The corner radius is 0.4 of the thickness unit. For example, a unit of 20
                     // gives an 8 px corner.
                     double cornerRadiusForRoundedRect = thickRadius * 0.4;
-                    rect.Inflate(totalInflation, totalInflation);
+                    rect = faceRect;
                     Geometry roundedRectGeo = new RectangleGeometry(rect, cornerRadiusForRoundedRect, cornerRadiusForRoundedRect);
                     if (hasEffect)
                     {
@@ -471,7 +469,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
                 case RectangularBackgroundType.RoundedRectangleDarkGradient:
                     double cornerRadius = thickRadius * 0.4;
-                    rect.Inflate(totalInflation, totalInflation);
+                    rect = faceRect;
                     Geometry roundedRectGeo2 = new RectangleGeometry(rect, cornerRadius, cornerRadius);
                     if (hasEffect)
                     {
@@ -487,7 +485,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     break;
 
                 case RectangularBackgroundType.RoundedSide:
-                    rect.Inflate(totalInflation, totalInflation);
+                    rect = faceRect;
                     // Half the shorter side gives fully semicircular ends on the short axis. This
                     // is computed after the inset so the ends match the shrunk rectangle.
                     double cornerRadiusForRoundedSide = Math.Min(rect.Height, rect.Width) / 2;

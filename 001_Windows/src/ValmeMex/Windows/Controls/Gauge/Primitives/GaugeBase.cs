@@ -79,6 +79,11 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         private readonly List<Visual> visualChildren = new List<Visual>();
 
         /// <summary>
+        /// The size, in each direction, that a gauge asks for when it is given no size.
+        /// </summary>
+        internal const double DefaultSize = 200;
+
+        /// <summary>
         /// The visual children in drawing order.
         /// </summary>
         private Visual[] orderedVisualChildren;
@@ -200,6 +205,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             visualChildren.Add(child);
             orderedVisualChildren = null;
             base.AddVisualChild(child);
+            InvalidateMeasure();
         }
 
         protected new void RemoveVisualChild(Visual child)
@@ -208,6 +214,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             {
                 orderedVisualChildren = null;
                 base.RemoveVisualChild(child);
+                InvalidateMeasure();
             }
         }
 
@@ -258,17 +265,19 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                 (finalSize.Height - size.Height) * fy + GetY(child));
         }
 
+        /// <summary>
+        /// A gauge with no Width or Height asks for DefaultSize, or less where less room is offered;
+        /// a stretching parent (a Grid cell, a UniformGrid) still arranges it over the whole cell.
+        /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
+            Size size = new Size(Math.Min(availableSize.Width, DefaultSize), Math.Min(availableSize.Height, DefaultSize));
             foreach (UIElement item in items)
             {
-                item.Measure(availableSize);
+                item.Measure(size);
             }
 
-            // The gauge fills the room it is given; with no bound in a direction it asks for none.
-            return new Size(
-                double.IsInfinity(availableSize.Width) ? 0 : availableSize.Width,
-                double.IsInfinity(availableSize.Height) ? 0 : availableSize.Height);
+            return size;
         }
 
         protected override Size ArrangeOverride(Size finalSize)

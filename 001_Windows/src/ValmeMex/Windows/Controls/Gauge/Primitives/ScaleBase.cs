@@ -123,6 +123,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
         {
             visualChildren.Add(child);
             AddVisualChild(child);
+            InvalidateMeasure();
         }
 
         void IVisualParent.RemoveVisualChild(Visual child)
@@ -130,6 +131,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             if (visualChildren.Remove(child))
             {
                 RemoveVisualChild(child);
+                InvalidateMeasure();
             }
         }
 

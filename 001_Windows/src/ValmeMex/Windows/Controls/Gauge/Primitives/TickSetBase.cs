@@ -185,10 +185,25 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             RemoveLogicalChild(child);
         }
 
+        /// <summary>
+        /// Ranges are drawn first, then ticks, then pointers, whatever order they are added in.
+        /// </summary>
         void IVisualParent.AddVisualChild(Visual child)
         {
-            visualChildren.Add(child);
+            int index = visualChildren.Count;
+            while (index > 0 && GetDrawingLayer(visualChildren[index - 1]) > GetDrawingLayer(child))
+            {
+                index--;
+            }
+
+            visualChildren.Insert(index, child);
             AddVisualChild(child);
+            InvalidateMeasure();
+        }
+
+        private static int GetDrawingLayer(Visual child)
+        {
+            return child is RangeBase ? 0 : child is TickBase ? 1 : 2;
         }
 
         void IVisualParent.RemoveVisualChild(Visual child)
@@ -196,6 +211,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             if (visualChildren.Remove(child))
             {
                 RemoveVisualChild(child);
+                InvalidateMeasure();
             }
         }
 
