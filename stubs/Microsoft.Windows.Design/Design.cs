@@ -14,13 +14,7 @@ namespace Microsoft.Windows.Design
     {
         public ToolboxBrowsableAttribute(bool browsable)
         {
-            Browsable = browsable;
         }
-
-        /// <summary>
-        /// Gets whether the type is shown in the toolbox.
-        /// </summary>
-        public bool Browsable { get; private set; }
     }
 
     /// <summary>
@@ -69,13 +63,7 @@ namespace Microsoft.Windows.Design.PropertyEditing
     {
         public NewItemTypesAttribute(params Type[] types)
         {
-            Types = types;
         }
-
-        /// <summary>
-        /// Gets the types offered for new items.
-        /// </summary>
-        public Type[] Types { get; private set; }
     }
 }
 

@@ -27,16 +27,10 @@ namespace Microsoft.Windows.Design.Metadata
     {
         private readonly Dictionary<string, List<Attribute>> _members;
 
-        internal AttributeCallbackBuilder(Type callbackType, Dictionary<string, List<Attribute>> members)
+        internal AttributeCallbackBuilder(Dictionary<string, List<Attribute>> members)
         {
-            CallbackType = callbackType;
             _members = members;
         }
-
-        /// <summary>
-        /// Gets the type the callback was added for.
-        /// </summary>
-        public Type CallbackType { get; private set; }
 
         /// <summary>
         /// Adds attributes to the type itself.
@@ -133,22 +127,6 @@ namespace Microsoft.Windows.Design.Metadata
         }
 
         /// <summary>
-        /// Gets the types the table holds attributes for.
-        /// </summary>
-        public IEnumerable<Type> AttributedTypes
-        {
-            get { return _callbacks.Keys; }
-        }
-
-        /// <summary>
-        /// Gets the attributes of the type itself.
-        /// </summary>
-        public IEnumerable<Attribute> GetCustomAttributes(Type type)
-        {
-            return GetCustomAttributes(type, string.Empty);
-        }
-
-        /// <summary>
         /// Gets the attributes of the type's member with the given name.
         /// </summary>
         public IEnumerable<Attribute> GetCustomAttributes(Type type, string memberName)
@@ -161,7 +139,7 @@ namespace Microsoft.Windows.Design.Metadata
                 List<AttributeCallback> callbacks;
                 if (_callbacks.TryGetValue(type, out callbacks))
                 {
-                    AttributeCallbackBuilder builder = new AttributeCallbackBuilder(type, members);
+                    AttributeCallbackBuilder builder = new AttributeCallbackBuilder(members);
                     foreach (AttributeCallback callback in callbacks)
                     {
                         callback(builder);
@@ -189,7 +167,7 @@ namespace Microsoft.Windows.Design.Metadata
         }
 
         /// <summary>
-        /// Gets the attributes every table gives the type.
+        /// Gets the attributes every table gives the type and its base types.
         /// </summary>
         public static IEnumerable<Attribute> GetAttributes(Type type)
         {
@@ -197,11 +175,13 @@ namespace Microsoft.Windows.Design.Metadata
         }
 
         /// <summary>
-        /// Gets the attributes every table gives the type's member with the given name.
+        /// Gets the attributes every table gives the type's member with the given name, and the
+        /// member of that name on the type's base types: the base types' attributes come first, and
+        /// the type's own replace those of the same kind.
         /// </summary>
         public static IEnumerable<Attribute> GetAttributes(Type type, string memberName)
         {
-            List<Attribute> result = new List<Attribute>();
+            List<Attribute> result = type.BaseType != null ? new List<Attribute>(GetAttributes(type.BaseType, memberName)) : new List<Attribute>();
             foreach (AttributeTable table in Tables)
             {
                 foreach (Attribute attribute in table.GetCustomAttributes(type, memberName))

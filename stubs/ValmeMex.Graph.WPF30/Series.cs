@@ -80,7 +80,7 @@ namespace ValmeMex.Windows.Controls.Graph
         }
 
         /// <summary>
-        /// The data the points are filled from: a DataSet or DataTable (its rows), XML (the child
+        /// The data the points are filled from: a DataSet (its first table's rows), XML (the child
         /// elements of the document element), any collection of objects, or a DataSourceProvider
         /// (ObjectDataProvider, XmlDataProvider) whose Data is one of these.
         /// </summary>
@@ -212,7 +212,7 @@ namespace ValmeMex.Windows.Controls.Graph
         }
 
         /// <summary>
-        /// The items of a source: a DataSet's first table's rows, a DataTable's rows, the child
+        /// The items of a source: a DataSet's first table's rows, the child
         /// elements of XML, the items of a collection, or else the object itself.
         /// </summary>
         private static IEnumerable Rows(object data)
@@ -221,11 +221,6 @@ namespace ValmeMex.Windows.Controls.Graph
             if (dataSet != null)
             {
                 return dataSet.Tables.Count > 0 ? dataSet.Tables[0].DefaultView : (IEnumerable)new object[0];
-            }
-            DataTable table = data as DataTable;
-            if (table != null)
-            {
-                return table.DefaultView;
             }
             XmlNode node = data as XmlNode;
             if (node != null)
@@ -287,13 +282,6 @@ namespace ValmeMex.Windows.Controls.Graph
         {
             base.InsertItem(index, item);
             item.Chart = this.owner;
-            this.owner.InvalidateVisual();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Chart = null;
-            base.RemoveItem(index);
             this.owner.InvalidateVisual();
         }
     }
