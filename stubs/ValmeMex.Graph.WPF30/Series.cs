@@ -212,8 +212,8 @@ namespace ValmeMex.Windows.Controls.Graph
         }
 
         /// <summary>
-        /// The items of a source: a DataSet's first table's rows, the child
-        /// elements of XML, the items of a collection, or else the object itself.
+        /// The items of a source: a DataSet's first table's rows, the items of a collection
+        /// (an XmlDataProvider's selected elements among them), or else the object itself.
         /// </summary>
         private static IEnumerable Rows(object data)
         {
@@ -221,24 +221,6 @@ namespace ValmeMex.Windows.Controls.Graph
             if (dataSet != null)
             {
                 return dataSet.Tables.Count > 0 ? dataSet.Tables[0].DefaultView : (IEnumerable)new object[0];
-            }
-            XmlNode node = data as XmlNode;
-            if (node != null)
-            {
-                XmlDocument document = node as XmlDocument;
-                XmlNode root = document != null ? document.DocumentElement : node;
-                List<XmlNode> elements = new List<XmlNode>();
-                if (root != null)
-                {
-                    foreach (XmlNode child in root.ChildNodes)
-                    {
-                        if (child is XmlElement)
-                        {
-                            elements.Add(child);
-                        }
-                    }
-                }
-                return elements;
             }
             IEnumerable items = data as IEnumerable;
             return items != null && !(data is string) ? items : new object[] { data };
