@@ -23,7 +23,7 @@ namespace SamplesBrowser.Resources.DataSources
             // the fortieth are ignored.
             for (int i = 0; i < 40; i++)
             {
-                this.Add(new StockData(days[i], highs[i], lows[i], opens[i], closes[i], volumes[i], volumeTexts[i]));
+                this.Add(new StockData(days[i], opens[i], lows[i], highs[i], closes[i], volumes[i], volumeTexts[i]));
             }
         }
     }

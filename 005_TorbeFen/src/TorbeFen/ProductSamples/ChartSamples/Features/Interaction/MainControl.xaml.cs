@@ -29,6 +29,13 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Interaction
         {
             InitializeComponent();
 
+            // The series read the sales classes (their DataMapping is in the XAML), so HitTest
+            // finds their points.
+            Mouse2DHitTestSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            Mouse3DHitTestSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            Mouse2DColorHitTestSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            Mouse3DTrackingSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+
             // The chart type is chosen by SelectedIndex alone, in the switch of
             // chartTypeComboBox_SelectionChanged. Reordering or renaming these strings does not
             // change which type each index selects.

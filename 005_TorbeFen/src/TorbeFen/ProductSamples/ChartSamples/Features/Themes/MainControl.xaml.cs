@@ -8,6 +8,8 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Themes
         {
             // Required to initialize variables
             InitializeComponent();            
+            // The series reads a sales class; its DataMapping is in the XAML.
+            this.ThemeGeneric.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
 
             // The order of this array must match the case numbers in
             // chartTypeComboBox_SelectionChanged, because that handler switches on SelectedIndex

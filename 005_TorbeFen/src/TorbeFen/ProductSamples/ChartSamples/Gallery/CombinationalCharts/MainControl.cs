@@ -12,6 +12,12 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.CombinationalCharts
             // which are null until then.
             this.InitializeComponent();
 
+            // One sales class per series (their DataMapping is in the XAML, without Background so
+            // each series keeps its own colour).
+            series1.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            series2.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            series3.DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+
             // The order of these names must match the case numbers in the three SelectionChanged
             // handlers, which map positions 0 to 6 to a ChartType. All three boxes share this one
             // array.

@@ -7,6 +7,10 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.PieAndDoughnutCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its DataMapping is in the XAML); filling it raises
+            // DataSourceCompleted, which pulls out the first slice.
+            PieSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            FunnelSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
         }
 
         private void PieChartSwitch_Checked(object sender, System.Windows.RoutedEventArgs e)

@@ -80,21 +80,21 @@ namespace TorbeFen.ProductSamples.GaugeSamples.Gallery.NewFeatures
         private void valueSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)
         {
             // Compares magnitudes, not signed values, so a move away from zero in either direction
-            // rolls Decrease and any move toward zero (or no change in magnitude) rolls
-            // Increase.
+            // rolls Increase and any move toward zero (or no change in magnitude) rolls
+            // Decrease: the digits roll the short way, forward as the magnitude grows.
             if (Math.Abs(e.NewValue) > Math.Abs(e.OldValue))
             {
                 // The panel and both character indices are set together so all digits roll the
                 // same way.
-                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
-                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
-                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
-            }
-            else
-            {
                 analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
                 analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
                 analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Increase;
+            }
+            else
+            {
+                analogPanel.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
+                analogCharIndex0.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
+                analogCharIndex1.RollingMethod = ValmeMex.Windows.Controls.Gauge.RollingAnalogCharacterRollingMethod.Decrease;
             }
         }
 
