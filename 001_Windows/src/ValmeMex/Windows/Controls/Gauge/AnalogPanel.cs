@@ -279,7 +279,6 @@ namespace ValmeMex.Windows.Controls.Gauge
 
             _characters = characters;
             ShowValue();
-            InvalidateMeasure();
         }
 
         /// <summary>

@@ -345,7 +345,6 @@ namespace ValmeMex.Windows.Controls.Gauge
 
             AddLogicalChild(_display);
             AddVisualChild(_display);
-            InvalidateMeasure();
         }
 
         #endregion Private Methods
