@@ -26,6 +26,11 @@ namespace ValmeMex.Windows.Controls.Graph
 
         public static readonly DependencyProperty PrimaryXAxisProperty = DependencyProperty.Register("PrimaryXAxis", typeof(Axis), typeof(Chart), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender, OnPrimaryXAxisChanged));
 
+        /// <summary>
+        /// The size, in each direction, that a chart asks for when it is given no size.
+        /// </summary>
+        internal const double DefaultSize = 200;
+
         private static readonly Brush[] Palette = { Brushes.SteelBlue, Brushes.Orange, Brushes.SeaGreen, Brushes.Crimson, Brushes.MediumPurple };
 
         private readonly SeriesCollection series;
@@ -151,6 +156,15 @@ namespace ValmeMex.Windows.Controls.Graph
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// A chart with no Width or Height asks for DefaultSize, or less where less room is offered;
+        /// a stretching parent (a Grid cell) still arranges it over the whole cell.
+        /// </summary>
+        protected override Size MeasureOverride(Size constraint)
+        {
+            return new Size(Math.Min(constraint.Width, DefaultSize), Math.Min(constraint.Height, DefaultSize));
         }
 
         protected override void OnRender(DrawingContext dc)

@@ -15,6 +15,9 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.AccumulationCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its ChartType and DataMapping are in the XAML).
+            FunnelChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            PyramidChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
         }
         /// <summary>
         /// Each switch drives only its own chart. Checked and Unchecked change only Enable3D.

@@ -15,6 +15,15 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.AreaCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its ChartType and DataMapping are in the XAML).
+            AreaChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedAreaChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedAreaChart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedAreaChart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            StackedArea100Chart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedArea100Chart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedArea100Chart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            SplineAreaChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
         }
 
         /// <summary>

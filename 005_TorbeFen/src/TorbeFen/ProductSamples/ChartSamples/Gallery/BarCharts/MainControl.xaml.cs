@@ -15,6 +15,14 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.BarCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its ChartType and DataMapping are in the XAML).
+            StackedBarChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedBarChart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedBarChart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            StackedBar100Chart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedBar100Chart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedBar100Chart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            BarChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
         }
         /// <summary>
         /// The XAML stacks the charts above the switches in another order, so each pairing rests

@@ -15,6 +15,10 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.BubbleAndScatterCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its ChartType and DataMapping are in the XAML).
+            ScatterChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            ScatterLineChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            BubbleChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
         }
         /// <summary>
         /// These method names must match the Checked, Unchecked and Indeterminate attributes in the

@@ -15,6 +15,14 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.ColumnCharts
         public MainControl()
         {
             InitializeComponent();
+            // Each series reads a sales class (its ChartType and DataMapping are in the XAML).
+            StackedColumnChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedColumnChart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedColumnChart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            StackedColumn100Chart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            StackedColumn100Chart.Series[1].DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            StackedColumn100Chart.Series[2].DataSource = new SamplesBrowser.Resources.DataSources.ProductZSaleCollection();
+            ColumnChart.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
         }
         /// <summary>
         /// Switches pair with charts by handler name, not by layout: the XAML lists all three
