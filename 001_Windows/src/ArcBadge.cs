@@ -46,27 +46,27 @@ internal sealed class ArcBadge : ShapeBase
                 // lines therefore slant inward and leave 20-degree-wide tapered ends.
                 angleStart = 90; 
                 angleEnd = 270; 
-                angleInStart = 280; 
-                angleInEnd = 80;
+                angleInStart = 260; 
+                angleInEnd = 100;
                 break;
             case PointerSide.Right:
                 angleStart = 270;
                 angleEnd = 90;
-                angleInStart = 100; 
-                angleInEnd = 260;
+                angleInStart = 80; 
+                angleInEnd = 280;
                 break;
             case PointerSide.Bottom:
                 angleStart = 0;
                 angleEnd = 180;
-                angleInStart = 190; 
-                angleInEnd = 350;
+                angleInStart = 170; 
+                angleInEnd = 10;
                 break;
             // Top and any other value fall into this branch.
             default:
                 angleStart = 180; 
                 angleEnd = 0;
-                angleInStart = 10; 
-                angleInEnd = 170;
+                angleInStart = 350; 
+                angleInEnd = 190;
                 break;
         }
 
@@ -76,10 +76,11 @@ internal sealed class ArcBadge : ShapeBase
         PathFigure pathFigure = new PathFigure();
         pathFigure.StartPoint = AngleMath.PointOnCircle(Center, sweep, angleStart);
         // The outer arc always covers 180 degrees clockwise, so the large-arc flag plays no part.
-        // The inner arc's 160 degrees needs the small-arc flag.
+        // The inner arc runs back counterclockwise over the same half, and its 160 degrees needs
+        // the small-arc flag.
         pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, sweep, angleEnd), outerSize, 0, true, SweepDirection.Clockwise, true));
         pathFigure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(Center, thickness, angleInStart), true));
-        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, thickness, angleInEnd), innerSize, 0, false, SweepDirection.Clockwise, true));
+        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, thickness, angleInEnd), innerSize, 0, false, SweepDirection.Counterclockwise, true));
         pathFigure.Segments.Add(new LineSegment(pathFigure.StartPoint, true));
         pathFigure.IsClosed = true;
 

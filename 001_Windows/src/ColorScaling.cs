@@ -69,7 +69,7 @@ internal static class ColorScaling
             Color target = color;
 
             // 一応対策をうっている
-            if (color == Colors.Black) {
+            if (color.R == 0 && color.G == 0 && color.B == 0) {
                 target = Color.FromArgb(color.A, 30, 30, 30);
             }
 

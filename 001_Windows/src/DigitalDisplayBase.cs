@@ -24,6 +24,10 @@ abstract class DigitalDisplayBase : GaugeElement {
     protected DigitalDisplayBase() {
         this.FlowDirection = System.Windows.FlowDirection.LeftToRight;
         this.UpdateAnimation();
+        // The scroll timer stops while the display is out of its window, and runs again when the
+        // display is loaded again.
+        this.Unloaded += (sender, e) => { if (this._scrollIntervalTimer != null) this._scrollIntervalTimer.IsEnabled = false; };
+        this.Loaded += (sender, e) => { if (this._scrollIntervalTimer != null) this._scrollIntervalTimer.IsEnabled = true; };
     }
 
     /// <summary>

@@ -41,6 +41,10 @@ internal sealed class RectangularGlassElement : GaugeElement
         brush.Opacity = 0.3;
 
         Rect innerRect = new Rect(new Point(), new Size(this.ActualWidth, this.ActualHeight));
+        // Shrunk by 5% of the half shorter side, as the circular glass is, so the dark ring
+        // between the two rectangles shows.
+        double inset = -Math.Min(this.ActualWidth, this.ActualHeight) / 2 * 0.05;
+        innerRect.Inflate(inset, inset);
         double offset;
 
         switch (this._GlassType)

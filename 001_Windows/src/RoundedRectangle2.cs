@@ -42,7 +42,7 @@ internal sealed class RoundedRectangle2
     /// <see cref="RoundedRectangle2"/> クラスの新規インスタンスを初期化します。
     /// </summary>
     /// <param name="center">角丸矩形の中央の座標を指定します。</param>
-    /// <param name="size">角丸矩形の辺の長さの 1/2 によって設定されます。この値は、中心点から各辺までの距離に相当します。</param>
+    /// <param name="size">角丸矩形の四隅が乗る円の半径を指定します。中心点から各辺までの距離は、この値の約 0.707 倍 (cos 45°) になります。</param>
     /// <param name="radiusX">角丸矩形の角丸部分に用いる楕円の X 軸の半径を指定します。</param>
     /// <param name="radiusY">角丸矩形の角丸部分に用いる楕円の Y 軸の半径を指定します。</param>
     /// <param name="roundCornered">角を角丸形状にするか設定します。</param>

@@ -71,13 +71,13 @@ namespace ValmeMex.Windows.Controls.Gauge
 
             barOrigin = BarOrigin;
             // A zero origin with zero outside the range falls back to the nearer end: an
-            // all-negative range starts from Maximum and an all-positive reversed range from
-            // Minimum.
+            // all-negative range starts from Maximum and an all-positive range from Minimum,
+            // reversed or not.
             if (PointerBarOrigin.Zero == BarOrigin)
             {
-                if (Maximum <= 0 && Minimum < 0 && !IsReversed)
+                if (Maximum <= 0 && Minimum < 0)
                     barOrigin = PointerBarOrigin.Maximum;
-                else if (Maximum > 0 && Minimum >= 0 && IsReversed)
+                else if (Maximum > 0 && Minimum >= 0)
                     barOrigin = PointerBarOrigin.Minimum;
             }
 

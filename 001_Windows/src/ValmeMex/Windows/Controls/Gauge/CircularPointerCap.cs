@@ -324,9 +324,9 @@ namespace ValmeMex.Windows.Controls.Gauge {
                 double sx = rect.Width / b.Width;
                 double sy = rect.Height / b.Height;
                 TransformGroup group = new TransformGroup();
-                // The scale pivot is half the bounds size, not the bounds center, so it matches
-                // the center only when the bounds start at the origin.
-                group.Children.Add(new ScaleTransform(sx, sy, b.Width / 2, b.Height / 2));
+                // The scale pivots on the bounds center, which the translation then moves onto
+                // the dial center.
+                group.Children.Add(new ScaleTransform(sx, sy, b.Left + b.Width / 2, b.Top + b.Height / 2));
                 group.Children.Add(new TranslateTransform(dx, dy));
                 // This second push is popped by its own finally block, and the rotation is then
                 // popped by the outer one.

@@ -196,7 +196,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
               double sx = ext / b.Width;
               double sy = asc / b.Height;
               TransformGroup group2 = new TransformGroup();
-              group2.Children.Add(new ScaleTransform(sx, sy, b.Width / 2, b.Height / 2));
+              group2.Children.Add(new ScaleTransform(sx, sy, b.Left + b.Width / 2, b.Top + b.Height / 2));
               group2.Children.Add(new TranslateTransform(dx, dy));
               transform = group2;
             }

@@ -193,9 +193,10 @@ namespace ValmeMex.Windows.Controls.Gauge
                     else if (Minimum < 0 && Maximum > 0)
                     {
                         // When Value is exactly zero, the bar has no length, whatever the
-                        // direction.
+                        // direction, and starts at zero.
                         if (0 == Value)
                         {
+                            barRect.X = center.X - scaleBarExtent / 2 + barPointerExtent;
                             barPointerExtent = 0;
                         }
                         else if (Value < 0 && this.IsReversed == true)
