@@ -68,7 +68,12 @@ namespace ValmeMex.Products.Gauge.Design
                 }
             }
             catch
-            { }
+            {
+                // A type with no panel, or a panel that fails, leaves the panel empty, so no edits
+                // go to the node selected before.
+                _control = null;
+                border.Child = null;
+            }
         }
 
         /// <summary>
