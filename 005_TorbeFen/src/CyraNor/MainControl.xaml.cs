@@ -39,6 +39,27 @@ namespace CyraNor
             // TimeSpan ticks are 100 ns, so 1,000,000 ticks is 0.1 s, ten points a second.
             timerSpline.Interval = new TimeSpan(1000000);
             timerSpline.Start();
+
+            this.Loaded += MainControl_Loaded;
+            this.Unloaded += MainControl_Unloaded;
+        }
+
+        /// <summary>
+        /// The three timers run only while the control is in the tree: they stop when the control
+        /// is unloaded and start again when it is loaded.
+        /// </summary>
+        void MainControl_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            timer.Start();
+            stopWatchTimer.Start();
+            timerSpline.Start();
+        }
+
+        void MainControl_Unloaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            timer.Stop();
+            stopWatchTimer.Stop();
+            timerSpline.Stop();
         }
 
         private static readonly double[] horizontalSpectrumMarkerValues = new double[] {

@@ -49,10 +49,10 @@ namespace Manufacturing
             fanTimer.Interval = new TimeSpan(0, 0, 0, 0, 50);
             fanTimer.Tick += OnFanTimerTick;            
 
-            // Read inside the constructor, before layout has run, so ActualWidth and ActualHeight
-            // may still be 0 and the rotation centres may sit at the top-left corner.
-            double fanCenterX = (fan.ActualWidth / 2);
-            double fanCenterY = (fan.ActualHeight / 2);
+            // Read inside the constructor, before layout has run, when ActualWidth and
+            // ActualHeight are still 0; the sizes set in the XAML give the centres.
+            double fanCenterX = (fan.Width / 2);
+            double fanCenterY = (fan.Height / 2);
 
             fan.wing10.CenterX = fanCenterX;
             fan.wing2125.CenterX = fanCenterX;
@@ -69,8 +69,8 @@ namespace Manufacturing
             fan.wing2125.Angle = 120;
             fan.wing3125.Angle = 0;
 
-            double pumpCenterX = (pump.ActualWidth / 2);
-            double pumpCenterY = (pump.ActualHeight / 2);
+            double pumpCenterX = (pump.Width / 2);
+            double pumpCenterY = (pump.Height / 2);
 
             pump.bar0.CenterX = pumpCenterX;
             pump.bar0.CenterY = pumpCenterY;

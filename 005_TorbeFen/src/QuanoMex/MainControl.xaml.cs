@@ -48,6 +48,25 @@ namespace QuanoMex
             // points a second.
             timerSpline.Interval = new TimeSpan(1000000);
             timerSpline.Start();
+
+            this.Loaded += MainControl_Loaded;
+            this.Unloaded += MainControl_Unloaded;
+        }
+
+        /// <summary>
+        /// Both timers run only while the control is in the tree: they stop when the control is
+        /// unloaded and start again when it is loaded.
+        /// </summary>
+        void MainControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            timer.Start();
+            timerSpline.Start();
+        }
+
+        void MainControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            timer.Stop();
+            timerSpline.Stop();
         }
 
         /// <summary>

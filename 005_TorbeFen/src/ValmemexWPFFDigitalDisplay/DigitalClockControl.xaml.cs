@@ -9,7 +9,8 @@ namespace ValmemexWPFFDigitalDisplay
     public partial class DigitalClockControl : UserControl, INotifyPropertyChanged
     {
         /// <summary>
-        /// One timer is shared by every instance, and each constructor adds its own tick handler.
+        /// One timer is shared by every instance, and each instance adds its own tick handler when
+        /// it is loaded and takes it off when it is unloaded.
         /// </summary>
         static DigitalClockControl()
         {
@@ -23,13 +24,19 @@ namespace ValmemexWPFFDigitalDisplay
             // Required to initialize variables
             InitializeComponent();
 
-            timer.Tick += OnTimerTick;
+            this.Loaded += DigitalClockControl_Loaded;
             this.Unloaded += DigitalClockControl_Unloaded;
+        }
+
+        void DigitalClockControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            timer.Tick += OnTimerTick;
         }
 
         void DigitalClockControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            timer.Stop();
+            // The static timer keeps running for the other clocks; only this handler comes off.
+            timer.Tick -= OnTimerTick;
         }
 
         private void OnPropertyChanged(string propertyName)

@@ -29,6 +29,7 @@ namespace ValmemexWPFFDigitalDisplay
             this.timer.Interval = new TimeSpan(0, 0, 0, 0, 1000);
             this.timer.Tick += new EventHandler(this.OnTimerTick);
             this.timer.IsEnabled = true;
+            this.Unloaded += new RoutedEventHandler(this.userControl_Unloaded);
         }
 
         private void OnTimerTick(object sender, EventArgs e)
@@ -41,8 +42,18 @@ namespace ValmemexWPFFDigitalDisplay
                 index = 0;
         }
 
+        /// <summary>
+        /// The timer runs only while the control is in the tree: it stops when the control is
+        /// unloaded and starts again when it is loaded.
+        /// </summary>
         private void userControl_Loaded(object sender, RoutedEventArgs e)
         {
+            this.timer.Start();
+        }
+
+        private void userControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            this.timer.Stop();
         }
 
     }

@@ -10,7 +10,7 @@ namespace WorldClocks
     {
         /// <summary>
         /// One timer is shared by every ClockControl, and each instance adds its own tick handler
-        /// in the constructor.
+        /// when it is loaded and takes it off when it is unloaded.
         /// </summary>
         static ClockControl()
         {
@@ -23,14 +23,20 @@ namespace WorldClocks
         {
             // Required to initialize variables
             InitializeComponent();
-            timer.Tick += OnTimerTick;
+            this.Loaded += ClockControl_Loaded;
             this.Unloaded += ClockControl_Unloaded;
+        }
+
+        void ClockControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            timer.Tick += OnTimerTick;
         }
 
         void ClockControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            // The timer is static, so stopping it here stops ticking for every clock instance.
-            timer.Stop();
+            // The timer is static and keeps running for the other clocks; only this clock's
+            // handler comes off, so the timer no longer holds it.
+            timer.Tick -= OnTimerTick;
         }
 
         private static DispatcherTimer timer;

@@ -4,12 +4,16 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Themes
 {
     public partial class MainControl : UserControl
     {
+        private ValmeMex.Windows.Controls.Graph.Enumerations.MarkerType defaultMarker;
+
         public MainControl()
         {
             // Required to initialize variables
             InitializeComponent();            
             // The series reads a sales class; its DataMapping is in the XAML.
             this.ThemeGeneric.Series[0].DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
+            // The series' own marker, which every chart type change starts from again.
+            this.defaultMarker = this.ThemeGeneric.Series[0].Marker;
 
             // The order of this array must match the case numbers in
             // chartTypeComboBox_SelectionChanged, because that handler switches on SelectedIndex
@@ -43,9 +47,11 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Themes
         /// </summary>
         private void chartTypeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Border width is reset on every change so that the width 2 set for line-style types
-            // does not carry over to filled types chosen afterwards.
+            // Border width and marker are reset on every change so that the width 2 set for
+            // line-style types, and the None marker set for Doughnut, Funnel, Pie and Pyramid, do
+            // not carry over to the types chosen afterwards.
             this.ThemeGeneric.Series[0].BorderWidth = 0;
+            this.ThemeGeneric.Series[0].Marker = this.defaultMarker;
             
             switch (chartTypeComboBox.SelectedIndex)
             {
@@ -63,8 +69,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Features.Themes
                     break;
                 case 4:
                     this.ThemeGeneric.Series[0].ChartType = ValmeMex.Windows.Controls.Graph.Enumerations.ChartType.Doughnut;
-                    // Marker is set to None for Doughnut, Funnel, Pie and Pyramid but never
-                    // restored, so switching back to another type keeps no markers.
+                    // Marker is set to None for Doughnut, Funnel, Pie and Pyramid.
                     this.ThemeGeneric.Series[0].Marker = ValmeMex.Windows.Controls.Graph.Enumerations.MarkerType.None; 
                     break;
                 case 5:

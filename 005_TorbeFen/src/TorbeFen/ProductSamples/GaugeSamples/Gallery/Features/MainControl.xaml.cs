@@ -31,6 +31,23 @@ namespace TorbeFen.ProductSamples.GaugeSamples.Gallery.Features
             timer.Interval = new TimeSpan(0, 0, 0, 0, 500);
             timer.Tick += OnTimerTick;
             timer.IsEnabled = true;
+
+            this.Loaded += MainControl_Loaded;
+            this.Unloaded += MainControl_Unloaded;
+        }
+
+        /// <summary>
+        /// The timer runs only while the control is in the tree: it stops when the control is
+        /// unloaded and starts again when it is loaded.
+        /// </summary>
+        void MainControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            timer.Start();
+        }
+
+        void MainControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            timer.Stop();
         }
 
         private void OnTimerTick(object sender, EventArgs e)
