@@ -22,7 +22,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// the control's own dependency property defaults, otherwise the designer treats real
         /// defaults as changed values and writes them to XAML.
         /// </summary>
-        static void RegisterMetadata_0(AttributeCallbackBuilder builder)
+        static void AddAnalogPanelAttributes(AttributeCallbackBuilder builder)
         {
             // The type-level attribute applies to the type this callback is registered for, so the
             // panel is offered in the toolbox while its characters are not.
@@ -65,7 +65,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers designer metadata for AnalogCharacter, which is edited as an item of the
         /// panel's CustomizedCharacters collection and is not shown in the toolbox.
         /// </summary>
-        static void RegisterMetadata_1(AttributeCallbackBuilder builder)
+        static void AddAnalogCharacterAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             builder.AddCustomAttributes(AnalogCharacter.BorderBrushProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.Black), new DescriptionAttribute("The border brush."));
@@ -91,7 +91,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers designer metadata for CircularGauge, which is shown in the toolbox.
         /// </summary>
-        static void RegisterMetadata_2(AttributeCallbackBuilder builder)
+        static void AddCircularGaugeAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(true));
             // A null default means no custom geometry or image is set. The same null default
@@ -116,7 +116,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers designer metadata for CircularPointerBar, which is not shown in the toolbox.
         /// </summary>
-        static void RegisterMetadata_3(AttributeCallbackBuilder builder)
+        static void AddCircularPointerBarAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             builder.AddCustomAttributes(CircularPointerBar.BarOriginProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(PointerBarOrigin.Minimum), new DescriptionAttribute("The origin of the bar."));

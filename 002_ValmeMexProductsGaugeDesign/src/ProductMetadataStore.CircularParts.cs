@@ -20,7 +20,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// never appears as a standalone toolbox item and is added through its parent gauge
 		/// instead.
 		/// </summary>
-		private static void CircularPointerCapCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularPointerCapAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularPointerCap
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -38,7 +38,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerExtentProperty, new DefaultValueAttribute(Unit.Pixel(20d)));
 		}
 
-		private static void CircularPointerMarkerCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularPointerMarkerAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularPointerMarker
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -50,7 +50,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerExtentProperty, new DefaultValueAttribute(Unit.Pixel(20d)));
 		}
 
-		private static void CircularPointerNeedleCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularPointerNeedleAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularPointerNeedle
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -63,7 +63,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(Primitives.PointerBase.PointerExtentProperty, new DefaultValueAttribute(Unit.Percentage(100d)));
 		}
 
-		private static void CircularRangeCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularRangeAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularRange
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -73,7 +73,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ABC.CircularRange.StartExtentProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(Unit.Pixel(5d)), new DescriptionAttribute("The extent of the range at the start value."));
 		}
 
-		private static void CircularScaleCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularScaleAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularScale
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -91,7 +91,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes("TickSets", new CategoryAttribute("Common Properties"), new DescriptionAttribute("The tick-set elements within the scale."), new DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Content));
 		}
 
-		private static void CircularTickLabelCustomCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickLabelCustomAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularTickLabelCustom
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -99,7 +99,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ABC.CircularTickLabelCustom.ValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0d), new DescriptionAttribute("The value where the custom tick label should be placed."));
 		}
 
-		private static void CircularTickLabelMajorCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickLabelMajorAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularTickLabelMajor
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -117,7 +117,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ABC.CircularTickLabelMajor.StartValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(double.NaN), new DescriptionAttribute("The first value that should be rendered."));
 		}
 
-		private static void CircularTickLabelMinorCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickLabelMinorAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularTickLabelMinor
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -126,7 +126,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ABC.CircularTickLabelMinor.StartValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(double.NaN), new DescriptionAttribute("The first value that should be rendered."));
 		}
 
-		private static void CircularTickMarkCustomCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickMarkCustomAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularTickMarkCustom
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -136,7 +136,7 @@ namespace ValmeMex.Products.Gauge.Design
 			builder.AddCustomAttributes(ABC.CircularTickMarkCustom.ValueProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(0d), new DescriptionAttribute("The value where the custom tick mark should be placed."));
 		}
 
-		private static void CircularTickMarkMajorCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickMarkMajorAttributes(AttributeCallbackBuilder builder)
 		{
 			// CircularTickMarkMajor
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));

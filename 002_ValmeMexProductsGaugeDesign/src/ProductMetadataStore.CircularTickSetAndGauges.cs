@@ -22,7 +22,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// <summary>
 		/// Attribute callback for non-browsable members.
 		/// </summary>
-		private static void NonBrowsableAttributeCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickMarkMinorAttributes(AttributeCallbackBuilder builder)
 		{
 			// Hide members from the toolbox.
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -64,7 +64,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// <summary>
 		/// Attribute callback for non-browsable members.
 		/// </summary>
-		private static void CircularTickSetNotBrowsableAttributeCallback(AttributeCallbackBuilder builder)
+		private static void AddCircularTickSetAttributes(AttributeCallbackBuilder builder)
 		{
 			// Hide members from the toolbox.
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
@@ -101,7 +101,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// <summary>
 		/// Attribute callback for browsable members.
 		/// </summary>
-		private static void DigitalGaugeBrowsableAttributeCallback(AttributeCallbackBuilder builder)
+		private static void AddDigitalGaugeAttributes(AttributeCallbackBuilder builder)
 		{
 			// Show members in the toolbox.
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(true));
@@ -220,7 +220,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// <summary>
 		/// Attribute callback for browsable members.
 		/// </summary>
-		private static void LinearGaugeBrowsableAttributeCallback(AttributeCallbackBuilder builder)
+		private static void AddLinearGaugeAttributes(AttributeCallbackBuilder builder)
 		{
 			// Show members in the toolbox.
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(true));
@@ -247,7 +247,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// <summary>
 		/// Attribute callback for browsable members.
 		/// </summary>
-		private static void LedBrowsableAttributeCallback(AttributeCallbackBuilder builder)
+		private static void AddLedAttributes(AttributeCallbackBuilder builder)
 		{
 			// Show members in the toolbox.
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(true));

@@ -38,17 +38,17 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(GaugeBase.YProperty, new System.ComponentModel.CategoryAttribute("Common Properties"), new System.ComponentModel.DefaultValueAttribute(0.0), new System.ComponentModel.DescriptionAttribute("The the Y-coordinate of this gauge, which is only used when the gauge is embedded inside another gauge."));
         }
 
-        private static void AddDigitalGaugeAttributes(AttributeCallbackBuilder builder)
+        private static void HideDigitalGaugeFromToolbox(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
         }
 
-        private static void AddLinearGaugeAttributes(AttributeCallbackBuilder builder)
+        private static void HideLinearGaugeFromToolbox(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
         }
 
-        private static void AddLedAttributes(AttributeCallbackBuilder builder)
+        private static void HideLedFromToolbox(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
         }

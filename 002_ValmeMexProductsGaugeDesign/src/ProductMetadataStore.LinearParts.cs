@@ -17,7 +17,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// hides its element type from the toolbox, so these elements are added only through their
         /// parent's collection editors.
         /// </summary>
-        private static void linearPointerBase(AttributeCallbackBuilder builder)
+        private static void AddLinearPointerBarAttributes(AttributeCallbackBuilder builder)
         {
             // An attribute passed without a member applies to the type itself. This hides the bar
             // from the toolbox.
@@ -49,7 +49,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers design-time metadata for the linear pointer marker.
         /// </summary>
-        private static void linearPointerMarker(AttributeCallbackBuilder builder)
+        private static void AddLinearPointerMarkerAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -83,7 +83,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers design-time metadata for linear ranges. The start and end ascents share the
         /// same 5 pixel default.
         /// </summary>
-        private static void linearRange(AttributeCallbackBuilder builder)
+        private static void AddLinearRangeAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -102,7 +102,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers design-time metadata for the linear scale.
         /// </summary>
-        private static void linearScale(AttributeCallbackBuilder builder)
+        private static void AddLinearScaleAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -124,7 +124,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers design-time metadata for custom tick labels. Value defaults to 0.0, not NaN,
         /// unlike the start and end values of the major and minor sets.
         /// </summary>
-        private static void linearTickLabelCustom(AttributeCallbackBuilder builder)
+        private static void AddLinearTickLabelCustomAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -143,7 +143,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers design-time metadata for major tick labels.
         /// </summary>
-        private static void linearTickLabelMajor(AttributeCallbackBuilder builder)
+        private static void AddLinearTickLabelMajorAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -181,7 +181,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers design-time metadata for minor tick labels. Unlike the major labels, it has no
         /// minimum or maximum tick visibility.
         /// </summary>
-        private static void linearTickLabelMinor(AttributeCallbackBuilder builder)
+        private static void AddLinearTickLabelMinorAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -207,7 +207,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers design-time metadata for custom tick marks. Geometry is registered through
         /// LinearTickMarkBase, the type that declares it.
         /// </summary>
-        private static void linearTickMarkCustom(AttributeCallbackBuilder builder)
+        private static void AddLinearTickMarkCustomAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -226,7 +226,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers design-time metadata for major tick marks.
         /// </summary>
-        private static void linearTickMarkMajor(AttributeCallbackBuilder builder)
+        private static void AddLinearTickMarkMajorAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -274,7 +274,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// Registers design-time metadata for minor tick marks.
         /// </summary>
-        private static void linearTickMarkMinor(AttributeCallbackBuilder builder)
+        private static void AddLinearTickMarkMinorAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 
@@ -311,7 +311,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// Registers design-time metadata for a linear tick set and its three child collections.
         /// Each collection is matched by name as a string.
         /// </summary>
-        private static void linearTickSet(AttributeCallbackBuilder builder)
+        private static void AddLinearTickSetAttributes(AttributeCallbackBuilder builder)
         {
             builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 

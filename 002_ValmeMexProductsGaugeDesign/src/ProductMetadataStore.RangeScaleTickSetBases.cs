@@ -16,7 +16,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// property a category, default and description. These attributes only shape what the
 		/// property panel shows. They don't set the value a control actually starts with.
 		/// </summary>
-		private static void AttributeCallbackBuilderRangeBase(AttributeCallbackBuilder builder)
+		private static void AddRangeBaseAttributes(AttributeCallbackBuilder builder)
 		{
 			// The base type can't be dragged from the toolbox, but its properties still get panel
 			// metadata because concrete gauge parts derive from it.
@@ -46,7 +46,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// Gives the rectangular gauge's frame, background and rim properties their panel metadata,
 		/// and keeps the abstract base out of the toolbox.
 		/// </summary>
-		private static void AttributeCallbackBuilderRectangularGaugeBase(AttributeCallbackBuilder builder)
+		private static void AddRectangularGaugeBaseAttributes(AttributeCallbackBuilder builder)
 		{
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			// A null default means no custom geometry. The same applies to the image-source and
@@ -66,7 +66,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// Scale base metadata. Its background default, DarkGray, differs from the range default,
 		/// DarkGoldenrod, so each type has to keep its own entry.
 		/// </summary>
-		private static void AttributeCallbackBuilderScaleBase(AttributeCallbackBuilder builder)
+		private static void AddScaleBaseAttributes(AttributeCallbackBuilder builder)
 		{
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.ScaleBase.BackgroundProperty, new CategoryAttribute("Brushes"), new DefaultValueAttribute(Brushes.DarkGray), new DescriptionAttribute("The background brush."));
@@ -83,7 +83,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// Tick base metadata. The border, shadow and placement entries mirror the range entries so
 		/// both kinds of part behave alike in the panel.
 		/// </summary>
-		private static void AttributeCallbackBuilderTickBase(AttributeCallbackBuilder builder)
+		private static void AddTickBaseAttributes(AttributeCallbackBuilder builder)
 		{
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			// An angle of 0.0 means the tick is drawn without rotation.
@@ -100,7 +100,7 @@ namespace ValmeMex.Products.Gauge.Design
 		/// Tick-set base metadata covering the numeric range, the intervals and logarithmic
 		/// scaling.
 		/// </summary>
-		private static void AttributeCallbackBuilderTickSetBase(AttributeCallbackBuilder builder)
+		private static void AddTickSetBaseAttributes(AttributeCallbackBuilder builder)
 		{
 			builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
 			builder.AddCustomAttributes(ValmeMex.Windows.Controls.Gauge.Primitives.TickSetBase.IntervalOriginProperty, new CategoryAttribute("Common Properties"), new DefaultValueAttribute(ValmeMex.Windows.Controls.Gauge.IntervalOrigin.Zero), new DescriptionAttribute("The interval origin."));

@@ -25,7 +25,7 @@ namespace ValmeMex.Products.Gauge.Design
         /// builder is expected to be bound to the Switch type already, so the attributes here carry
         /// no target type.
         /// </summary>
-        static void AddSwitchAttributes(AttributeCallbackBuilder builder)
+        static void AddToggleSwitchAttributes(AttributeCallbackBuilder builder)
         {
             // Without this attribute Switch is not offered in the designer toolbox, even though
             // its properties still get metadata.

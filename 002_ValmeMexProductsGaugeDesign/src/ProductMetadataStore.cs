@@ -113,27 +113,27 @@ namespace ValmeMex.Products.Gauge.Design
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(RangeBase), AttributeCallbackBuilderRangeBase);
+            attributeTableBuilder.AddCallback(typeof(RangeBase), AddRangeBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(RectangularGaugeBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(RectangularGaugeBase), AttributeCallbackBuilderRectangularGaugeBase);
+            attributeTableBuilder.AddCallback(typeof(RectangularGaugeBase), AddRectangularGaugeBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(ScaleBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(ScaleBase), AttributeCallbackBuilderScaleBase);
+            attributeTableBuilder.AddCallback(typeof(ScaleBase), AddScaleBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(TickBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(TickBase), AttributeCallbackBuilderTickBase);
+            attributeTableBuilder.AddCallback(typeof(TickBase), AddTickBaseAttributes);
             attributeTableBuilder.AddCallback(typeof(TickSetBase), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(TickSetBase), AttributeCallbackBuilderTickSetBase);
+            attributeTableBuilder.AddCallback(typeof(TickSetBase), AddTickSetBaseAttributes);
             // From here on, concrete types are hidden from the toolbox as well, unless their
             // attribute method shows them (the panel, the gauges, the LED and the switch). Because
             // each type has its own callbacks, whether a type is browsable can be changed by
@@ -142,12 +142,12 @@ namespace ValmeMex.Products.Gauge.Design
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(AnalogPanel), RegisterMetadata_0);
+            attributeTableBuilder.AddCallback(typeof(AnalogPanel), AddAnalogPanelAttributes);
             attributeTableBuilder.AddCallback(typeof(AnalogCharacter), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(AnalogCharacter), RegisterMetadata_1);
+            attributeTableBuilder.AddCallback(typeof(AnalogCharacter), AddAnalogCharacterAttributes);
             // The gauges, their pointers, ranges, scales and ticks are all registered here with
             // toolbox browsing turned off; the gauge, LED and switch methods turn it back on. Any
             // other type that should appear in the toolbox needs its entry changed to
@@ -156,150 +156,150 @@ namespace ValmeMex.Products.Gauge.Design
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularGauge), RegisterMetadata_2);
+            attributeTableBuilder.AddCallback(typeof(CircularGauge), AddCircularGaugeAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularPointerBar), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularPointerBar), RegisterMetadata_3);
+            attributeTableBuilder.AddCallback(typeof(CircularPointerBar), AddCircularPointerBarAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularPointerCap), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularPointerCap), CircularPointerCapCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularPointerCap), AddCircularPointerCapAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularPointerMarker), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularPointerMarker), CircularPointerMarkerCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularPointerMarker), AddCircularPointerMarkerAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularPointerNeedle), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularPointerNeedle), CircularPointerNeedleCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularPointerNeedle), AddCircularPointerNeedleAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularRange), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularRange), CircularRangeCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularRange), AddCircularRangeAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularScale), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularScale), CircularScaleCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularScale), AddCircularScaleAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickLabelCustom), CircularTickLabelCustomCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelCustom), AddCircularTickLabelCustomAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMajor), CircularTickLabelMajorCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMajor), AddCircularTickLabelMajorAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickLabelMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMinor), CircularTickLabelMinorCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickLabelMinor), AddCircularTickLabelMinorAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickMarkCustom), CircularTickMarkCustomCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkCustom), AddCircularTickMarkCustomAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMajor), CircularTickMarkMajorCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMajor), AddCircularTickMarkMajorAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickMarkMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMinor), NonBrowsableAttributeCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickMarkMinor), AddCircularTickMarkMinorAttributes);
             attributeTableBuilder.AddCallback(typeof(CircularTickSet), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(CircularTickSet), CircularTickSetNotBrowsableAttributeCallback);
+            attributeTableBuilder.AddCallback(typeof(CircularTickSet), AddCircularTickSetAttributes);
             attributeTableBuilder.AddCallback(typeof(DigitalGauge), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(DigitalGauge), HideDigitalGaugeFromToolbox);
             attributeTableBuilder.AddCallback(typeof(DigitalGauge), AddDigitalGaugeAttributes);
-            attributeTableBuilder.AddCallback(typeof(DigitalGauge), DigitalGaugeBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(LinearGauge), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(LinearGauge), HideLinearGaugeFromToolbox);
             attributeTableBuilder.AddCallback(typeof(LinearGauge), AddLinearGaugeAttributes);
-            attributeTableBuilder.AddCallback(typeof(LinearGauge), LinearGaugeBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(Led), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
+            attributeTableBuilder.AddCallback(typeof(Led), HideLedFromToolbox);
             attributeTableBuilder.AddCallback(typeof(Led), AddLedAttributes);
-            attributeTableBuilder.AddCallback(typeof(Led), LedBrowsableAttributeCallback);
             attributeTableBuilder.AddCallback(typeof(LinearPointerBar), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearPointerBar), linearPointerBase);
+            attributeTableBuilder.AddCallback(typeof(LinearPointerBar), AddLinearPointerBarAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearPointerMarker), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearPointerMarker), linearPointerMarker);
+            attributeTableBuilder.AddCallback(typeof(LinearPointerMarker), AddLinearPointerMarkerAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearRange), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearRange), linearRange);
+            attributeTableBuilder.AddCallback(typeof(LinearRange), AddLinearRangeAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearScale), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearScale), linearScale);
+            attributeTableBuilder.AddCallback(typeof(LinearScale), AddLinearScaleAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickLabelCustom), linearTickLabelCustom);
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelCustom), AddLinearTickLabelCustomAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMajor), linearTickLabelMajor);
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMajor), AddLinearTickLabelMajorAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickLabelMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMinor), linearTickLabelMinor);
+            attributeTableBuilder.AddCallback(typeof(LinearTickLabelMinor), AddLinearTickLabelMinorAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkCustom), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickMarkCustom), linearTickMarkCustom);
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkCustom), AddLinearTickMarkCustomAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkMajor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMajor), linearTickMarkMajor);
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMajor), AddLinearTickMarkMajorAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickMarkMinor), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMinor), linearTickMarkMinor);
+            attributeTableBuilder.AddCallback(typeof(LinearTickMarkMinor), AddLinearTickMarkMinorAttributes);
             attributeTableBuilder.AddCallback(typeof(LinearTickSet), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(LinearTickSet), linearTickSet);
+            attributeTableBuilder.AddCallback(typeof(LinearTickSet), AddLinearTickSetAttributes);
             attributeTableBuilder.AddCallback(typeof(ToggleSwitch), delegate(AttributeCallbackBuilder builder)
             {
                 builder.AddCustomAttributes(new ToolboxBrowsableAttribute(false));
             });
-            attributeTableBuilder.AddCallback(typeof(ToggleSwitch), AddSwitchAttributes);
+            attributeTableBuilder.AddCallback(typeof(ToggleSwitch), AddToggleSwitchAttributes);
             // This must stay the last step, because callbacks added after CreateTable are not part
             // of the table that gets registered. Adding the table is what makes the attributes
             // above visible to the designer.
