@@ -35,7 +35,7 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearPointerBar.BarTypeProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(PointerBarType)),
+                new DefaultValueAttribute(PointerBarType.Rectangle),
                 new DescriptionAttribute("The type of bar rendered."));
 
             // PointerAscent is declared on PointerBase. Attributes attach per callback type, so
@@ -136,7 +136,7 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearTickLabelCustom.ValueProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(double)),
+                new DefaultValueAttribute(0d),
                 new DescriptionAttribute("The value where the custom tick label should be placed."));
         }
 
@@ -155,12 +155,12 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearTickLabelMajor.MaximumTickVisibilityProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(TickVisibility)),
+                new DefaultValueAttribute(TickVisibility.Always),
                 new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
             builder.AddCustomAttributes(
                 LinearTickLabelMajor.MinimumTickVisibilityProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(TickVisibility)),
+                new DefaultValueAttribute(TickVisibility.Always),
                 new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
             // NewItemTypes(double) lets the collection editor add plain numbers to SkipValues.
             // Null is the default, so an empty grid entry counts as unset.
@@ -219,7 +219,7 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearTickMarkCustom.ValueProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(double)),
+                new DefaultValueAttribute(0d),
                 new DescriptionAttribute("The value where the custom tick mark should be placed."));
         }
 
@@ -243,12 +243,12 @@ namespace ValmeMex.Products.Gauge.Design
             builder.AddCustomAttributes(
                 LinearTickMarkMajor.MaximumTickVisibilityProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(TickVisibility)),
+                new DefaultValueAttribute(TickVisibility.Always),
                 new DescriptionAttribute("Whether a tick should be rendered at the maximum value."));
             builder.AddCustomAttributes(
                 LinearTickMarkMajor.MinimumTickVisibilityProperty,
                 new CategoryAttribute("Common Properties"),
-                new DefaultValueAttribute(default(TickVisibility)),
+                new DefaultValueAttribute(TickVisibility.Always),
                 new DescriptionAttribute("Whether a tick should be rendered at the minimum value."));
             builder.AddCustomAttributes(
                 LinearTickMarkMajor.SkipValuesProperty,
