@@ -373,11 +373,11 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             {
                 // Slot 1 holds the glass element and is null until a glass type has been set.
                 // LogicalTreeHelperExtended.Merge receives this two-slot array as it stands.
-                object[] obj = new object[2];
-                obj[0] = base.LogicalChildren;
-                obj[1] = this._glassPanel;
+                object[] children = new object[2];
+                children[0] = base.LogicalChildren;
+                children[1] = this._glassPanel;
 
-                return LogicalTreeHelperExtended.Merge(obj);
+                return LogicalTreeHelperExtended.Merge(children);
             }
         }
 
@@ -486,8 +486,8 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                             // this branch. A face of 80 px gives an upper disc of radius 40 px
                             // centered 40 px above the middle.
                             backgroundRadius = backgroundRadius / 2;
-                            var inerGeometry = new EllipseGeometry(new Point(center.X, center.Y - backgroundRadius), backgroundRadius, backgroundRadius);
-                            drawingContext.DrawGeometry(backgroundBrush1, null, inerGeometry);
+                            var innerGeometry = new EllipseGeometry(new Point(center.X, center.Y - backgroundRadius), backgroundRadius, backgroundRadius);
+                            drawingContext.DrawGeometry(backgroundBrush1, null, innerGeometry);
 
                             var backgroundBrush2 = new RadialGradientBrush();
                             backgroundBrush2.GradientOrigin = backgroundBrush2.Center = new Point(0.5, 0.25);
@@ -523,7 +523,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                             backgroundBrush1.GradientOrigin = backgroundBrush1.Center = new Point(0.65, 0.35);
                             backgroundBrush1.RadiusX = backgroundBrush1.RadiusY = 0.8;
                             backgroundBrush1.GradientStops.Add(
-                                new GradientStop(System.Windows.Media.Color.FromArgb((byte)170, (byte)255, (byte)255, (byte)255), 0));
+                                new GradientStop(System.Windows.Media.Color.FromArgb(170, 255, 255, 255), 0));
                             // The brush's own color sits at 65% of the gradient radius, between
                             // the white highlight and the black edge.
                             backgroundBrush1.GradientStops.Add(new GradientStop(specifiedBackgroundColor, 0.65));
@@ -833,19 +833,19 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
             {
                 case CircularRimType.CircularGearRim:
                     {
-                        var stickCount = 5.0;
+                        var toothLength = 5.0;
                         // The gear outline fills the full square of side 2 * radius around the
                         // center and uses 5.0 and 12 as its StarShape arguments.
                         Geometry outerGeometry = new StarShape(
                             new Rect(center.X - radius, center.Y - radius, radius * 2, radius * 2),
-                            stickCount,
+                            toothLength,
                             12);
                         if (isRimEffectEnabled)
                         {
-                            // This disc is inset by stickCount - 2, which is a fixed 3 px whatever
+                            // This disc is inset by toothLength - 2, which is a fixed 3 px whatever
                             // the radius. It is drawn before the gear shape, so the gear fill
                             // covers it wherever the two overlap.
-                            var innerRadius = radius - (stickCount - 2);
+                            var innerRadius = radius - (toothLength - 2);
                             var innerGeometry = new EllipseGeometry(center, innerRadius, innerRadius);
                             var innerBrush =
                                 ValmeMex.Windows.Media.LinearGradientBrushExtension.CreateBrush(ColorScaling.ScaleColor(specifiedRimColor, 0f), ColorScaling.ShadeColor(specifiedRimColor, 4f), ValmeMex.Windows.Media.LinearGradientType.TopLeftToBottomRight);
