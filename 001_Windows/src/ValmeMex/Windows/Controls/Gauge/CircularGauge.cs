@@ -15,13 +15,13 @@ namespace ValmeMex.Windows.Controls.Gauge
     [ContentProperty("Scales")]
     public class CircularGauge : CircularGaugeBase
     {
-        CircularScaleCollection __scales;
+        CircularScaleCollection scales;
 
         public CircularGauge()
         {
             // The collection is handed this gauge as owner and is made once; the Scales getter
             // never returns null.
-            __scales = new CircularScaleCollection(this);
+            scales = new CircularScaleCollection(this);
         }
 
         protected override Size ArrangeOverride(Size finalSize)
@@ -57,7 +57,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 
         public CircularScaleCollection Scales 
         {
-            get { return __scales; }
+            get { return scales; }
         }
     }
 }

@@ -34,33 +34,32 @@ namespace ValmeMex.Windows.Controls.Gauge
         {
             double valueAngle = ValueAngle;
             Point center = new Point(ActualWidth / 2, ActualHeight / 2);
-            double radius, barRadius, actualNeedleLength;
+            double thickness, barRadius, offset;
             PointerBarOrigin barOrigin;
             double startAngle, sweepAngle;
             System.Windows.Media.Pen pen;
-            System.Windows.Media.Geometry g;
+            System.Windows.Media.Geometry bar;
 
-            Unit pointerExtent = PointerExtent;
             // PointerExtent is the bar thickness and ScaleOffset its gap from the scale, both
             // resolved against the gauge radius.
-            radius = pointerExtent.GetPixels(Radius);
-            actualNeedleLength = ScaleOffset.GetPixels(Radius);
+            thickness = PointerExtent.GetPixels(Radius);
+            offset = ScaleOffset.GetPixels(Radius);
 
             switch(ScalePlacement)
             {
                 case ScalePlacement.Overlay:
                     // Overlay puts the bar across the scale bar's midline, shifted outward by half
                     // its thickness plus the offset.
-                    barRadius = Radius - ScaleBarExtent / 2 + radius / 2 + actualNeedleLength;
+                    barRadius = Radius - ScaleBarExtent / 2 + thickness / 2 + offset;
                     break;
 
                 case ScalePlacement.Inside:
-                    barRadius = Radius - ScaleBarExtent - actualNeedleLength;
+                    barRadius = Radius - ScaleBarExtent - offset;
                     break;
 
                 default:
                 case ScalePlacement.Outside:
-                    barRadius = Radius + radius + actualNeedleLength;
+                    barRadius = Radius + thickness + offset;
                     break;
             }
 
@@ -126,13 +125,13 @@ namespace ValmeMex.Windows.Controls.Gauge
                 pen.Thickness = BorderWidth;
             }
 
-            g = new RingSector(center, barRadius, radius, startAngle, sweepAngle);
+            bar = new RingSector(center, barRadius, thickness, startAngle, sweepAngle);
             
             // The shadow is drawn first, 2 pixels right and down, so the bar is painted over it.
             if (HasDropShadow)
-                ShadowPainter.DrawShadow(drawingContext, g, 2d, 2d);
+                ShadowPainter.DrawShadow(drawingContext, bar, 2d, 2d);
 
-            drawingContext.DrawGeometry(Background, pen, g);
+            drawingContext.DrawGeometry(Background, pen, bar);
 
             base.OnRender(drawingContext);
         }

@@ -227,7 +227,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
           case PointerCapType.GearConcave:
             // The gear is a 20-point star, and its depth value is 5% of the rectangle width. On a
             // 20 pixel cap that is 1 pixel.
-            geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+            geometry = new StarShape(rect, rect.Width * 0.05, 20);
             if (HasDropShadow)
               ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, rotateAngle);
             if (isEffectEnabled) {
@@ -236,7 +236,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
               rect.Inflate(rect.Width * -0.15, rect.Height * -0.15);
               // The inner gear is rebuilt from the smaller rectangle, so its depth of 5% is
               // measured from the reduced width.
-              geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+              geometry = new StarShape(rect, rect.Width * 0.05, 20);
               brush = LinearGradientBrushExtension.CreateBrush(ColorScaling.ScaleColor(baseColor, 2f), baseColor, LinearGradientType.TopRightToBottomLeft);
               drawingContext.DrawGeometry(brush, null, geometry);
             }
@@ -245,14 +245,14 @@ namespace ValmeMex.Windows.Controls.Gauge {
             break;
 
           case PointerCapType.GearConvex:
-            geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+            geometry = new StarShape(rect, rect.Width * 0.05, 20);
             if (HasDropShadow)
               ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, rotateAngle);
             if (isEffectEnabled) {
               Brush brush = new SolidColorBrush(baseColor);
               drawingContext.DrawGeometry(brush, pen, geometry);
               rect.Inflate(rect.Width * -0.05, rect.Height * -0.05);
-              geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+              geometry = new StarShape(rect, rect.Width * 0.05, 20);
               RadialGradientBrush radialBrush = new RadialGradientBrush();
               radialBrush.GradientOrigin = radialBrush.Center = new Point(0.75, 0.25);
               radialBrush.RadiusX = radialBrush.RadiusY = 1.0;
@@ -266,7 +266,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
             break;
 
           case PointerCapType.GearFlat:
-            geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+            geometry = new StarShape(rect, rect.Width * 0.05, 20);
             if (HasDropShadow)
               ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, rotateAngle);
 
@@ -274,7 +274,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
               Brush brush = LinearGradientBrushExtension.CreateBrush(ColorScaling.ScaleColor(baseColor, 5f), baseColor, LinearGradientType.TopLeftToBottomRight);
               drawingContext.DrawGeometry(brush, pen, geometry);
               rect.Inflate(rect.Width * -0.05, rect.Height * -0.05);
-              geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+              geometry = new StarShape(rect, rect.Width * 0.05, 20);
               brush = LinearGradientBrushExtension.CreateBrush(ColorScaling.ScaleColor(baseColor, 1f), baseColor, LinearGradientType.LeftToRight);
               drawingContext.DrawGeometry(brush, null, geometry);
             }
@@ -283,14 +283,14 @@ namespace ValmeMex.Windows.Controls.Gauge {
             break;
 
           case PointerCapType.GearShiny:
-            geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+            geometry = new StarShape(rect, rect.Width * 0.05, 20);
             if (HasDropShadow)
               ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, rotateAngle);
             if (isEffectEnabled) {
               Brush brush = LinearGradientBrushExtension.CreateBrush(Colors.White, ColorScaling.ScaleColor(baseColor, 5f), LinearGradientType.TopToBottom, 1);
               drawingContext.DrawGeometry(brush, pen, geometry);
               rect.Inflate(rect.Width * -0.1, rect.Height * -0.1);
-              geometry = (Geometry)new StarShape(rect, rect.Width * 0.05, 20);
+              geometry = new StarShape(rect, rect.Width * 0.05, 20);
               RadialGradientBrush radialBrush = new RadialGradientBrush();
               radialBrush.GradientOrigin = radialBrush.Center = new Point(0.75, 0.25);
               radialBrush.RadiusX = radialBrush.RadiusY = 1.0;

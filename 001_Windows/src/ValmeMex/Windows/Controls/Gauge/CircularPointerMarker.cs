@@ -119,7 +119,7 @@ namespace ValmeMex.Windows.Controls.Gauge {
             break;
 
           case PointerMarkerType.Diamond:
-            geometry = (Geometry)new DiamondShape(barRect);
+            geometry = new DiamondShape(barRect);
             break;
 
           case PointerMarkerType.DoubleCircleBar:
@@ -147,9 +147,9 @@ namespace ValmeMex.Windows.Controls.Gauge {
             group = new GeometryGroup();
             // The two triangle ends face opposite directions, Top on the left and Bottom on the
             // right, whatever the placement edge is.
-            group.Children.Add((Geometry)new SidedCallout(new Rect(new Point(barRect.Left - size / 2, barRect.Top + barRect.Height / 2 - size / 2), new Size(size, size)), Bluntness.Blunt, PointerSide.Top));
+            group.Children.Add(new SidedCallout(new Rect(new Point(barRect.Left - size / 2, barRect.Top + barRect.Height / 2 - size / 2), new Size(size, size)), Bluntness.Blunt, PointerSide.Top));
             group.Children.Add(new RectangleGeometry(new Rect(new Point(barRect.Left + size / 2, barRect.Top + barRect.Height / 2 - size / 6), new Size(barRect.Width - size, size / 3))));
-            group.Children.Add((Geometry)new SidedCallout(new Rect(new Point(barRect.Left + barRect.Width - size / 2, barRect.Top + barRect.Height / 2 - size / 2), new Size(size, size)), Bluntness.Blunt, PointerSide.Bottom));
+            group.Children.Add(new SidedCallout(new Rect(new Point(barRect.Left + barRect.Width - size / 2, barRect.Top + barRect.Height / 2 - size / 2), new Size(size, size)), Bluntness.Blunt, PointerSide.Bottom));
             geometry = group;
             break;
 
@@ -166,19 +166,19 @@ namespace ValmeMex.Windows.Controls.Gauge {
             break;
 
           case PointerMarkerType.SwordBlunt:
-            geometry = (Geometry)new PointerShapeGeometry(barRect, Bluntness.Blunt, edge);
+            geometry = new PointerShapeGeometry(barRect, Bluntness.Blunt, edge);
             break;
 
           case PointerMarkerType.SwordSharp:
-            geometry = (Geometry)new PointerShapeGeometry(barRect, Bluntness.Sharp, edge);
+            geometry = new PointerShapeGeometry(barRect, Bluntness.Sharp, edge);
             break;
 
           case PointerMarkerType.TriangleBlunt:
-            geometry = (Geometry)new SidedCallout(barRect, Bluntness.Blunt, edge);
+            geometry = new SidedCallout(barRect, Bluntness.Blunt, edge);
             break;
 
           case PointerMarkerType.TriangleSharp:
-            geometry = (Geometry)new SidedCallout(barRect, Bluntness.Sharp, edge);
+            geometry = new SidedCallout(barRect, Bluntness.Sharp, edge);
             break;
 
           case PointerMarkerType.CustomImage:
@@ -195,10 +195,10 @@ namespace ValmeMex.Windows.Controls.Gauge {
               // bounds give infinite scale factors.
               double sx = ext / b.Width;
               double sy = asc / b.Height;
-              TransformGroup group2 = new TransformGroup();
-              group2.Children.Add(new ScaleTransform(sx, sy, b.Left + b.Width / 2, b.Top + b.Height / 2));
-              group2.Children.Add(new TranslateTransform(dx, dy));
-              transform = group2;
+              TransformGroup fitting = new TransformGroup();
+              fitting.Children.Add(new ScaleTransform(sx, sy, b.Left + b.Width / 2, b.Top + b.Height / 2));
+              fitting.Children.Add(new TranslateTransform(dx, dy));
+              transform = fitting;
             }
             break;
         }

@@ -19,26 +19,26 @@ namespace ValmeMex.Windows.Controls.Gauge.Automation.Peers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void RaiseMaximumChanged(double __oldValue, double __newValue)
+        internal void RaiseMaximumChanged(double oldValue, double newValue)
         {
             // Plain double inequality: NaN never equals itself, so a change from NaN to NaN still
             // raises an event.
-            if (__oldValue != __newValue)
-                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.MaximumProperty, __oldValue, __newValue);
+            if (oldValue != newValue)
+                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.MaximumProperty, oldValue, newValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void RaiseMinimumChanged(double __oldValue, double __newValue)
+        internal void RaiseMinimumChanged(double oldValue, double newValue)
         {
-            if (__oldValue != __newValue)
-                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.MinimumProperty, __oldValue, __newValue);
+            if (oldValue != newValue)
+                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.MinimumProperty, oldValue, newValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void RaiseValueChanged(double __oldValue, double __newValue)
+        internal void RaiseValueChanged(double oldValue, double newValue)
         {
-            if (__oldValue != __newValue)
-                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.ValueProperty, __oldValue, __newValue);
+            if (oldValue != newValue)
+                this.RaisePropertyChangedEvent(RangeValuePatternIdentifiers.ValueProperty, oldValue, newValue);
         }
 
         protected override AutomationControlType GetAutomationControlTypeCore()
