@@ -68,7 +68,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         {
             if (!(value is double))
             {
-                throw new ArgumentException((string)ResourceUtil.GetString("ValueMustBeOfTypeDouble"));
+                throw new ArgumentException(ResourceUtil.GetString("ValueMustBeOfTypeDouble"));
             }
 
             if (-1 == this.ValueCount)

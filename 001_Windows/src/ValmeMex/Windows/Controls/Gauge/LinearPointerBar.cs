@@ -169,9 +169,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                 // In horizontal layout, PointerExtent sets the segment length and bulb radius and
                 // resolves against the width, while PointerAscent sets the bar thickness and
                 // resolves against the height.
-                spotLength = ((Unit)PointerExtent).GetPixels(ActualWidth);
+                spotLength = PointerExtent.GetPixels(ActualWidth);
 
-                double pointerAscent = ((Unit)PointerAscent).GetPixels(ActualHeight);
+                double pointerAscent = PointerAscent.GetPixels(ActualHeight);
 
                 // The bar starts at the left end of the scale bar, which is centred in the
                 // control.
@@ -249,7 +249,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                 barRect.Width = barPointerExtent;
                 barRect.Height = pointerAscent;
 
-                scaleOffset = ((Unit)ScaleOffset).GetPixels(ActualHeight);
+                scaleOffset = ScaleOffset.GetPixels(ActualHeight);
 
                 switch (this.ScalePlacement)
                 {
@@ -268,9 +268,9 @@ namespace ValmeMex.Windows.Controls.Gauge
 
                 // The vertical layout mirrors the horizontal one with the axes swapped; Y grows
                 // downward, so the unreversed bar grows up from the bottom end.
-                spotLength = ((Unit)PointerExtent).GetPixels(ActualHeight);
+                spotLength = PointerExtent.GetPixels(ActualHeight);
 
-                double pointerAscent = ((Unit)PointerAscent).GetPixels(ActualWidth);
+                double pointerAscent = PointerAscent.GetPixels(ActualWidth);
 
                 barRect.Y = center.Y + scaleBarExtent / 2 - barPointerExtent;
 
@@ -307,7 +307,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                             barPointerExtent = scaleBarExtent * -Minimum / (Maximum - Minimum) - barPointerExtent;
                             // Here the bar starts at the zero point and extends downward toward
                             // the negative value.
-                            barRect.Y = center.Y + (scaleBarExtent / 2) * ((Maximum + Minimum) / (Maximum - Minimum)); ;
+                            barRect.Y = center.Y + (scaleBarExtent / 2) * ((Maximum + Minimum) / (Maximum - Minimum));
                         }
                         else if (Value > 0 && this.IsReversed == false)
                         {
@@ -330,7 +330,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                 barRect.Width = pointerAscent;
                 barRect.Height = barPointerExtent;
 
-                scaleOffset = ((Unit)ScaleOffset).GetPixels(ActualWidth);
+                scaleOffset = ScaleOffset.GetPixels(ActualWidth);
 
                 switch (this.ScalePlacement)
                 {
@@ -439,7 +439,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                 case PointerBarType.CircleBulbRoundedRectangle:
                     Geometry spotRoundRect = null;
                     double cornerSize = 3;
-                    Size cornerSize2 = new Size(cornerSize, cornerSize);
+                    Size cornerArcSize = new Size(cornerSize, cornerSize);
                     if (this.Orientation == Orientation.Horizontal)
                     {
                         // The corner radius shrinks to the bar length, so a very short bar's arcs
@@ -447,7 +447,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                         if (barRect.Width < cornerSize)
                         {
                             cornerSize = barRect.Width;
-                            cornerSize2 = new Size(cornerSize, cornerSize);
+                            cornerArcSize = new Size(cornerSize, cornerSize);
                         }
                         PathFigure figure = new PathFigure();
 
@@ -459,9 +459,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                             if (0 != barRect.Width)
                             {
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Right - cornerSize, barRect.Top), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right, barRect.Top + cornerSize), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right, barRect.Top + cornerSize), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Right, barRect.Bottom - cornerSize), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right - cornerSize, barRect.Bottom), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right - cornerSize, barRect.Bottom), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                             }
                             figure.Segments.Add(new LineSegment(barRect.BottomLeft, true));
                             figure.Segments.Add(new ArcSegment(barRect.TopLeft, new Size(spotLength, spotLength), 0, true, SweepDirection.Clockwise, true));
@@ -472,9 +472,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                             if (0 != barRect.Width)
                             {
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Left + cornerSize, barRect.Bottom), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left, barRect.Bottom - cornerSize), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left, barRect.Bottom - cornerSize), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Left, barRect.Top + cornerSize), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left + cornerSize, barRect.Top), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left + cornerSize, barRect.Top), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                             }
                             figure.Segments.Add(new LineSegment(barRect.TopRight, true));
                             figure.Segments.Add(new ArcSegment(barRect.BottomRight, new Size(spotLength, spotLength), 0, true, SweepDirection.Clockwise, true));
@@ -491,7 +491,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                         if (barRect.Height < cornerSize)
                         {
                             cornerSize = barRect.Height;
-                            cornerSize2 = new Size(cornerSize, cornerSize);
+                            cornerArcSize = new Size(cornerSize, cornerSize);
                         }
 
                         PathFigure figure = new PathFigure();
@@ -502,9 +502,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                             if (0 != barRect.Height)
                             {
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Left, barRect.Top + cornerSize), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left + cornerSize, barRect.Top), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left + cornerSize, barRect.Top), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Right - cornerSize, barRect.Top), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right, barRect.Top + cornerSize), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right, barRect.Top + cornerSize), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                             }
                             figure.Segments.Add(new LineSegment(barRect.BottomRight, true));
                             figure.Segments.Add(new ArcSegment(barRect.BottomLeft, new Size(spotLength, spotLength), 0, true, SweepDirection.Clockwise, true));
@@ -515,9 +515,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                             if (0 != barRect.Height)
                             {
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Right, barRect.Bottom - cornerSize), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right - cornerSize, barRect.Bottom), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Right - cornerSize, barRect.Bottom), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                                 figure.Segments.Add(new LineSegment(new Point(barRect.Left + cornerSize, barRect.Bottom), true));
-                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left, barRect.Bottom - cornerSize), cornerSize2, 0, false, SweepDirection.Clockwise, true));
+                                figure.Segments.Add(new ArcSegment(new Point(barRect.Left, barRect.Bottom - cornerSize), cornerArcSize, 0, false, SweepDirection.Clockwise, true));
                             }
                             figure.Segments.Add(new LineSegment(barRect.TopLeft, true));
                             figure.Segments.Add(new ArcSegment(barRect.TopRight, new Size(spotLength, spotLength), 0, true, SweepDirection.Clockwise, true));
@@ -577,9 +577,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                                 barRect.X = left;
                                 if (barRect.Left < right)
                                 {
-                                    double num2 = right - barRect.Left;
-                                    barRect.X += num2;
-                                    barRect.Width = Math.Max(barRect.Width - num2, 0);
+                                    double overrun = right - barRect.Left;
+                                    barRect.X += overrun;
+                                    barRect.Width = Math.Max(barRect.Width - overrun, 0);
                                 }
                                 System.Windows.Media.Geometry rect = new RectangleGeometry(barRect, rounding, rounding);
                                 if (HasDropShadow)
@@ -606,9 +606,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                                 barRect.Y = top;
                                 if (barRect.Top < bottom)
                                 {
-                                    double num2 = bottom - barRect.Top;
-                                    barRect.Y += num2;
-                                    barRect.Height = Math.Max(barRect.Height - num2, 0);
+                                    double overrun = bottom - barRect.Top;
+                                    barRect.Y += overrun;
+                                    barRect.Height = Math.Max(barRect.Height - overrun, 0);
                                 }
                                 System.Windows.Media.Geometry rect = new RectangleGeometry(barRect, rounding, rounding);
                                 if (HasDropShadow)

@@ -126,9 +126,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     ShadowPainter.DrawShadow(drawingContext, geometry, 2, 2, angle);
                 }
 
-                Pen pen = GetBorderPen();
-
-                drawingContext.DrawGeometry(Background, pen, geometry);
+                drawingContext.DrawGeometry(Background, GetBorderPen(), geometry);
                 drawingContext.Pop();
             }
 

@@ -3,7 +3,7 @@ namespace ValmeMex.Windows.Controls.Gauge
     using ValmeMex.Windows.Controls.Gauge.Primitives;
 
     /// <summary>
-    /// The true flag passed to the base is kept as it stands.
+    /// The items are logical and visual children of the parent.
     /// </summary>
     public class LinearTickSetCollection : LogicalChildrenCollection<LinearTickSet>
     {
