@@ -16,7 +16,7 @@ namespace ValmeMex.Windows.Controls.Gauge
     {
         #region Private Fields
 
-        private RectangularGlassElement _childFreezedPanel;
+        private RectangularGlassElement _glass;
 
         #endregion Private Fields
 
@@ -124,7 +124,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             // The glass overlay is added here so that property inheritance and resource lookup
             // reach it as a logical child. When no glass has been created yet, a null field is
             // passed in.
-            get { return LogicalTreeHelperExtended.Merge(base.LogicalChildren, _childFreezedPanel); }
+            get { return LogicalTreeHelperExtended.Merge(base.LogicalChildren, _glass); }
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             new FrameworkPropertyMetadata(
                 0.88d,
                 FrameworkPropertyMetadataOptions.AffectsRender | FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange),
-                _onBackgroundSizeRatioValidate
+                IsBackgroundSizeRatioValid
                 );
 
         /// <summary>
@@ -288,11 +288,11 @@ namespace ValmeMex.Windows.Controls.Gauge
         {
             // The glass element stays null until GlassType first changes. With the default None it
             // is never created unless the property is set, so layout must tolerate its absence.
-            if (_childFreezedPanel != null)
+            if (_glass != null)
             {
                 // The overlay always covers the whole arranged area from the origin, independent
                 // of where the base class places the other children.
-                _childFreezedPanel.Arrange(new Rect(new Point(0, 0), finalSize));
+                _glass.Arrange(new Rect(new Point(0, 0), finalSize));
             }
             return base.ArrangeOverride(finalSize);
         }
@@ -306,11 +306,11 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </returns>
         protected override Size MeasureOverride(Size availableSize)
         {
-            if (_childFreezedPanel != null)
+            if (_glass != null)
             {
                 // The glass receives the full available size. Its desired size does not feed into
                 // the size returned by the base class.
-                _childFreezedPanel.Measure(availableSize);
+                _glass.Measure(availableSize);
             }
             return base.MeasureOverride(availableSize);
         }
@@ -371,16 +371,16 @@ namespace ValmeMex.Windows.Controls.Gauge
                     rect = faceRect;
                     // RoundedRectangle2 is used here instead of RectangleGeometry. The clipped
                     // variant relies on that type's extra flag to shape the corners.
-                    Geometry clipRectGro = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                    Geometry clipRectGeo = new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                     if (hasEffect)
                     {
                         var brush = new LinearGradientBrush(ColorScaling.ShadeColor(color, 7f), ColorScaling.ScaleColor(color, 4f), angle);
                         brush.GradientStops.Add(new GradientStop(ColorScaling.ScaleColor(color, 4f), 0.85));
-                        drawingContext.DrawGeometry(brush, null, clipRectGro);
+                        drawingContext.DrawGeometry(brush, null, clipRectGeo);
                     }
                     else
                     {
-                        drawingContext.DrawGeometry(Background, null, clipRectGro);
+                        drawingContext.DrawGeometry(Background, null, clipRectGeo);
                     }
 
                     break;
@@ -470,16 +470,16 @@ namespace ValmeMex.Windows.Controls.Gauge
                 case RectangularBackgroundType.RoundedRectangleDarkGradient:
                     double cornerRadius = thickRadius * 0.4;
                     rect = faceRect;
-                    Geometry roundedRectGeo2 = new RectangleGeometry(rect, cornerRadius, cornerRadius);
+                    Geometry roundedRectGeoForDark = new RectangleGeometry(rect, cornerRadius, cornerRadius);
                     if (hasEffect)
                     {
                         var brush = new LinearGradientBrush(ColorScaling.ShadeColor(color, 7f), ColorScaling.ScaleColor(color, 4f), angle);
                         brush.GradientStops.Add(new GradientStop(ColorScaling.ScaleColor(color, 4f), 0.7));
-                        drawingContext.DrawGeometry(brush, null, roundedRectGeo2);
+                        drawingContext.DrawGeometry(brush, null, roundedRectGeoForDark);
                     }
                     else
                     {
-                        drawingContext.DrawGeometry(Background, null, roundedRectGeo2);
+                        drawingContext.DrawGeometry(Background, null, roundedRectGeoForDark);
                     }
 
                     break;
@@ -534,7 +534,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             {
                 case RectangularRimType.ClippedRectangle:
                     double cornerRadiusForClipped = thickRadius * 0.4;
-                    Geometry clipRectGeo = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                    Geometry clipRectGeo = new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                     if (hasEffect)
                     {
                         // With the effect on, the plain rim is painted first as an outer band. A
@@ -545,7 +545,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                         // leaves a 2 px outer band on each side.
                         double inflation = -thickRadius * 0.1;
                         rect.Inflate(inflation, inflation);
-                        clipRectGeo = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                        clipRectGeo = new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                         var brush = new LinearGradientBrush(ColorScaling.ShadeColor(color, 7f), color, angle);
                         brush.GradientStops.Add(new GradientStop(color, 0.7));
                         drawingContext.DrawGeometry(brush, null, clipRectGeo);
@@ -762,7 +762,7 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// throwing, so a ratio of 0 (no face) or 1 (face fills the whole control) is allowed but
         /// 1.2 is not.
         /// </summary>
-        private static bool _onBackgroundSizeRatioValidate(object arg)
+        private static bool IsBackgroundSizeRatioValid(object arg)
         {
             return ValidationHelper.ValidateDoubleIsBetweenInclusive(arg, 0, 1);
         }
@@ -834,17 +834,17 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </summary>
         private void OnGlassTypePropertyChanged()
         {
-            if (_childFreezedPanel != null)
+            if (_glass != null)
             {
-                RemoveVisualChild(_childFreezedPanel);
-                RemoveLogicalChild(_childFreezedPanel);
+                RemoveVisualChild(_glass);
+                RemoveLogicalChild(_glass);
             }
-            _childFreezedPanel = new RectangularGlassElement(GlassType);
-            AddLogicalChild(_childFreezedPanel);
-            AddVisualChild(_childFreezedPanel);
+            _glass = new RectangularGlassElement(GlassType);
+            AddLogicalChild(_glass);
+            AddVisualChild(_glass);
             // Z-index 100 keeps the glass above the gauge elements that the base class lays out
             // beneath it.
-            GaugeElement.SetZIndex(_childFreezedPanel, 100);
+            GaugeElement.SetZIndex(_glass, 100);
         }
 
         #endregion Private Methods
