@@ -49,7 +49,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             DependencyProperty.Register("IsLedEffectEnabled", typeof(bool),
             typeof(GaugeBase),
             new FrameworkPropertyMetadata(
-                (bool)true,
+                true,
                 FrameworkPropertyMetadataOptions.AffectsRender));
 
         public static readonly DependencyProperty LedBackgroundProperty =
@@ -571,14 +571,14 @@ namespace ValmeMex.Windows.Controls.Gauge
                 }
                 // Each fade takes a fifth of the interval but at least 50 ms: 500 ms gives 100 ms
                 // fades, 100 ms gives 50 ms.
-                Duration toOnOpacityDuration = new Duration(
+                Duration fadeDuration = new Duration(
                     TimeSpan.FromMilliseconds(Math.Max(blinkIntervalMilliseconds * 0.2, 50)));
 
                 if (LedState.Blink == this.LedState)
                 {
                     DoubleAnimation toOnOpacityAnimation = new DoubleAnimation();
                     toOnOpacityAnimation.To = this.LedOnOpacity;
-                    toOnOpacityAnimation.Duration = toOnOpacityDuration;
+                    toOnOpacityAnimation.Duration = fadeDuration;
                     Storyboard.SetTargetProperty(toOnOpacityAnimation, new PropertyPath(Led.LedOpacityProperty));
                     this.ledStoryboard.Children.Add(toOnOpacityAnimation);
 
@@ -587,7 +587,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     // cycle is 1000 ms and repeats forever.
                     toOffOpacityAnimation.BeginTime = TimeSpan.FromMilliseconds(blinkIntervalMilliseconds);
                     toOffOpacityAnimation.To = this.LedOffOpacity;
-                    toOffOpacityAnimation.Duration = toOnOpacityDuration;
+                    toOffOpacityAnimation.Duration = fadeDuration;
                     Storyboard.SetTargetProperty(toOffOpacityAnimation, new PropertyPath(Led.LedOpacityProperty));
                     this.ledStoryboard.Children.Add(toOffOpacityAnimation);
 
@@ -596,11 +596,11 @@ namespace ValmeMex.Windows.Controls.Gauge
                 }
                 else if (LedState.Off == this.LedState)
                 {
-                    DoubleAnimation toOnOpacityAnimation = new DoubleAnimation();
-                    toOnOpacityAnimation.To = this.LedOffOpacity;
-                    toOnOpacityAnimation.Duration = toOnOpacityDuration;
-                    Storyboard.SetTargetProperty(toOnOpacityAnimation, new PropertyPath(Led.LedOpacityProperty));
-                    this.ledStoryboard.Children.Add(toOnOpacityAnimation);
+                    DoubleAnimation toOffOpacityAnimation = new DoubleAnimation();
+                    toOffOpacityAnimation.To = this.LedOffOpacity;
+                    toOffOpacityAnimation.Duration = fadeDuration;
+                    Storyboard.SetTargetProperty(toOffOpacityAnimation, new PropertyPath(Led.LedOpacityProperty));
+                    this.ledStoryboard.Children.Add(toOffOpacityAnimation);
 
                     // On and Off run once and stop, so the blink's duration and repeat are
                     // removed.
@@ -611,7 +611,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                 {
                     DoubleAnimation toOnOpacityAnimation = new DoubleAnimation();
                     toOnOpacityAnimation.To = this.LedOnOpacity;
-                    toOnOpacityAnimation.Duration = toOnOpacityDuration;
+                    toOnOpacityAnimation.Duration = fadeDuration;
                     Storyboard.SetTargetProperty(toOnOpacityAnimation, new PropertyPath(Led.LedOpacityProperty));
                     this.ledStoryboard.Children.Add(toOnOpacityAnimation);
 

@@ -302,7 +302,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 			}
 			// Reached for false or null: null gives false here and false gives true, so from null
 			// this yields unchecked.
-			IsChecked = new bool?(IsChecked != null);
+			IsChecked = IsChecked != null;
 		}
 		
 		protected virtual void OnUnchecked(RoutedEventArgs e)
@@ -337,7 +337,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 				borderPen = new Pen(FocusBrush, FocusExtent.GetPixels(radius));
 			}
 			drawingContext.DrawGeometry(BaseBackground, borderPen, new EllipseGeometry(origin, radius, radius));
-			drawingContext.DrawGeometry(BaseAccentBrush, null, (Geometry)new OctagonShape(origin, radius * 0.95));
+			drawingContext.DrawGeometry(BaseAccentBrush, null, new OctagonShape(origin, radius * 0.95));
 			Brush brush = BallBrush;
 			SolidColorBrush solidBrush = brush as SolidColorBrush;
 			// Only a SolidColorBrush gets the highlight gradient; other brushes are drawn as
@@ -430,7 +430,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 							GradientOrigin = new Point(0.35 + fraction * 0.05, 0.1 + fraction * 0.2),
 							GradientStops =
 							{
-								new GradientStop(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue), 0.0),
+								new GradientStop(Colors.White, 0.0),
 								new GradientStop(solidBrush.Color, 0.812)
 							}
 						};
@@ -443,33 +443,33 @@ namespace ValmeMex.Windows.Controls.Gauge
 					double flatSwitchHeight = radius * 0.7;
 					// Flat paddle travel is 0.7 of the radius each way; the paddle is 0.7r wide
 					// and 0.28r high.
-					double switchYOffset2 = flatSwitchHeight * SwitchOffset;
+					double switchYOffset = flatSwitchHeight * SwitchOffset;
 					double tipWidth = radius * 0.7;
 					double tipHeight = tipWidth * 0.4;
-					Rect switchRect2 = new Rect(origin.X - tipWidth / 2.0, origin.Y + switchYOffset2 - tipHeight / 2.0, tipWidth, tipHeight);
+					Rect switchRect = new Rect(origin.X - tipWidth / 2.0, origin.Y + switchYOffset - tipHeight / 2.0, tipWidth, tipHeight);
 					// Shaft base is half the paddle size and centred on the origin, so the
 					// trapezoid narrows from paddle edge to centre.
-					Rect shaftRect2 = new Rect(origin.X - tipWidth / 4.0, origin.Y - tipHeight / 4.0, tipWidth / 2.0, tipHeight / 2.0);
-					PathFigure pathFigure2 = null;
-					if (switchYOffset2 < 0.0)
+					Rect shaftRect = new Rect(origin.X - tipWidth / 4.0, origin.Y - tipHeight / 4.0, tipWidth / 2.0, tipHeight / 2.0);
+					PathFigure pathFigure = null;
+					if (switchYOffset < 0.0)
 					{
-						pathFigure2 = new PathFigure();
-						pathFigure2.StartPoint = switchRect2.BottomLeft;
-						pathFigure2.Segments.Add(new LineSegment(switchRect2.BottomRight, true));
-						pathFigure2.Segments.Add(new LineSegment(shaftRect2.BottomRight, true));
-						pathFigure2.Segments.Add(new LineSegment(shaftRect2.BottomLeft, true));
-						pathFigure2.IsClosed = true;
+						pathFigure = new PathFigure();
+						pathFigure.StartPoint = switchRect.BottomLeft;
+						pathFigure.Segments.Add(new LineSegment(switchRect.BottomRight, true));
+						pathFigure.Segments.Add(new LineSegment(shaftRect.BottomRight, true));
+						pathFigure.Segments.Add(new LineSegment(shaftRect.BottomLeft, true));
+						pathFigure.IsClosed = true;
 					}
-					else if (switchYOffset2 > 0.0)
+					else if (switchYOffset > 0.0)
 					{
-						pathFigure2 = new PathFigure();
-						pathFigure2.StartPoint = switchRect2.TopRight;
-						pathFigure2.Segments.Add(new LineSegment(switchRect2.TopLeft, true));
-						pathFigure2.Segments.Add(new LineSegment(shaftRect2.TopLeft, true));
-						pathFigure2.Segments.Add(new LineSegment(shaftRect2.TopRight, true));
-						pathFigure2.IsClosed = true;
+						pathFigure = new PathFigure();
+						pathFigure.StartPoint = switchRect.TopRight;
+						pathFigure.Segments.Add(new LineSegment(switchRect.TopLeft, true));
+						pathFigure.Segments.Add(new LineSegment(shaftRect.TopLeft, true));
+						pathFigure.Segments.Add(new LineSegment(shaftRect.TopRight, true));
+						pathFigure.IsClosed = true;
 					}
-					if (pathFigure2 != null)
+					if (pathFigure != null)
 					{
 						brush = ShaftBrush;
 						solidBrush = (brush as SolidColorBrush);
@@ -488,7 +488,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 						}
 						drawingContext.DrawGeometry(brush, null, new PathGeometry(new PathFigure[]
 						{
-							pathFigure2
+							pathFigure
 						}));
 					}
 					brush = TipBrush;
@@ -506,7 +506,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 							}
 						};
 					}
-					drawingContext.DrawGeometry(brush, null, new RectangleGeometry(switchRect2));
+					drawingContext.DrawGeometry(brush, null, new RectangleGeometry(switchRect));
 					return;
 				}
 			default:
@@ -607,7 +607,6 @@ namespace ValmeMex.Windows.Controls.Gauge
 			}
 			else
 			{
-				isChecked = IsChecked;
 				if (!(isChecked ?? true))
 				{
 					switchOffset = 1.0;
@@ -616,7 +615,7 @@ namespace ValmeMex.Windows.Controls.Gauge
 			if (IsInitialized)
 			{
 				DoubleAnimation da = new DoubleAnimation();
-				da.To = new double?(switchOffset);
+				da.To = switchOffset;
 				da.Duration = SwitchInterval;
 				Storyboard.SetTargetProperty(da, new PropertyPath(ToggleSwitch.SwitchOffsetProperty));
 				switchStoryboard.Children.Add(da);
