@@ -16,7 +16,7 @@ namespace ValmeMex.Windows.Controls.Gauge
     {
         #region Private Fields
 
-        private RectangularGlassElement _glass;
+        private RectangularGlassElement _glassPanel;
 
         #endregion Private Fields
 
@@ -124,7 +124,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             // The glass overlay is added here so that property inheritance and resource lookup
             // reach it as a logical child. When no glass has been created yet, a null field is
             // passed in.
-            get { return LogicalTreeHelperExtended.Merge(base.LogicalChildren, _glass); }
+            get { return LogicalTreeHelperExtended.Merge(base.LogicalChildren, _glassPanel); }
         }
 
         /// <summary>
@@ -288,11 +288,11 @@ namespace ValmeMex.Windows.Controls.Gauge
         {
             // The glass element stays null until GlassType first changes. With the default None it
             // is never created unless the property is set, so layout must tolerate its absence.
-            if (_glass != null)
+            if (_glassPanel != null)
             {
                 // The overlay always covers the whole arranged area from the origin, independent
                 // of where the base class places the other children.
-                _glass.Arrange(new Rect(new Point(0, 0), finalSize));
+                _glassPanel.Arrange(new Rect(new Point(0, 0), finalSize));
             }
             return base.ArrangeOverride(finalSize);
         }
@@ -306,11 +306,11 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </returns>
         protected override Size MeasureOverride(Size availableSize)
         {
-            if (_glass != null)
+            if (_glassPanel != null)
             {
                 // The glass receives the full available size. Its desired size does not feed into
                 // the size returned by the base class.
-                _glass.Measure(availableSize);
+                _glassPanel.Measure(availableSize);
             }
             return base.MeasureOverride(availableSize);
         }
@@ -834,17 +834,17 @@ namespace ValmeMex.Windows.Controls.Gauge
         /// </summary>
         private void OnGlassTypePropertyChanged()
         {
-            if (_glass != null)
+            if (_glassPanel != null)
             {
-                RemoveVisualChild(_glass);
-                RemoveLogicalChild(_glass);
+                RemoveVisualChild(_glassPanel);
+                RemoveLogicalChild(_glassPanel);
             }
-            _glass = new RectangularGlassElement(GlassType);
-            AddLogicalChild(_glass);
-            AddVisualChild(_glass);
+            _glassPanel = new RectangularGlassElement(GlassType);
+            AddLogicalChild(_glassPanel);
+            AddVisualChild(_glassPanel);
             // Z-index 100 keeps the glass above the gauge elements that the base class lays out
             // beneath it.
-            GaugeElement.SetZIndex(_glass, 100);
+            GaugeElement.SetZIndex(_glassPanel, 100);
         }
 
         #endregion Private Methods
