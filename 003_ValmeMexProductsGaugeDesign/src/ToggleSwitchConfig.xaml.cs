@@ -6,7 +6,7 @@ using ValmeMex.Windows.Controls.Gauge.Primitives;
 namespace ValmeMex.Products.Gauge.Design
 {
     /// <summary>
-    /// Interaction logic for SwitchConfig.xaml (the pane of ToggleSwitch)
+    /// Interaction logic for ToggleSwitchConfig.xaml
     /// </summary>
     public partial class ToggleSwitchConfig : System.Windows.Controls.UserControl
     {
