@@ -9,9 +9,6 @@ namespace ValmeMex.Products.Gauge.Design
     /// </summary>
     public partial class AnalogCharacterConfig : UserControl
     {
-        Thickness _th = new Thickness();
-        ModelItem _item = null;
-
         /// <summary>
         /// Editing panel for an AnalogCharacter; each control is bound to one property of the given
         /// model item.
@@ -19,9 +16,6 @@ namespace ValmeMex.Products.Gauge.Design
         public AnalogCharacterConfig(Microsoft.Windows.Design.Model.ModelItem item)
         {
             InitializeComponent();
-
-            // Keeps the model item for use after construction.
-            _item = item;
 
             BindingHelper bh = new BindingHelper();
 

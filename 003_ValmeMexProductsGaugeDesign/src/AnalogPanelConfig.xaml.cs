@@ -14,9 +14,6 @@ namespace ValmeMex.Products.Gauge.Design
     /// </summary>
     public partial class AnalogPanelConfig : UserControl
     {
-        private Thickness _th = new Thickness();
-        private ModelItem _item = null;
-
         /// <summary>
         /// Panel for an analog panel's frame, glass, background and rolling-character display,
         /// bound to the given model item's properties.
@@ -25,8 +22,6 @@ namespace ValmeMex.Products.Gauge.Design
         {
             // The named fields exist only after this call, so every binding follows it.
             InitializeComponent();
-            // Kept after construction, though nothing here reads it again.
-            _item = item;
             BindingHelper b = new BindingHelper();
             b.BindGradientPicker(background, item.Properties[GaugeBase.BackgroundProperty]);
             b.BindGradientPicker(rimBrush, item.Properties[GaugeBase.RimBrushProperty]);

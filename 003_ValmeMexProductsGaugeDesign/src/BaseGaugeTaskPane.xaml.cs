@@ -14,7 +14,6 @@ namespace ValmeMex.Products.Gauge.Design
 	/// </summary>
 	public partial class BaseGaugeTaskPane : Window
 	{
-        private EditingContext context;
         private ModelItem gaugeItem;
         TreeViewItem _sel;
         UserControl _control;
@@ -25,7 +24,6 @@ namespace ValmeMex.Products.Gauge.Design
 		/// </summary>
 		public BaseGaugeTaskPane(EditingContext context, ModelItem gaugeItem)
 		{
-			this.context = context;
 			this.gaugeItem = gaugeItem;
    			this.InitializeComponent();
             loading();

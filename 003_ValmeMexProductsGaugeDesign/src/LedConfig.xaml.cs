@@ -23,7 +23,6 @@ namespace ValmeMex.Products.Gauge.Design
             // InitializeComponent must run first, because the named controls passed to the helper
             // are only assigned once the XAML is loaded.
             InitializeComponent();
-            _item = item;
             // Each call ties one editor control to one property of the selected model item, so
             // edits go through the designer's model.
             BindingHelper helper = new BindingHelper();
@@ -46,8 +45,5 @@ namespace ValmeMex.Products.Gauge.Design
             // written straight to the control.
             helper.BindCombo(this.ledState, item.Properties[ValmeMex.Windows.Controls.Gauge.Led.LedStateProperty]);
         }
-        Thickness _th = new Thickness();
-        ModelItem _item = null;
-        
     }
 }

@@ -14,7 +14,6 @@ namespace ValmeMex.Products.Gauge.Design
         {
             // The controls must exist before they are handed to the helper.
             InitializeComponent();
-            _item = item;
             BindingHelper helper = new BindingHelper();
             helper.BindGradientPicker(this.background, item.Properties[ValmeMex.Windows.Controls.Gauge.ToggleSwitch.BackgroundProperty]);
             helper.BindGradientPicker(this.rimBrush, item.Properties[ValmeMex.Windows.Controls.Gauge.ToggleSwitch.RimBrushProperty]);
@@ -38,7 +37,5 @@ namespace ValmeMex.Products.Gauge.Design
 
             
         }
-        Thickness _th = new Thickness();
-        ModelItem _item = null;
     }
 }
