@@ -26,7 +26,7 @@ namespace ValmeMex.Products.Gauge.Design
 		{
 			this.gaugeItem = gaugeItem;
    			this.InitializeComponent();
-            loading();
+            LoadTree();
             treeview1.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(treeview1_SelectedItemChanged);
 		}
 
@@ -46,8 +46,7 @@ namespace ValmeMex.Products.Gauge.Design
             // ContextMenu key in the XAML must therefore match a type name exactly, for example
             // "CircularTickSet". A type with no matching key gets a null menu, so no right-click
             // commands are shown.
-            ContextMenu cm = (ContextMenu)TryFindResource(_sel.Header.ToString());
-            treeview1.ContextMenu = cm;
+            treeview1.ContextMenu = (ContextMenu)TryFindResource(_sel.Header.ToString());
 
             string curType = _sel.Header.ToString();
             try
@@ -77,47 +76,47 @@ namespace ValmeMex.Products.Gauge.Design
         /// <summary>
         /// 初始化畫面
         /// </summary>
-        private void loading()
+        private void LoadTree()
         {
-            TreeViewItem ti = new TreeViewItem();
-            TreeInfo tii = new TreeInfo();
+            TreeViewItem root = new TreeViewItem();
+            TreeInfo rootInfo = new TreeInfo();
             // The root has no parent model or parent node. The Remove branches require both, so
             // the gauge itself can never be removed from this window.
-            tii.parentModel = null;
-            tii.parentTree = null;
-            tii.curItem = gaugeItem;
+            rootInfo.parentModel = null;
+            rootInfo.parentTree = null;
+            rootInfo.curItem = gaugeItem;
             // The header doubles as the key for the context menu and the config panel, so it must
             // stay the bare type name.
-            ti.Header = gaugeItem.ItemType.Name;
-            ti.Tag = tii;
-            treeview1.Items.Add(ti);
+            root.Header = gaugeItem.ItemType.Name;
+            root.Tag = rootInfo;
+            treeview1.Items.Add(root);
 
-            loadingCollection(gaugeItem, ti);
+            LoadCollections(gaugeItem, root);
         }
 
         /// <summary>
         /// 載入集合的構造
         /// </summary>
-        private void loadingCollection(ModelItem mitem, TreeViewItem ti)
+        private void LoadCollections(ModelItem parentItem, TreeViewItem parentNode)
         {
-            foreach(ModelProperty mp in mitem.Properties)
+            foreach(ModelProperty mp in parentItem.Properties)
             {
                 if (mp.IsCollection)
                 {
                     foreach (ModelItem item in mp.Collection)
                     {
-                        TreeViewItem tii = new TreeViewItem();
+                        TreeViewItem node = new TreeViewItem();
 
-                        TreeInfo tiii = new TreeInfo();
+                        TreeInfo info = new TreeInfo();
                         // The owning item and node are kept so that Remove can take the element
                         // out of both the model collection and the tree.
-                        tiii.parentModel = mitem;
-                        tiii.parentTree = ti;
-                        tiii.curItem = item;
-                        tii.Tag = tiii;
-                        tii.Header = item.ItemType.Name;
-                        ti.Items.Add(tii);
-                        loadingCollection(item, tii);
+                        info.parentModel = parentItem;
+                        info.parentTree = parentNode;
+                        info.curItem = item;
+                        node.Tag = info;
+                        node.Header = item.ItemType.Name;
+                        parentNode.Items.Add(node);
+                        LoadCollections(item, node);
                     }
                 }
             }
@@ -138,7 +137,6 @@ namespace ValmeMex.Products.Gauge.Design
                 TreeInfo tif = _sel.Tag as TreeInfo;
                 ModelItem newItem = null;
                 bool isNewOne = true;
-                bool canAppend = false;
 
                 string aTag = item.Tag.ToString();
                 if (tif.curItem != null)
@@ -369,27 +367,19 @@ namespace ValmeMex.Products.Gauge.Design
                     // model.
                     if (isNewOne)
                     {
-                        TreeViewItem ti = new TreeViewItem();
-                        TreeInfo tii = new TreeInfo();
+                        TreeViewItem newNode = new TreeViewItem();
+                        TreeInfo newInfo = new TreeInfo();
                         // The selected item becomes the parent model, so a later Remove on the new
                         // node takes it out of the same collection it was added to.
-                        tii.parentModel = tif.curItem;
-                        tii.parentTree = _sel;
-                        tii.curItem = newItem;
+                        newInfo.parentModel = tif.curItem;
+                        newInfo.parentTree = _sel;
+                        newInfo.curItem = newItem;
 
                         // The new node's header comes from the model type name, so its own context
                         // menu and config panel resolve exactly as they do for loaded nodes.
-                        ti.Header = newItem.ItemType.Name;
-                        ti.Tag = tii;
-                        if (canAppend)
-                        {
-                            int c = _sel.Items.Count;
-                            _sel.Items.Add(ti as object);
-                        }
-                        else
-                        {
-                            _sel.Items.Add(ti);
-                        }
+                        newNode.Header = newItem.ItemType.Name;
+                        newNode.Tag = newInfo;
+                        _sel.Items.Add(newNode);
                     }
                 }
             }
