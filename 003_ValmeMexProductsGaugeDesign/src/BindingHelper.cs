@@ -63,16 +63,16 @@ namespace ValmeMex.Products.Gauge.Design
                 // stops. Brushes that are neither linear nor solid leave the picker unchanged.
                 if (brush is LinearGradientBrush)
                 {
-                    LinearGradientBrush btm = brush as LinearGradientBrush;
+                    LinearGradientBrush linear = brush as LinearGradientBrush;
                     picker.IsCheck = true;
-                    picker.FillColor = btm.GradientStops[0].Color;
-                    picker.EndColor = btm.GradientStops[1].Color;
+                    picker.FillColor = linear.GradientStops[0].Color;
+                    picker.EndColor = linear.GradientStops[1].Color;
                 }
                 if (brush is SolidColorBrush)
                 {
-                    SolidColorBrush sbm = brush as SolidColorBrush;
+                    SolidColorBrush solid = brush as SolidColorBrush;
                     picker.IsCheck = false;
-                    picker.FillColor = sbm.Color;                    
+                    picker.FillColor = solid.Color;                    
                 }
             }
 
@@ -212,29 +212,29 @@ namespace ValmeMex.Products.Gauge.Design
             }
         }
 
-        public void BindTextBoxImageSource(TextBox x, ModelProperty property)
+        public void BindTextBoxImageSource(TextBox box, ModelProperty property)
         {
             ImageSourceConverter conv = new ImageSourceConverter();
             // IsSet is checked here, not Value, so an inherited or default image is not shown as
             // text.
             if (property.IsSet)
             {
-                x.Text = conv.ConvertToString(property.Value.GetCurrentValue());
+                box.Text = conv.ConvertToString(property.Value.GetCurrentValue());
             }
-            _table.Add(x, property);
-            x.TextChanged += new TextChangedEventHandler(x_TextChangedImageSource);
+            _table.Add(box, property);
+            box.TextChanged += new TextChangedEventHandler(box_TextChangedImageSource);
         }
 
-        void x_TextChangedImageSource(object sender, TextChangedEventArgs e)
+        void box_TextChangedImageSource(object sender, TextChangedEventArgs e)
         {
-            TextBox x = sender as TextBox;
+            TextBox box = sender as TextBox;
             try
             {
                 // An empty box clears the property rather than trying to convert an empty string.
-                if (x.Text != "")
+                if (box.Text != "")
                 {
                     ImageSourceConverter conv = new ImageSourceConverter();
-                    _table[sender as Control].SetValue(conv.ConvertFromString(x.Text));
+                    _table[sender as Control].SetValue(conv.ConvertFromString(box.Text));
                 }
                 else
                 {
@@ -281,11 +281,11 @@ namespace ValmeMex.Products.Gauge.Design
 
         void Y_TextChanged(object sender, TextChangedEventArgs e)
         {
-            TextBox x = sender as TextBox;
+            TextBox y = sender as TextBox;
             try
             {
                 Point point = (Point)_table[sender as Control].Value.GetCurrentValue();
-                point.Y = Convert.ToDouble(x.Text);
+                point.Y = Convert.ToDouble(y.Text);
                 _table[sender as Control].SetValue(point);
             }
             catch
