@@ -26,7 +26,7 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindCheckBox(EnableRimEffect, item.Properties[GaugeBase.IsRimEffectEnabledProperty]);
             // Background and rim brushes come from GaugeBase; type, glass and radius properties
             // come from CircularGauge.
-            b.BindGradientPicker(spectrumColorPicker, item.Properties[GaugeBase.BackgroundProperty]);
+            b.BindGradientPicker(BackgroundPicker, item.Properties[GaugeBase.BackgroundProperty]);
             b.BindGradientPicker(FramePicker, item.Properties[GaugeBase.RimBrushProperty]);
 
             // Radius is a Unit and uses the unit slider; the background radius ratio is a plain

@@ -25,8 +25,7 @@ namespace ValmeMex.Products.Gauge.Design
 
             BindingHelper helper = new BindingHelper();
 
-            // The control named fontColor edits the pointer's Background, not a font colour.
-            helper.BindGradientPicker(this.fontColor, item.Properties[PointerBase.BackgroundProperty]);
+            helper.BindGradientPicker(this.fillColor, item.Properties[PointerBase.BackgroundProperty]);
             helper.BindUnitSlider(this.barThickness, item.Properties[PointerBase.PointerExtentProperty]);
             helper.BindCheckBox(this.enableShadow, item.Properties[PointerBase.HasDropShadowProperty]);
             helper.BindTextBox(this.displayValue, item.Properties[PointerBase.ValueProperty]);

@@ -21,9 +21,8 @@ namespace ValmeMex.Products.Gauge.Design
             this.InitializeComponent();
             BindingHelper helper = new BindingHelper();
             helper.BindGradientPicker(this.fillColor, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.GaugeBase.BackgroundProperty]); 
-            // The picker named endcolor edits the rim brush.
-            helper.BindGradientPicker(this.endcolor, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.GaugeBase.RimBrushProperty]);
-            helper.BindCheckBox(this.enableFrameEffect, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.GaugeBase.IsBackgroundEffectEnabledProperty]);
+            helper.BindGradientPicker(this.rimBrush, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.GaugeBase.RimBrushProperty]);
+            helper.BindCheckBox(this.enableBackgroundEffect, item.Properties[ValmeMex.Windows.Controls.Gauge.Primitives.GaugeBase.IsBackgroundEffectEnabledProperty]);
             // Background and frame types and the size ratio come from RectangularGaugeBase, while
             // glass type and orientation are specific to LinearGauge.
             helper.BindCombo(this.backgroundtype, item.Properties[ValmeMex.Windows.Controls.Gauge.RectangularGaugeBase.BackgroundTypeProperty]);
