@@ -13,8 +13,8 @@ namespace ValmeMex.Products.Gauge.Design
     public partial class LinearPointerBarConfig : System.Windows.Controls.UserControl
     {
         /// <summary>
-        /// Panel for a linear bar pointer; thickness and extent use the unit slider, unlike the
-        /// plain offset slider.
+        /// Panel for a linear bar pointer; thickness, extent and offset from the scale use the unit
+        /// slider.
         /// </summary>
         public LinearPointerBarConfig(ModelItem item)
         {
@@ -25,7 +25,7 @@ namespace ValmeMex.Products.Gauge.Design
             b.BindGradientPicker(fillColor, item.Properties[PointerBase.BackgroundProperty]);
             b.BindUnitSlider(barThickness, item.Properties[PointerBase.PointerAscentProperty]);
             b.BindCheckBox(enableShadow, item.Properties[PointerBase.HasDropShadowProperty]);
-            // Value uses the untyped text box binding, unlike the panel's int and string variants.
+            // Value uses the numeric text box binding, not the int or string variants.
             b.BindTextBox(displayValue, item.Properties[PointerBase.ValueProperty]);
             b.BindUnitSlider(offsetFromScale, item.Properties[PointerBase.ScaleOffsetProperty]);
             b.BindCombo(position, item.Properties[PointerBase.ScalePlacementProperty]);
