@@ -6,7 +6,7 @@ using ValmeMex.Windows.Controls.Gauge.Primitives;
 namespace ValmeMex.Products.Gauge.Design
 {
     /// <summary>
-    /// Interaction logic for SwitchConfig.xaml (the pane of ToggleSwitch)
+    /// Interaction logic for ToggleSwitchConfig.xaml
     /// </summary>
     public partial class ToggleSwitchConfig : System.Windows.Controls.UserControl
     {
@@ -14,7 +14,6 @@ namespace ValmeMex.Products.Gauge.Design
         {
             // The controls must exist before they are handed to the helper.
             InitializeComponent();
-            _item = item;
             BindingHelper helper = new BindingHelper();
             helper.BindGradientPicker(this.background, item.Properties[ValmeMex.Windows.Controls.Gauge.ToggleSwitch.BackgroundProperty]);
             helper.BindGradientPicker(this.rimBrush, item.Properties[ValmeMex.Windows.Controls.Gauge.ToggleSwitch.RimBrushProperty]);
@@ -38,7 +37,5 @@ namespace ValmeMex.Products.Gauge.Design
 
             
         }
-        Thickness _th = new Thickness();
-        ModelItem _item = null;
     }
 }
