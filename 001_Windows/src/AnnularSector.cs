@@ -11,14 +11,10 @@ internal sealed class AnnularSector
     #region 非公開フィールド...
 
     private Point center;
-    /// <summary>
-    /// Despite the names, the "End" radii apply at the start angle and the "Start" radii at the end
-    /// angle.
-    /// </summary>
-    private double innerRadiusStart;
-    private double outerRadiusStart;
     private double innerRadiusEnd;
     private double outerRadiusEnd;
+    private double innerRadiusStart;
+    private double outerRadiusStart;
     private double startAngle;
     private double sweepAngle;
 
@@ -30,26 +26,26 @@ internal sealed class AnnularSector
     /// <see cref="AnnularSector"/> クラスの新規インスタンスを初期化します。
     /// </summary>
     /// <param name="center">弧線の中心点を指定します。</param>
-    /// <param name="outerRadiusEnd">始点側の外周の半径を指定します。</param>
-    /// <param name="innerRadiusEnd">始点側の内周の半径を指定します。</param>
-    /// <param name="outerRadiusStart">終点側の外周の半径を指定します。</param>
-    /// <param name="innerRadiusStart">終点側の内周の半径を指定します。</param>
+    /// <param name="outerRadiusStart">始点側の外周の半径を指定します。</param>
+    /// <param name="innerRadiusStart">始点側の内周の半径を指定します。</param>
+    /// <param name="outerRadiusEnd">終点側の外周の半径を指定します。</param>
+    /// <param name="innerRadiusEnd">終点側の内周の半径を指定します。</param>
     /// <param name="startAngle">弧線を描画する始点の角度を指定します。</param>
     /// <param name="sweepAngle">弧線の角度を指定します。</param>
     public AnnularSector(
         Point center,
-        double outerRadiusEnd,
-        double innerRadiusEnd,
         double outerRadiusStart,
         double innerRadiusStart,
+        double outerRadiusEnd,
+        double innerRadiusEnd,
         double startAngle,
         double sweepAngle)
     {
         this.SetCenter(center);
-        this.SetOuterRadiusEnd(outerRadiusEnd);
-        this.SetInnerRadiusEnd(innerRadiusEnd);
         this.SetOuterRadiusStart(outerRadiusStart);
         this.SetInnerRadiusStart(innerRadiusStart);
+        this.SetOuterRadiusEnd(outerRadiusEnd);
+        this.SetInnerRadiusEnd(innerRadiusEnd);
         this.SetStartAngle(startAngle);
         this.SetSweepAngle(sweepAngle);
     }
@@ -66,33 +62,33 @@ internal sealed class AnnularSector
     {
         // Sweeps are normalised, so a sweep of 0 or 360 takes the full-ring branch.
         double arcAngle = AngleMath.NormalizeAngle(this.GetSweepAngle());
-        double outerEnd = this.GetOuterRadiusEnd();
-        double innerEnd = this.GetInnerRadiusEnd();
+        double outerStart = this.GetOuterRadiusStart();
+        double innerStart = this.GetInnerRadiusStart();
         if (0 == arcAngle) {
             // GeometryGroup fills with EvenOdd by default, so the inner circle cuts a hole and the
             // result is a ring. This branch uses only the start-side radii.
             GeometryGroup ellipseGeometry = new GeometryGroup();
-            ellipseGeometry.Children.Add(new EllipseGeometry(this.GetCenter(), outerEnd, outerEnd));
-            ellipseGeometry.Children.Add(new EllipseGeometry(this.GetCenter(), innerEnd, innerEnd));
+            ellipseGeometry.Children.Add(new EllipseGeometry(this.GetCenter(), outerStart, outerStart));
+            ellipseGeometry.Children.Add(new EllipseGeometry(this.GetCenter(), innerStart, innerStart));
             return ellipseGeometry;
         }
 
-        double outerStart = this.GetOuterRadiusStart();
-        double innerStart = this.GetInnerRadiusStart();
+        double outerEnd = this.GetOuterRadiusEnd();
+        double innerEnd = this.GetInnerRadiusEnd();
 
         double startAngle = AngleMath.NormalizeAngle(this.GetStartAngle());
         double endAngle = AngleMath.NormalizeAngle(startAngle + arcAngle);
 
         PathFigure figure = new PathFigure();
-        figure.StartPoint = AngleMath.PointOnCircle(this.GetCenter(), outerEnd, startAngle);
+        figure.StartPoint = AngleMath.PointOnCircle(this.GetCenter(), outerStart, startAngle);
 
         // With equal radii at both ends the outer edge is one arc. Otherwise it is built from
         // one-degree arcs whose radius changes linearly.
-        if (outerStart == outerEnd) {
+        if (outerEnd == outerStart) {
             figure.Segments.Add(
                 new ArcSegment(
-                    AngleMath.PointOnCircle(this.GetCenter(), outerEnd, endAngle),
-                    new Size(outerEnd, outerEnd),
+                    AngleMath.PointOnCircle(this.GetCenter(), outerStart, endAngle),
+                    new Size(outerStart, outerStart),
                     0,
                     (180.0 <= arcAngle),
                     SweepDirection.Clockwise,
@@ -102,8 +98,8 @@ internal sealed class AnnularSector
             int sepNum = (int)arcAngle;
             // The radius change per degree. Outer radii of 100 at the start and 110 at the end
             // over 90 degrees give about 0.111 per degree.
-            double sepVal = (outerStart - outerEnd) / arcAngle;
-            double e_val = outerEnd + sepVal;
+            double sepVal = (outerEnd - outerStart) / arcAngle;
+            double e_val = outerStart + sepVal;
             // Intermediate points are placed at startAngle + i degrees. The last arc always lands
             // on the exact end point and end radius.
             for (int i = 1; i < (sepNum - 1); i++) {
@@ -120,8 +116,8 @@ internal sealed class AnnularSector
 
             figure.Segments.Add(
                 new ArcSegment(
-                    AngleMath.PointOnCircle(this.GetCenter(), outerStart, endAngle),
-                    new Size(outerStart, outerStart),
+                    AngleMath.PointOnCircle(this.GetCenter(), outerEnd, endAngle),
+                    new Size(outerEnd, outerEnd),
                     0,
                     false,
                     SweepDirection.Clockwise,
@@ -130,13 +126,13 @@ internal sealed class AnnularSector
 
         // Joins the outer edge to the inner edge at the end angle. The inner edge is then walked
         // back counterclockwise.
-        figure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(this.GetCenter(), innerStart, endAngle), true));
+        figure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(this.GetCenter(), innerEnd, endAngle), true));
 
-        if (innerStart == innerEnd) {
+        if (innerEnd == innerStart) {
             figure.Segments.Add(
                 new ArcSegment(
-                    AngleMath.PointOnCircle(this.GetCenter(), innerEnd, startAngle),
-                    new Size(innerEnd, innerEnd),
+                    AngleMath.PointOnCircle(this.GetCenter(), innerStart, startAngle),
+                    new Size(innerStart, innerStart),
                     0,
                     (180.0 <= arcAngle),
                     SweepDirection.Counterclockwise,
@@ -146,8 +142,8 @@ internal sealed class AnnularSector
             int sepNum = (int)arcAngle;
             // Mirrors the outer taper, running from the end-side radius back to the start-side
             // radius.
-            double sepVal = (innerEnd - innerStart) / arcAngle;
-            double e_val = innerStart + sepVal;
+            double sepVal = (innerStart - innerEnd) / arcAngle;
+            double e_val = innerEnd + sepVal;
             for (int i = 1; i < (sepNum - 1); i++) {
                 figure.Segments.Add(
                     new ArcSegment(
@@ -162,15 +158,15 @@ internal sealed class AnnularSector
 
             figure.Segments.Add(
                 new ArcSegment(
-                    AngleMath.PointOnCircle(this.GetCenter(), innerEnd, startAngle),
-                    new Size(innerEnd, innerEnd),
+                    AngleMath.PointOnCircle(this.GetCenter(), innerStart, startAngle),
+                    new Size(innerStart, innerStart),
                     0,
                     false,
                     SweepDirection.Counterclockwise,
                     true));
         }
 
-        figure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(this.GetCenter(), outerEnd, startAngle), true));
+        figure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(this.GetCenter(), outerStart, startAngle), true));
         figure.IsClosed = true;
 
         PathGeometry geometry = new PathGeometry();
@@ -204,49 +200,13 @@ internal sealed class AnnularSector
     /// 終点側の内周の半径を取得します。
     /// </summary>
     /// <returns>半径を返します。</returns>
-    public double GetInnerRadiusStart()
-    {
-        return this.innerRadiusStart;
-    }
-
-    /// <summary>
-    /// 終点側の内周の半径を設定します。
-    /// </summary>
-    /// <param name="value">半径。</param>
-    public void SetInnerRadiusStart(double value)
-    {
-        this.innerRadiusStart = value;
-    }
-
-    /// <summary>
-    /// 終点側の外周の半径を取得します。
-    /// </summary>
-    /// <returns>半径を返します。</returns>
-    public double GetOuterRadiusStart()
-    {
-        return this.outerRadiusStart;
-    }
-
-    /// <summary>
-    /// 終点側の外周の半径を設定します。
-    /// </summary>
-    /// <param name="value">半径。</param>
-    public void SetOuterRadiusStart(double value)
-    {
-        this.outerRadiusStart = value;
-    }
-
-    /// <summary>
-    /// 始点側の内周の半径を取得します。
-    /// </summary>
-    /// <returns>半径を返します。</returns>
     public double GetInnerRadiusEnd()
     {
         return this.innerRadiusEnd;
     }
 
     /// <summary>
-    /// 始点側の内周の半径を設定します。
+    /// 終点側の内周の半径を設定します。
     /// </summary>
     /// <param name="value">半径。</param>
     public void SetInnerRadiusEnd(double value)
@@ -255,7 +215,7 @@ internal sealed class AnnularSector
     }
 
     /// <summary>
-    /// 始点側の外周の半径を取得します。
+    /// 終点側の外周の半径を取得します。
     /// </summary>
     /// <returns>半径を返します。</returns>
     public double GetOuterRadiusEnd()
@@ -264,12 +224,48 @@ internal sealed class AnnularSector
     }
 
     /// <summary>
-    /// 始点側の外周の半径を設定します。
+    /// 終点側の外周の半径を設定します。
     /// </summary>
     /// <param name="value">半径。</param>
     public void SetOuterRadiusEnd(double value)
     {
         this.outerRadiusEnd = value;
+    }
+
+    /// <summary>
+    /// 始点側の内周の半径を取得します。
+    /// </summary>
+    /// <returns>半径を返します。</returns>
+    public double GetInnerRadiusStart()
+    {
+        return this.innerRadiusStart;
+    }
+
+    /// <summary>
+    /// 始点側の内周の半径を設定します。
+    /// </summary>
+    /// <param name="value">半径。</param>
+    public void SetInnerRadiusStart(double value)
+    {
+        this.innerRadiusStart = value;
+    }
+
+    /// <summary>
+    /// 始点側の外周の半径を取得します。
+    /// </summary>
+    /// <returns>半径を返します。</returns>
+    public double GetOuterRadiusStart()
+    {
+        return this.outerRadiusStart;
+    }
+
+    /// <summary>
+    /// 始点側の外周の半径を設定します。
+    /// </summary>
+    /// <param name="value">半径。</param>
+    public void SetOuterRadiusStart(double value)
+    {
+        this.outerRadiusStart = value;
     }
 
     /// <summary>

@@ -34,9 +34,8 @@ internal sealed class ArcBadge : ShapeBase
 
     public override Geometry GenerateGeometry()
     {
-        // Here "sweep" holds the outer radius, not an angle.
-        double sweep = Radius;
-        double thickness = sweep / 4;
+        double outerRadius = Radius;
+        double innerRadius = outerRadius / 4;
         double angleStart = 0, angleEnd = 0, angleInStart = 0, angleInEnd = 0;
 
         switch (Side)
@@ -70,17 +69,17 @@ internal sealed class ArcBadge : ShapeBase
                 break;
         }
 
-        Size outerSize = new Size(sweep, sweep);
-        Size innerSize = new Size(thickness, thickness);
+        Size outerSize = new Size(outerRadius, outerRadius);
+        Size innerSize = new Size(innerRadius, innerRadius);
         
         PathFigure pathFigure = new PathFigure();
-        pathFigure.StartPoint = AngleMath.PointOnCircle(Center, sweep, angleStart);
+        pathFigure.StartPoint = AngleMath.PointOnCircle(Center, outerRadius, angleStart);
         // The outer arc always covers 180 degrees clockwise, so the large-arc flag plays no part.
         // The inner arc runs back counterclockwise over the same half, and its 160 degrees needs
         // the small-arc flag.
-        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, sweep, angleEnd), outerSize, 0, true, SweepDirection.Clockwise, true));
-        pathFigure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(Center, thickness, angleInStart), true));
-        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, thickness, angleInEnd), innerSize, 0, false, SweepDirection.Counterclockwise, true));
+        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, outerRadius, angleEnd), outerSize, 0, true, SweepDirection.Clockwise, true));
+        pathFigure.Segments.Add(new LineSegment(AngleMath.PointOnCircle(Center, innerRadius, angleInStart), true));
+        pathFigure.Segments.Add(new ArcSegment(AngleMath.PointOnCircle(Center, innerRadius, angleInEnd), innerSize, 0, false, SweepDirection.Counterclockwise, true));
         pathFigure.Segments.Add(new LineSegment(pathFigure.StartPoint, true));
         pathFigure.IsClosed = true;
 

@@ -17,9 +17,9 @@ internal sealed class CircularGlassElement : GaugeElement
 
     private CircularGlassType _GlassType = CircularGlassType.None;
 
-    internal CircularGlassElement(CircularGlassType Type)
+    internal CircularGlassElement(CircularGlassType type)
     {
-        this._GlassType = Type;
+        this._GlassType = type;
     }
 
     protected override void OnRender(DrawingContext dc)
@@ -43,11 +43,9 @@ internal sealed class CircularGlassElement : GaugeElement
         brush.GradientStops.Add(new GradientStop(Color.FromArgb(255, 255, 248, 248), 0));
         brush.Opacity = 0.3;
 
-        Rect innerRect = new Rect(new Point(), new Size(this.ActualWidth, this.ActualHeight));
         // Negative, so Inflate shrinks the rectangle: with radius 100 the inner rectangle loses 5
         // on every side.
         double offset = -radius * 0.05;
-        innerRect.Inflate(offset, offset);
 
         switch (this._GlassType)
         {
@@ -72,16 +70,16 @@ internal sealed class CircularGlassElement : GaugeElement
                     Rect rect = new Rect(center.X - radius, center.Y - radius, radius * 2d, radius * 2d);
                     // Same square as rect, then shrunk by offset so the two star shapes differ by
                     // a 5% rim.
-                    Rect innerCirclualGearRect = new Rect(center.X - radius, center.Y - radius, radius * 2d, radius * 2d);
-                    innerCirclualGearRect.Inflate(offset, offset);
+                    Rect innerGearRect = new Rect(center.X - radius, center.Y - radius, radius * 2d, radius * 2d);
+                    innerGearRect.Inflate(offset, offset);
 
                     SolidColorBrush bg = new SolidColorBrush(Colors.Black);
                     bg.Opacity = 0.75d;
                     // Excluding the inner star from the outer leaves only the gear-shaped rim for
                     // the dark fill.
-                    Geometry ringGeometry = Geometry.Combine(new StarShape(rect, 5, 12), new StarShape(innerCirclualGearRect, 5, 12), GeometryCombineMode.Exclude, null);
+                    Geometry ringGeometry = Geometry.Combine(new StarShape(rect, 5, 12), new StarShape(innerGearRect, 5, 12), GeometryCombineMode.Exclude, null);
                     dc.DrawGeometry(bg, null, ringGeometry);
-                    glassGeometry = new StarShape(innerCirclualGearRect, 5, 12);
+                    glassGeometry = new StarShape(innerGearRect, 5, 12);
                     dc.DrawGeometry(brush, null, glassGeometry);
                 }
                 break;
@@ -90,9 +88,9 @@ internal sealed class CircularGlassElement : GaugeElement
             case CircularGlassType.Fan:
                 #region Fan
                 {
-                    // For radius 130, Ring is 10 and innerRadius is 124.
-                    double Ring = radius / 13;
-                    double innerRadius = radius - Ring * 0.6;
+                    // For radius 130, ring is 10 and innerRadius is 124.
+                    double ring = radius / 13;
+                    double innerRadius = radius - ring * 0.6;
 
                     SolidColorBrush bg = new SolidColorBrush(Colors.Black);
                     bg.Opacity = 0.75d;

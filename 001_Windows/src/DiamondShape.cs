@@ -6,7 +6,7 @@ using System.Windows.Media;
 /// </summary>
 sealed class DiamondShape : ShapeBase
 {
-    Rect __bounds;
+    Rect bounds;
 
     /// <summary>
     /// Without bounds the stored Rect keeps its default value, so the geometry is built from an
@@ -36,11 +36,11 @@ sealed class DiamondShape : ShapeBase
 
     public Rect GetBounds()
     {
-        return this.__bounds;
+        return this.bounds;
     }
 
     public void SetBounds(Rect value)
     {
-        this.__bounds = value;
+        this.bounds = value;
     }
 }

@@ -7,8 +7,8 @@ using System.Windows.Media;
 /// </summary>
 sealed class DirectionalPointer : ShapeBase
 {
-    PointerSide __direction;
-    Rect __bounds;
+    PointerSide direction;
+    Rect bounds;
 
     public DirectionalPointer(Rect bounds, PointerSide direction)
     {
@@ -28,12 +28,12 @@ sealed class DirectionalPointer : ShapeBase
 
     public PointerSide GetDirection()
     {
-        return this.__direction;
+        return this.direction;
     }
 
     public void SetDirection(PointerSide value)
     {
-        this.__direction = value;
+        this.direction = value;
     }
 
     public override Geometry GenerateGeometry()
@@ -88,11 +88,11 @@ sealed class DirectionalPointer : ShapeBase
 
     public Rect GetBounds()
     {
-        return this.__bounds;
+        return this.bounds;
     }
 
     public void SetBounds(Rect value)
     {
-        this.__bounds = value;
+        this.bounds = value;
     }
 }

@@ -20,11 +20,10 @@ internal sealed class OctagonShape : ShapeBase
         // The corner of a thirds-octagon lies at atan(1/3), about 18.43 degrees, from the centre
         // of its side. Using the x of that point as the half-width puts the corners on the circle.
         // For example, circleSize 10 gives a radius of about 9.49.
-        var ptHex = AngleMath.PointOnCircle(new Point(0, 0), circleSize, Math.Atan(1.0 / 3) * (180 / Math.PI));
-        double radius = ptHex.X;
+        var ptCorner = AngleMath.PointOnCircle(new Point(0, 0), circleSize, Math.Atan(1.0 / 3) * (180 / Math.PI));
+        double radius = ptCorner.X;
 
-        Rect circleRect = new Rect(ptCenter.X - radius, ptCenter.Y - radius, radius * 2, radius * 2);
-        Bounds = circleRect;
+        Bounds = new Rect(ptCenter.X - radius, ptCenter.Y - radius, radius * 2, radius * 2);
     }
 
     public override Geometry GenerateGeometry()

@@ -10,11 +10,11 @@ internal sealed class QuadrantArc
 {
     #region 非公開フィールド...
 
+    private Point center;
     /// <summary>
     /// Rotated 90 degrees for each PointerSide in the switch in GenerateGeometry; any
     /// value other than Top, Right or Bottom is drawn as Left.
     /// </summary>
-    private Point center;
     private PointerSide startDirection = PointerSide.Left;
     private double radius;
 
@@ -42,7 +42,7 @@ internal sealed class QuadrantArc
     {
         this.SetCenter(center);
         this.SetRadius(radius);
-        this.SetQuadrant(startDirection);
+        this.SetStartDirection(startDirection);
     }
 
     #endregion
@@ -61,7 +61,7 @@ internal sealed class QuadrantArc
         double size = this.GetRadius();
         double targetAngle = 0.0d;
         double baseAngle = 0.0d;
-        switch (this.GetQuadrant()) {
+        switch (this.GetStartDirection()) {
             case PointerSide.Top:
                 targetAngle = 250d;
                 baseAngle = 110d;
@@ -128,7 +128,7 @@ internal sealed class QuadrantArc
     /// 扇形の始線となる方位を取得します。
     /// </summary>
     /// <returns>始線となる方位を返します。</returns>
-    public PointerSide GetQuadrant()
+    public PointerSide GetStartDirection()
     {
         return this.startDirection;
     }
@@ -136,10 +136,10 @@ internal sealed class QuadrantArc
     /// <summary>
     /// 扇形の始線となる方位を設定します。
     /// </summary>
-    /// <param name="quadrant">始線となる方位。</param>
-    public void SetQuadrant(PointerSide quadrant)
+    /// <param name="startDirection">始線となる方位。</param>
+    public void SetStartDirection(PointerSide startDirection)
     {
-        this.startDirection = quadrant;
+        this.startDirection = startDirection;
     }
 
     /// <summary>

@@ -15,9 +15,9 @@ internal sealed class RectangularGlassElement : GaugeElement
 
     private RectangularGlassType _GlassType = RectangularGlassType.None;
 
-    internal RectangularGlassElement(RectangularGlassType Type)
+    internal RectangularGlassElement(RectangularGlassType type)
     {
-        this._GlassType = Type;
+        this._GlassType = type;
     }
 
     protected override void OnRender(DrawingContext dc)

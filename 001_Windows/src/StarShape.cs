@@ -40,8 +40,8 @@ internal sealed class StarShape
     public StarShape(Rect rect, double length, int numberOfBranches)
     {
         this.SetBounds(rect);
-        this.SetThickness(length);
-        this.SetSides(numberOfBranches);
+        this.SetLength(length);
+        this.SetNumberOfBranches(numberOfBranches);
     }
 
     #endregion
@@ -55,7 +55,7 @@ internal sealed class StarShape
     public override Geometry GenerateGeometry()
     {
         Rect rect = this.GetBounds();
-        int nob = this.GetSides();
+        int nob = this.GetNumberOfBranches();
         // Zero branches returns a plain ellipse filling the whole rect. It is not clipped to a
         // circle.
         if (0 == nob) {
@@ -70,14 +70,14 @@ internal sealed class StarShape
             nob += 1;
         }
 
-        // The shape is a circle fitted to the shorter side. The thickness is the depth of the
-        // notches, so a thickness larger than the radius gives a negative inner radius.
+        // The shape is a circle fitted to the shorter side. The length is the depth of the
+        // notches, so a length larger than the radius gives a negative inner radius.
         double radius = Math.Min(
             rect.Width, rect.Height) / 2;
-        double len = radius - this.GetThickness();
+        double innerRadius = radius - this.GetLength();
 
         Size radiusValue = new Size(radius, radius);
-        Size lenValue = new Size(len, len);
+        Size innerRadiusValue = new Size(innerRadius, innerRadius);
 
         Point center = new Point(
             rect.Left + (rect.Width / 2),
@@ -104,14 +104,14 @@ internal sealed class StarShape
                     true));
             figure.Segments.Add(
                 new LineSegment(
-                    AngleMath.PointOnCircle(center, len, angle),
+                    AngleMath.PointOnCircle(center, innerRadius, angle),
                     true));
 
             angle = AngleMath.NormalizeAngle(angle + delta);
             figure.Segments.Add(
                 new ArcSegment(
-                    AngleMath.PointOnCircle(center, len, angle),
-                    lenValue,
+                    AngleMath.PointOnCircle(center, innerRadius, angle),
+                    innerRadiusValue,
                     0,
                     (180.0 <= delta),
                     SweepDirection.Clockwise,
@@ -138,7 +138,7 @@ internal sealed class StarShape
     /// 放射線の長さを取得します。
     /// </summary>
     /// <returns>放射線の長さを返します。</returns>
-    public double GetThickness()
+    public double GetLength()
     {
         return this.length;
     }
@@ -147,7 +147,7 @@ internal sealed class StarShape
     /// 放射線の長さを設定します。
     /// </summary>
     /// <param name="length">放射線の長さ。</param>
-    public void SetThickness(double length)
+    public void SetLength(double length)
     {
         this.length = length;
     }
@@ -156,7 +156,7 @@ internal sealed class StarShape
     /// 放射状の枝の数を取得します。
     /// </summary>
     /// <returns>放射状の枝の数を返します。</returns>
-    public int GetSides()
+    public int GetNumberOfBranches()
     {
         return this.numberOfBranches;
     }
@@ -165,7 +165,7 @@ internal sealed class StarShape
     /// 放射状の枝の数を設定します。
     /// </summary>
     /// <param name="numberOfBranches">放射状の枝の数。</param>
-    public void SetSides(int numberOfBranches)
+    public void SetNumberOfBranches(int numberOfBranches)
     {
         this.numberOfBranches = numberOfBranches;
     }
