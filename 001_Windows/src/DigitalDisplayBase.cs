@@ -220,7 +220,7 @@ abstract class DigitalDisplayBase : GaugeElement {
                 0,
                 FrameworkPropertyMetadataOptions.AffectsRender,
                 null,
-                ScrollProperty_CoerceValue));
+                CoerceScrollOffset));
 
     /// <summary>
     /// DisplayedText is read-only to callers. It is written only through the key after throttling.
@@ -234,7 +234,7 @@ abstract class DigitalDisplayBase : GaugeElement {
             typeof(DigitalDisplayBase),
             new FrameworkPropertyMetadata(
                 null,
-                OnTextChanged));
+                OnValueChanged));
 
     #endregion
 
@@ -246,12 +246,12 @@ abstract class DigitalDisplayBase : GaugeElement {
     /// for left overflow alignment. Example: 12 non-separator characters on 10 digits with left
     /// alignment gives 2.
     /// </summary>
-    private static object ScrollProperty_CoerceValue(DependencyObject d, object baseValue) {
+    private static object CoerceScrollOffset(DependencyObject d, object baseValue) {
         var dc = d as DigitalDisplayBase;
 
         if (dc != null) {
             var numTotalCharacters = (int)baseValue;
-            var numCharactersWhole = dc.GetNumberOfChannels(false);
+            var numCharactersWhole = dc.GetNumberOfCharacters(false);
             var numCharactersVisible = dc.GetDigitCount();
 
             if (dc.GetScrollState() == DigitalCharacterScrollState.None) {
@@ -279,7 +279,7 @@ abstract class DigitalDisplayBase : GaugeElement {
     /// With false, separators are left out because they take up no digit cell. Empty or null text
     /// counts as zero.
     /// </summary>
-    private int GetNumberOfChannels(bool includeUnavailableCharacters) {
+    private int GetNumberOfCharacters(bool includeUnavailableCharacters) {
         var text = this.GetDisplayedText();
         if (string.IsNullOrEmpty(text)) {
             return 0;
@@ -385,7 +385,7 @@ abstract class DigitalDisplayBase : GaugeElement {
     }
 
     /// <summary>
-    /// The new value is run through ScrollProperty_CoerceValue, which handles the wrap-around at
+    /// The new value is run through CoerceScrollOffset, which handles the wrap-around at
     /// either end.
     /// </summary>
     private void ScrollIntervalTimer_Tick(object sender, EventArgs e) {
@@ -425,7 +425,7 @@ abstract class DigitalDisplayBase : GaugeElement {
         this.SetDisplayedText(this.ToDisplayString(this.GetItemValue()));
     }
 
-    private static void OnTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
+    private static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
         var dc = (DigitalDisplayBase)d;
         dc.DelayedOnFullTextChanged();
     }
@@ -674,28 +674,28 @@ abstract class DigitalDisplayBase : GaugeElement {
     /// </summary>
     protected override Size MeasureOverride(Size availableSize) {
         var characterCount = this.GetDigitCount();
-        var characterThickness = this.GetDigitWidthRatio();
+        var widthRatio = this.GetDigitWidthRatio();
         // Size.Empty is returned when the cell count or width ratio is zero, to avoid dividing by
         // zero.
-        if (0 == characterCount || 0 == characterThickness) {
+        if (0 == characterCount || 0 == widthRatio) {
             return Size.Empty;
         }
 
-        var characterPitch = this.GetDigitHeight();
-        if (double.IsNaN(characterPitch)) {
-            characterPitch = (availableSize.Width - this.GetDigitSpacing() * (characterCount + 1)) / (characterThickness * characterCount);
-            if (characterPitch > availableSize.Height) {
-                characterPitch = availableSize.Height;
-            } else if (characterPitch < 0) {
-                characterPitch = 0;
+        var digitHeight = this.GetDigitHeight();
+        if (double.IsNaN(digitHeight)) {
+            digitHeight = (availableSize.Width - this.GetDigitSpacing() * (characterCount + 1)) / (widthRatio * characterCount);
+            if (digitHeight > availableSize.Height) {
+                digitHeight = availableSize.Height;
+            } else if (digitHeight < 0) {
+                digitHeight = 0;
             }
         }
-        var w = Math.Max(characterPitch * characterThickness, 0);
+        var w = Math.Max(digitHeight * widthRatio, 0);
         // The measured width counts only the gaps between cells (count - 1), while the height
         // formula above counts count + 1 gaps.
         var totalLength = (w * characterCount) + (this.GetDigitSpacing() * (characterCount - 1));
 
-        var result = new Size(Math.Min(totalLength, availableSize.Width), Math.Min(characterPitch, availableSize.Height));
+        var result = new Size(Math.Min(totalLength, availableSize.Width), Math.Min(digitHeight, availableSize.Height));
         // Infinite sizes come from unconstrained layout. They are turned into 0 because a measure
         // result may not be infinite.
         if (double.IsInfinity(result.Height)) {
@@ -723,16 +723,16 @@ abstract class DigitalDisplayBase : GaugeElement {
         if (0 != characterCount) {
             var text = this.GetFullTextForStart();
 
-            var characterPitch = this.GetDigitHeight();
-            if (double.IsNaN(characterPitch)) {
-                characterPitch = this.RenderSize.Height;
+            var digitHeight = this.GetDigitHeight();
+            if (double.IsNaN(digitHeight)) {
+                digitHeight = this.RenderSize.Height;
             }
-            var w = Math.Max(characterPitch * this.GetDigitWidthRatio(), 0);
+            var w = Math.Max(digitHeight * this.GetDigitWidthRatio(), 0);
             var spacing = this.GetDigitSpacing();
 
             // The skew is centred on the middle of the control, so tilting the digits keeps the
             // read-out centred rather than shifting it sideways.
-            drawingContext.PushTransform(new SkewTransform(this.GetSkewX(), this.GetSkewY(), this.RenderSize.Width / 2, characterPitch / 2));
+            drawingContext.PushTransform(new SkewTransform(this.GetSkewX(), this.GetSkewY(), this.RenderSize.Width / 2, digitHeight / 2));
             try {
                 var x = this.RenderSize.Width;
                 var textPosition = (string.IsNullOrEmpty(text) ? -1 : text.Length - 1);
@@ -744,10 +744,10 @@ abstract class DigitalDisplayBase : GaugeElement {
                     textPosition--;
 
                     if (IsSeparatorChar(character)) {
-                        this.DrawCharacter(drawingContext, new Rect(x, 0, spacing, characterPitch), character);
+                        this.DrawCharacter(drawingContext, new Rect(x, 0, spacing, digitHeight), character);
                     } else {
                         x -= w;
-                        this.DrawCharacter(drawingContext, new Rect(x, 0, w, characterPitch), character);
+                        this.DrawCharacter(drawingContext, new Rect(x, 0, w, digitHeight), character);
                         x -= spacing;
                         i++;
                     }

@@ -11,15 +11,15 @@ internal sealed class DotMatrixGlyph: DigitalDisplayBase
     /// Decides the shape of every dot, lit or unlit. It is set once in the constructor and never
     /// changed afterwards.
     /// </summary>
-    private ShapeStyle _inactiveItemStyle;
+    private ShapeStyle _dotStyle;
 
     /// <summary>
     /// The shape style is fixed for the life of the instance. To draw a different dot shape, create
     /// a new glyph.
     /// </summary>
-    internal DotMatrixGlyph(ShapeStyle inactiveItemStyle)
+    internal DotMatrixGlyph(ShapeStyle dotStyle)
     {
-        _inactiveItemStyle = inactiveItemStyle;
+        _dotStyle = dotStyle;
     }
 
     /// <summary>
@@ -1249,7 +1249,7 @@ internal sealed class DotMatrixGlyph: DigitalDisplayBase
         {
             for (int y = 0; y < 7; y++)
             {
-                DrawCharacterItem(drawingContext, rect, GetUnlitBrush(), x, y, _inactiveItemStyle);
+                DrawCharacterItem(drawingContext, rect, GetUnlitBrush(), x, y, _dotStyle);
             }
         }
 
@@ -1280,7 +1280,7 @@ internal sealed class DotMatrixGlyph: DigitalDisplayBase
                     {
                         // The lit dot uses the same shape style as the unlit one. Both passes
                         // therefore produce identical rectangles at the same cell.
-                        DrawCharacterItem(drawingContext, rect, GetLitBrush(), x, y, _inactiveItemStyle);
+                        DrawCharacterItem(drawingContext, rect, GetLitBrush(), x, y, _dotStyle);
                     }
                     else if (Character[x, y] == 3)
                     {

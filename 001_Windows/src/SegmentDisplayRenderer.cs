@@ -25,8 +25,8 @@ internal sealed class SegmentDisplayRenderer
     /// </summary>
     private static void DrawSegment(DrawingContext context, Rect rect, Brush brush, int segNum)
     {
-        double halfWidth = rect.Left + (rect.Width / 2.0d);
-        double halfHeight = rect.Top + (rect.Height / 2.0d);
+        double centerX = rect.Left + (rect.Width / 2.0d);
+        double centerY = rect.Top + (rect.Height / 2.0d);
         // The stroke width comes from the cell height. A height of 42 gives 2, so the top
         // segment's centre line sits 1 below the top edge.
         double thickness = rect.Height / 21.0;
@@ -54,23 +54,23 @@ internal sealed class SegmentDisplayRenderer
                 p1.X = rect.Left + thickness * 0.5;
                 p1.Y = rect.Top + thickness * 1.5;
                 p2.X = p1.X;
-                p2.Y = halfHeight - thickness;
+                p2.Y = centerY - thickness;
                 break;
             case 3:
                 p1.X = rect.Right - thickness * 0.5;
                 p1.Y = rect.Top + thickness * 1.5;
                 p2.X = p1.X;
-                p2.Y = halfHeight - thickness;
+                p2.Y = centerY - thickness;
                 break;
             case 4:
                 p1.X = rect.Left + thickness * 0.5;
-                p1.Y = halfHeight + thickness;
+                p1.Y = centerY + thickness;
                 p2.X = p1.X;
                 p2.Y = rect.Bottom - thickness * 1.5;
                 break;
             case 5:
                 p1.X = rect.Right - thickness * 0.5;
-                p1.Y = halfHeight + thickness;
+                p1.Y = centerY + thickness;
                 p2.X = p1.X;
                 p2.Y = rect.Bottom - thickness * 1.5;
                 break;
@@ -83,48 +83,48 @@ internal sealed class SegmentDisplayRenderer
             case 7:
                 p1.X = rect.Left + thickness * 1.5;
                 p1.Y = rect.Top + thickness * 1.5;
-                p2.X = halfWidth - thickness;
-                p2.Y = halfHeight - thickness;
+                p2.X = centerX - thickness;
+                p2.Y = centerY - thickness;
                 break;
             case 8:
-                p1.X = halfWidth;
+                p1.X = centerX;
                 p1.Y = rect.Top + thickness * 1.5;
                 p2.X = p1.X;
-                p2.Y = halfHeight - thickness;
+                p2.Y = centerY - thickness;
                 break;
             case 9:
                 p1.X = rect.Right - thickness * 1.5;
                 p1.Y = rect.Top + thickness * 1.5;
-                p2.X = halfWidth + thickness;
-                p2.Y = halfHeight - thickness;
+                p2.X = centerX + thickness;
+                p2.Y = centerY - thickness;
                 break;
             case 10:
                 p1.X = rect.Left + thickness * 1.5;
-                p1.Y = halfHeight;
-                p2.X = halfWidth - thickness;
+                p1.Y = centerY;
+                p2.X = centerX - thickness;
                 p2.Y = p1.Y;
                 break;
             case 11:
                 p1.X = rect.Right - thickness * 1.5;
-                p1.Y = halfHeight;
-                p2.X = halfWidth + thickness;
+                p1.Y = centerY;
+                p2.X = centerX + thickness;
                 p2.Y = p1.Y;
                 break;
             case 12:
-                p1.X = halfWidth - thickness;
-                p1.Y = halfHeight + thickness;
+                p1.X = centerX - thickness;
+                p1.Y = centerY + thickness;
                 p2.X = rect.Left + thickness * 1.5;
                 p2.Y = rect.Bottom - thickness * 1.5;
                 break;
             case 13:
-                p1.X = halfWidth;
-                p1.Y = halfHeight + thickness;
+                p1.X = centerX;
+                p1.Y = centerY + thickness;
                 p2.X = p1.X;
                 p2.Y = rect.Bottom - thickness * 1.5;
                 break;
             case 14:
-                p1.X = halfWidth + thickness;
-                p1.Y = halfHeight + thickness;
+                p1.X = centerX + thickness;
+                p1.Y = centerY + thickness;
                 p2.X = rect.Right - thickness * 1.5;
                 p2.Y = rect.Bottom - thickness * 1.5;
                 break;

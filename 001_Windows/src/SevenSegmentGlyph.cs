@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using Convert = System.Convert;
 
 /// <summary>
 /// Draws one character cell of a seven-segment style readout. Segments 1 to 7 form the classic
