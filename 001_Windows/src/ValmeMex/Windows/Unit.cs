@@ -111,9 +111,7 @@ namespace ValmeMex.Windows
 
         static string GetSuffixFromType(UnitType type)
         {
-            UnitType simpleType = type;
-
-            switch (simpleType)
+            switch (type)
             {
                 case UnitType.Pixel:
                     return "px";
@@ -146,10 +144,10 @@ namespace ValmeMex.Windows
                 return false;
             }
 
-            Unit Other = (Unit)obj;
+            Unit other = (Unit)obj;
             // Compares the raw type field, so Empty and Pixel(0) are not equal, even though both
             // report Type Pixel and Value 0.
-            return ((Other.type == type) && (Other.value == value));
+            return ((other.type == type) && (other.value == value));
         }
 
         public override int GetHashCode()
