@@ -56,9 +56,9 @@ internal sealed class RectangularGlassElement : GaugeElement
                 {
                     SolidColorBrush bg = new SolidColorBrush(Colors.Black);
                     bg.Opacity = 0.75d;
-                    Geometry ringGeometry = Geometry.Combine(new RoundedRectangle2(rect, offset, offset, true), new RoundedRectangle2(innerRect, offset, offset, true), GeometryCombineMode.Exclude, null);
+                    Geometry ringGeometry = Geometry.Combine(new RoundedRectangle(rect, offset, offset, true), new RoundedRectangle(innerRect, offset, offset, true), GeometryCombineMode.Exclude, null);
                     dc.DrawGeometry(bg, null, ringGeometry);
-                    glassGeometry = new RoundedRectangle2(rect, offset, offset, true);
+                    glassGeometry = new RoundedRectangle(rect, offset, offset, true);
                     dc.DrawGeometry(brush, null, glassGeometry);
                 }
                 break;

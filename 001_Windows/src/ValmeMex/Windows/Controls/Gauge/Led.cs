@@ -389,7 +389,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                     break;
 
                 case LedType.ClippedRectangle:
-                    geometry = new RoundedRectangle2(screenCenter, ledRadius,
+                    geometry = new RoundedRectangle(screenCenter, ledRadius,
                         ledRadius * 0.3, ledRadius * 0.3, true);
                     break;
 
@@ -402,11 +402,11 @@ namespace ValmeMex.Windows.Controls.Gauge
                     break;
 
                 case LedType.Rectangle:
-                    geometry = new RoundedRectangle2(screenCenter, ledRadius, 0, 0, false);
+                    geometry = new RoundedRectangle(screenCenter, ledRadius, 0, 0, false);
                     break;
 
                 case LedType.RoundedRectangle:
-                    geometry = new RoundedRectangle2(screenCenter, ledRadius,
+                    geometry = new RoundedRectangle(screenCenter, ledRadius,
                         ledRadius * 0.3, ledRadius * 0.3, false);
                     break;
 

@@ -369,9 +369,9 @@ namespace ValmeMex.Windows.Controls.Gauge
                 case RectangularBackgroundType.ClippedRectangle:
                     double cornerRadiusForClipped = thickRadius * 0.4;
                     rect = faceRect;
-                    // RoundedRectangle2 is used here instead of RectangleGeometry. The clipped
+                    // RoundedRectangle is used here instead of RectangleGeometry. The clipped
                     // variant relies on that type's extra flag to shape the corners.
-                    Geometry clipRectGro = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                    Geometry clipRectGro = (Geometry)new RoundedRectangle(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                     if (hasEffect)
                     {
                         var brush = new LinearGradientBrush(ColorScaling.ShadeColor(color, 7f), ColorScaling.ScaleColor(color, 4f), angle);
@@ -534,7 +534,7 @@ namespace ValmeMex.Windows.Controls.Gauge
             {
                 case RectangularRimType.ClippedRectangle:
                     double cornerRadiusForClipped = thickRadius * 0.4;
-                    Geometry clipRectGeo = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                    Geometry clipRectGeo = (Geometry)new RoundedRectangle(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                     if (hasEffect)
                     {
                         // With the effect on, the plain rim is painted first as an outer band. A
@@ -545,7 +545,7 @@ namespace ValmeMex.Windows.Controls.Gauge
                         // leaves a 2 px outer band on each side.
                         double inflation = -thickRadius * 0.1;
                         rect.Inflate(inflation, inflation);
-                        clipRectGeo = (Geometry)new RoundedRectangle2(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
+                        clipRectGeo = (Geometry)new RoundedRectangle(rect, cornerRadiusForClipped, cornerRadiusForClipped, true);
                         var brush = new LinearGradientBrush(ColorScaling.ShadeColor(color, 7f), color, angle);
                         brush.GradientStops.Add(new GradientStop(color, 0.7));
                         drawingContext.DrawGeometry(brush, null, clipRectGeo);

@@ -1016,7 +1016,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                         // The corner clip is 10% of the diameter. A 100 px radius gives a 200 px
                         // square with 20 px clipped corners.
                         var clippedRadius = radius * 2 * 10 / 100;
-                        Geometry outerGeometry = new RoundedRectangle2(
+                        Geometry outerGeometry = new RoundedRectangle(
                             new Rect(center.X - radius, center.Y - radius, radius * 2, radius * 2),
                             clippedRadius,
                             clippedRadius,
@@ -1033,7 +1033,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                             var innerRadius = radius - (stickWidth * 0.2);
 
                             clippedRadius = innerRadius * 2 * 10 / 100;
-                            outerGeometry = new RoundedRectangle2(
+                            outerGeometry = new RoundedRectangle(
                                 new Rect(center.X - innerRadius, center.Y - innerRadius, innerRadius * 2, innerRadius * 2),
                                 clippedRadius,
                                 clippedRadius,
@@ -1132,7 +1132,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                         // tall, starting at the top edge of the rim square. A 100 px radius gives
                         // a 200 x 133.3 px frame with 14 px clipped corners.
                         var clippedRadius = radius * 2 * 7 / 100;
-                        Geometry outerGeometry = new RoundedRectangle2(
+                        Geometry outerGeometry = new RoundedRectangle(
                             new Rect(center.X - radius, center.Y - radius, radius * 2, (radius * 2 * 2) / 3),
                             clippedRadius,
                             clippedRadius,
@@ -1146,7 +1146,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                             var innerRadius = radius - (stickWidth * 0.2);
 
                             clippedRadius = innerRadius * 2 * 7 / 100;
-                            outerGeometry = new RoundedRectangle2(
+                            outerGeometry = new RoundedRectangle(
                                 new Rect(center.X - innerRadius, center.Y - innerRadius, innerRadius * 2, (innerRadius * 2 * 2) / 3),
                                 clippedRadius,
                                 clippedRadius,
@@ -1265,7 +1265,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                         // radius gives a 200 x 150 px frame, with corners of 7% of the diameter
                         // (14 px).
                         var clippedRadius = radius * 2 * 7 / 100;
-                        Geometry outerGeometry = new RoundedRectangle2(
+                        Geometry outerGeometry = new RoundedRectangle(
                             new Rect(center.X - radius, center.Y - radius, radius * 2, radius * 2 * 0.75), clippedRadius, clippedRadius, true);
                         if (isRimEffectEnabled)
                         {
@@ -1276,7 +1276,7 @@ namespace ValmeMex.Windows.Controls.Gauge.Primitives
                             var innerRadius = radius - (stickWidth * 0.2);
 
                             clippedRadius = innerRadius * 2 * 7 / 100;
-                            outerGeometry = new RoundedRectangle2(
+                            outerGeometry = new RoundedRectangle(
                                 new Rect(center.X - innerRadius, center.Y - innerRadius, innerRadius * 2, innerRadius * 2 * 0.75),
                                 clippedRadius,
                                 clippedRadius,

@@ -5,7 +5,7 @@ using ValmeMex.Windows.Media;
 /// <summary>
 /// 角丸矩形のジオメトリ。
 /// </summary>
-internal sealed class RoundedRectangle2
+internal sealed class RoundedRectangle
      : ShapeBase
 {
     #region 非公開フィールド...
@@ -24,13 +24,13 @@ internal sealed class RoundedRectangle2
     #region インスタンス化...
 
     /// <summary>
-    /// <see cref="RoundedRectangle2"/> クラスの新規インスタンスを初期化します。
+    /// <see cref="RoundedRectangle"/> クラスの新規インスタンスを初期化します。
     /// </summary>
     /// <param name="rect">角丸矩形の大きさと位置を指定します。</param>
     /// <param name="radiusX">角丸矩形の角丸部分に用いる楕円の X 軸の半径を指定します。</param>
     /// <param name="radiusY">角丸矩形の角丸部分に用いる楕円の Y 軸の半径を指定します。</param>
     /// <param name="roundCornered">角を角丸形状にするか設定します。</param>
-    public RoundedRectangle2(Rect rect, double radiusX, double radiusY, bool roundCornered)
+    public RoundedRectangle(Rect rect, double radiusX, double radiusY, bool roundCornered)
     {
         this.SetBounds(rect);
         this.SetCornerRadiusX(radiusX);
@@ -39,14 +39,14 @@ internal sealed class RoundedRectangle2
     }
 
     /// <summary>
-    /// <see cref="RoundedRectangle2"/> クラスの新規インスタンスを初期化します。
+    /// <see cref="RoundedRectangle"/> クラスの新規インスタンスを初期化します。
     /// </summary>
     /// <param name="center">角丸矩形の中央の座標を指定します。</param>
     /// <param name="size">角丸矩形の四隅が乗る円の半径を指定します。中心点から各辺までの距離は、この値の約 0.707 倍 (cos 45°) になります。</param>
     /// <param name="radiusX">角丸矩形の角丸部分に用いる楕円の X 軸の半径を指定します。</param>
     /// <param name="radiusY">角丸矩形の角丸部分に用いる楕円の Y 軸の半径を指定します。</param>
     /// <param name="roundCornered">角を角丸形状にするか設定します。</param>
-    public RoundedRectangle2(
+    public RoundedRectangle(
         Point center,
         double size,
         double radiusX,
