@@ -9,7 +9,7 @@ namespace SamplesBrowser.Resources.DataSources
         }
     }
 
-    #region Added for Chart
+    #region Chart data
     /// <summary>
     /// One month's point for a chart, holding month label, units sold, colour, depth value and
     /// tooltip text. The properties raise no change notification, so setting one after binding does
@@ -78,7 +78,7 @@ namespace SamplesBrowser.Resources.DataSources
             string[] months = new string[] { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
             // These are the unit sales per month and go into Sale; the tooltip text repeats them,
             // so a change here needs the matching tooltip changed too.
-            int[] angleValues = new int[] { 10, 2, 5, 10, 4, 7, 4, 5, 7, 8, 2, 1 };
+            int[] sales = new int[] { 10, 2, 5, 10, 4, 7, 4, 5, 7, 8, 2, 1 };
             // Each entry is a colour string, either a named colour or an #AARRGGBB hex value, kept
             // as text for a binding to convert.
             string[] colors = new string[] { "#FFFF1234", "Orange", "Yellow", "Green", "Blue", "Indigo", "Purple", "Pink", "Black", "Wheat", "Silver", "Teal" };
@@ -91,7 +91,7 @@ namespace SamplesBrowser.Resources.DataSources
             // before any binding can see the collection.
             for (int i = 0; i < 12; i++)
             {
-                Add(new SaleValue(months[i], angleValues[i], colors[i], zValues[i], toolTips[i]));
+                Add(new SaleValue(months[i], sales[i], colors[i], zValues[i], toolTips[i]));
             }
         }
     }
@@ -103,14 +103,14 @@ namespace SamplesBrowser.Resources.DataSources
             : base()
         {
             string[] months = new string[] { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
-            int[] angleValues = new int[] { 1, 2, 5, 4, 4, 2, 2, 7, 5, 7, 2, 3 };
+            int[] sales = new int[] { 1, 2, 5, 4, 4, 2, 2, 7, 5, 7, 2, 3 };
             string[] colors = new string[] { "#FFFF1234", "Orange", "Yellow", "Green", "Blue", "Indigo", "Purple", "Pink", "Black", "Wheat", "Silver", "Teal" };
             int[] zValues = new int[] { 7, 2, 3, 2, 4, 5, 1, 3, 2, 3, 1, 1 };
             string[] toolTips = new string[] { "Jan, 1 unit", "Feb, 2 units", "Mar, 5 units", "Apr, 4 units", "May, 4 units", "Jun, 2 units", "Jul, 2 units", "Aug, 7 units", "Sep, 5 units", "Oct, 7 units", "Nov, 2 units", "Dec, 3 units" };
 
             for (int i = 0; i < 12; i++)
             {
-                Add(new SaleValue(months[i], angleValues[i], colors[i], zValues[i], toolTips[i]));
+                Add(new SaleValue(months[i], sales[i], colors[i], zValues[i], toolTips[i]));
             }
         }
     }
@@ -122,14 +122,14 @@ namespace SamplesBrowser.Resources.DataSources
             : base()
         {
             string[] months = new string[] { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
-            int[] angleValues = new int[] { 4, 5, 1, 8, 9, 8, 6, 3, 2, 7, 1, 5 };
+            int[] sales = new int[] { 4, 5, 1, 8, 9, 8, 6, 3, 2, 7, 1, 5 };
             string[] colors = new string[] { "#FFFF1234", "Orange", "Yellow", "Green", "Blue", "Indigo", "Purple", "Pink", "Black", "Wheat", "Silver", "Teal" };
             int[] zValues = new int[] { 7, 2, 3, 2, 4, 5, 1, 3, 2, 3, 1, 1 };
             string[] toolTips = new string[] { "Jan, 4 units", "Feb, 5 units", "Mar, 1 unit", "Apr, 8 units", "May, 9 units", "Jun, 8 units", "Jul, 6 units", "Aug, 3 units", "Sep, 2 units", "Oct, 7 units", "Nov, 1 unit", "Dec, 5 units" };
 
             for (int i = 0; i < 12; i++)
             {
-                Add(new SaleValue(months[i], angleValues[i], colors[i], zValues[i], toolTips[i]));
+                Add(new SaleValue(months[i], sales[i], colors[i], zValues[i], toolTips[i]));
             }
         }
     }
