@@ -10,7 +10,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.PieAndDoughnutCharts
             // Each series reads a sales class (its DataMapping is in the XAML); filling it raises
             // DataSourceCompleted, which pulls out the first slice.
             PieSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductXSaleCollection();
-            FunnelSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
+            DoughnutSeries.DataSource = new SamplesBrowser.Resources.DataSources.ProductYSaleCollection();
         }
 
         private void PieChartSwitch_Checked(object sender, System.Windows.RoutedEventArgs e)
@@ -45,7 +45,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Gallery.PieAndDoughnutCharts
             DoughnutChart.Enable3DMouseTracking = true;
         }
 
-        private void FunnelSeries_DataSourceCompleted(object sender, System.Windows.RoutedEventArgs e)
+        private void DoughnutSeries_DataSourceCompleted(object sender, System.Windows.RoutedEventArgs e)
         {
             // Assumes the loaded series has at least one point; an empty series throws here. A new
             // CustomPointData is assigned first so the next line never writes through a null.
