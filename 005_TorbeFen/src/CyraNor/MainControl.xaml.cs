@@ -35,7 +35,7 @@ namespace CyraNor
 
             //Activate line timer
 
-            timerSpline.Tick += new EventHandler(splineTimerTick);
+            timerSpline.Tick += new EventHandler(OnSplineTimerTick);
             // TimeSpan ticks are 100 ns, so 1,000,000 ticks is 0.1 s, ten points a second.
             timerSpline.Interval = new TimeSpan(1000000);
             timerSpline.Start();
@@ -126,7 +126,7 @@ namespace CyraNor
         /// Adds one sine sample per tick at x = tick count; the sine argument is the raw count in
         /// radians, giving a coarse wave.
         /// </summary>
-        private void splineTimerTick(Object sender, EventArgs e)
+        private void OnSplineTimerTick(Object sender, EventArgs e)
         {           
             ValmeMex.Windows.Controls.Graph.DataPoint dspoint = new ValmeMex.Windows.Controls.Graph.DataPoint();
             ValmeMex.Windows.Controls.Graph.CustomPointData cpointdata = new ValmeMex.Windows.Controls.Graph.CustomPointData();

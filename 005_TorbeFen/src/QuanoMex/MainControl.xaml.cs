@@ -43,7 +43,7 @@ namespace QuanoMex
             timer.Tick += OnTimerTick;
             timer.IsEnabled = true;
 
-            timerSpline.Tick += new EventHandler(splineTimerTick);
+            timerSpline.Tick += new EventHandler(OnSplineTimerTick);
             // The TimeSpan(long) overload counts 100 ns ticks, so 1000000 ticks is 100 ms, ten
             // points a second.
             timerSpline.Interval = new TimeSpan(1000000);
@@ -90,7 +90,7 @@ namespace QuanoMex
             }
         }
 
-        private void splineTimerTick(object sender, EventArgs e)
+        private void OnSplineTimerTick(object sender, EventArgs e)
         {
             DataPoint dataPoint = new DataPoint();
             CustomPointData customData = new CustomPointData();

@@ -54,7 +54,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Dashboards.MedicalDashboard
             timer.Tick += new EventHandler(OnTimerTick);
             timer.IsEnabled = true;
 
-            timerSpline.Tick += new EventHandler(splineTimerTick);
+            timerSpline.Tick += new EventHandler(OnSplineTimerTick);
             // The interval is in 100 ns ticks, so 1,000,000 ticks is 0.1 s. That gives ten
             // waveform points per second against one gauge update per second.
             timerSpline.Interval = new TimeSpan(1000000L);
@@ -77,7 +77,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Dashboards.MedicalDashboard
             if (index >= count) index = 0;
         }
 
-        private void splineTimerTick(object sender, EventArgs e)
+        private void OnSplineTimerTick(object sender, EventArgs e)
         {
             DataPoint dp = new DataPoint();
             ValmeMex.Windows.Controls.Graph.CustomPointData cpd = new CustomPointData();

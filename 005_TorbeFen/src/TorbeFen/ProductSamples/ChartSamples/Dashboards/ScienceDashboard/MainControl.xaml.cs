@@ -49,7 +49,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Dashboards.ScienceDashboard
             stopWatchTimer.IsEnabled = true;
             
 
-            timerSpline.Tick += new System.EventHandler(splineTimerTick);
+            timerSpline.Tick += new System.EventHandler(OnSplineTimerTick);
             // The TimeSpan constructor with one argument takes ticks of 100 ns, so 1,000,000 ticks
             // is 0.1 second.
             timerSpline.Interval = new TimeSpan(1000000);
@@ -105,7 +105,7 @@ namespace TorbeFen.ProductSamples.ChartSamples.Dashboards.ScienceDashboard
         /// stay in view. Points are never removed, so the series grows for as long as the timer
         /// runs.
         /// </summary>
-        private void splineTimerTick(object sender, System.EventArgs e)
+        private void OnSplineTimerTick(object sender, System.EventArgs e)
         {
             DataPoint splineDataPoint = new DataPoint();
             CustomPointData customData = new CustomPointData();

@@ -74,7 +74,7 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
             // width of 2. The list order must match the switch cases below.
             this.chartTypeComboBox.SelectedIndex = 22;
 
-            this.timer.Tick += new EventHandler(this.timerTick);
+            this.timer.Tick += new EventHandler(this.OnTimerTick);
             // This TimeSpan constructor counts ticks of 100 ns, so 1,000,000 ticks is 0.1 s. That
             // gives about ten new live points per second.
             this.timer.Interval = new TimeSpan(1000000);
@@ -115,7 +115,7 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
         /// <summary>
         /// Adds one random point per tick to the live series, at X equal to the tick count.
         /// </summary>
-        private void timerTick(object sender, EventArgs e)
+        private void OnTimerTick(object sender, EventArgs e)
         {
             DataPoint dp = new DataPoint();
             CustomPointData cpd = new CustomPointData();
