@@ -27,10 +27,6 @@ namespace CyreVik
         private static readonly String[] fuelRateDisplay = new String[] { "9.0%", "8.1%", "8.0%", "7.5%", "7.4%", "6.9%", "6.5%", "6.3%", "6.0%", "5.9%", "5.5%", "5.2%", "5.0%", "4.8%", "4.5%", "4.0%", "3.7%", "3.2%", "2.8%", "1.9%" };
 
         private static readonly double[] rudderNeddleValues = new double[] { 0, 70, 60, 30, 40, 50, 60, 70, 20, 0, -10, -21, -22, -53, -70, -11, -10, 9, -8, 7 };
-        /// <summary>
-        /// Never read; the tick handler feeds rudderMarker from rudderNeddleValues.
-        /// </summary>
-        private static readonly double[] rudderMarkerValues = new double[] { 0, 70, 60, 30, 40, 50, 60, 70, 20, 0, -10, -21, -22, -53, -70, -11, -10, 9, -8, 7 };
 
 
         private DispatcherTimer timer;

@@ -7,7 +7,6 @@ namespace Manufacturing
 {
     public partial class Fan : UserControl
     {
-        System.Windows.Threading.DispatcherTimer timer;
         public Fan()
         {
             // Loads the XAML. wing10, wing2125 and wing3125 exist only after this.

@@ -29,8 +29,6 @@ namespace Manufacturing
         private static readonly double[] fahrenheitValues = new double[] { 70, 71, 72, 75, 80, 77, 80, 82, 84, 85, 90, 91, 88, 84, 80, 82, 78, 74, 72, 68 };
 
         private int index = 0;
-        private int angle = 0;
-        private int fanAngle = 0;
 
         private string digitalTurnOffMessage = "System Down, Please Switch on";
         private string digitalTurnCenterMessage = "Activating...";
@@ -134,13 +132,6 @@ namespace Manufacturing
                 pump.bar135.Angle = pump.bar135.Angle + 20;
                 pump.bar45.Angle = pump.bar45.Angle + 20;
                 pump.bar90.Angle = pump.bar90.Angle + 20;
-
-
-                if (fanAngle >= 360)
-                {
-                    fanAngle = 0;
-                }
-                fanAngle++;
             }            
         }
 
@@ -155,15 +146,10 @@ namespace Manufacturing
             fahrenheitBar.Value = fahrenheitValues[index];
 
             index++;
-            angle = angle + 1;
             if (index >= count)
             {
                 index = 0;
             }
-
-            if (angle == 359)
-                angle = 0;
-            
         }
 
         private void flatSwitch_Checked(object sender, RoutedEventArgs e)
