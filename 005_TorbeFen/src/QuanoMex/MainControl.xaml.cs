@@ -104,7 +104,7 @@ namespace QuanoMex
             else
                 dataPoint.Value = yvalue;
 
-            customData.ValueX = (double)splineTimerTickCount;
+            customData.ValueX = splineTimerTickCount;
             dataPoint.CustomPointData = customData;
 
             // Scroll on the Chart

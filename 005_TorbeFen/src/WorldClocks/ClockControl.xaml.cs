@@ -91,7 +91,7 @@ namespace WorldClocks
             get
             {
                 // Seconds use the 0–12 scale too, e.g. second 45 gives 45/60*12 = 9.
-                return (double)((this.CurrentDateTime.Second % 60) / 60.0 * 12);
+                return (this.CurrentDateTime.Second % 60) / 60.0 * 12;
             }
         }
 

@@ -121,8 +121,8 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
             CustomPointData cpd = new CustomPointData();
 
             // Random.Next excludes its upper bound, so the values run from 0 to 49.
-            dp.Value = (double)rnd.Next(0, 50);
-            cpd.ValueX = (double)this.timerTickCount;
+            dp.Value = rnd.Next(0, 50);
+            cpd.ValueX = this.timerTickCount;
 
             dp.CustomPointData = cpd;
 
