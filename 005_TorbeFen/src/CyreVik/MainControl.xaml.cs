@@ -24,7 +24,7 @@ namespace CyreVik
         /// </summary>
         private static readonly double[] windNeedleValues = new double[] { 30, 39, 38, 37, 56, 65, 74, 83, 92, 101, 120, 131, 122, 143, 204, 215, 226, 307, 328, 349 };
 
-        private static readonly String[] fuelRateDisplay = new String[] { "9.0%", "8.1%", "8.0%", "7.5%", "7.4%", "6.9%", "6.5%", "6.3%", "6.0%", "5.9%", "5.5%", "5.2%", "5.0%", "4.8%", "4.5%", "4.0%", "3.7%", "3.2%", "2.8%", "1.9%" };
+        private static readonly String[] fuelRateDisplayValues = new String[] { "9.0%", "8.1%", "8.0%", "7.5%", "7.4%", "6.9%", "6.5%", "6.3%", "6.0%", "5.9%", "5.5%", "5.2%", "5.0%", "4.8%", "4.5%", "4.0%", "3.7%", "3.2%", "2.8%", "1.9%" };
 
         private static readonly double[] rudderNeddleValues = new double[] { 0, 70, 60, 30, 40, 50, 60, 70, 20, 0, -10, -21, -22, -53, -70, -11, -10, 9, -8, 7 };
 
@@ -61,7 +61,7 @@ namespace CyreVik
             tachoNeedle.Value = tachoNeedleValue[index];
             compassNeedle.Value = compassNeedleValues[index];
             windNeedle.Value = windNeedleValues[index];
-            fuleRateDisplay.Value = fuelRateDisplay[index];
+            fuleRateDisplay.Value = fuelRateDisplayValues[index];
 
             rudderNeedle.Value = rudderNeddleValues[index];
             rudderMarker.Value = rudderNeddleValues[index];

@@ -33,18 +33,18 @@ namespace SampleBrowser
             // "AccumulationCharts/" loads "AccumulationCharts/MainControl.xaml".
             if (path.EndsWith(".xaml"))
             {
-                FlowDocument content1=null;
+                FlowDocument document=null;
                 // Load errors are swallowed, so a failed load and a root that is not a
                 // FlowDocument both reach the message below.
                 try
                 {
-                    content1 = Application.LoadComponent(new Uri(path, UriKind.Relative)) as FlowDocument;
+                    document = Application.LoadComponent(new Uri(path, UriKind.Relative)) as FlowDocument;
                 }
                 catch
                 {
                 }
 
-                if (content1 == null)
+                if (document == null)
                 {
                     MessageBox.Show("The document '" + path +
                         "' was unable to be loaded.  One possible reason for this is if your evaluation period has expired.  Please contact Brightpath Labs for assistance.",
@@ -56,7 +56,7 @@ namespace SampleBrowser
                 flowDocViewer.IsFindEnabled = false;
                 flowDocViewer.ViewingMode = FlowDocumentReaderViewingMode.TwoPage;
                         
-                    flowDocViewer.Document = content1;
+                    flowDocViewer.Document = document;
                     
                 content = flowDocViewer;
             }

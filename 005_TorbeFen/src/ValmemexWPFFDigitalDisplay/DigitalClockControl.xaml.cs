@@ -62,10 +62,10 @@ namespace ValmemexWPFFDigitalDisplay
                 // Keeps the text before the first space of the current culture's default date-time
                 // format, or returns "0" when there is no space.
                 String Date = DateTime.Now.Date.ToString();
-                String[] DT = Date.Split(' ');
-                if (DT.Length > 1)
+                String[] parts = Date.Split(' ');
+                if (parts.Length > 1)
                 {
-                    return DT[0];
+                    return parts[0];
                 }
                 return "0";
             }
@@ -78,7 +78,7 @@ namespace ValmemexWPFFDigitalDisplay
                 DateTime time = DateTime.Now;
                 int hour = time.Hour;
                 int minute = time.Minute;
-                string m_strMin = "";
+                string minuteText = "";
                 // Converts to 12-hour form: 13:05 gives "1:05", 0:07 gives "12:07", and the noon
                 // hour stays 12.
                 if (hour > 12)
@@ -92,13 +92,13 @@ namespace ValmemexWPFFDigitalDisplay
                 // Pads minutes to two digits, so five past nine shows "9:05" rather than "9:5".
                 if (minute < 10)
                 {
-                    m_strMin = "0" + minute.ToString();
+                    minuteText = "0" + minute.ToString();
                 }
                 else
                 {
-                    m_strMin = minute.ToString();
+                    minuteText = minute.ToString();
                 }
-                return (hour.ToString() + ":" + m_strMin);
+                return (hour.ToString() + ":" + minuteText);
             }
         }
 

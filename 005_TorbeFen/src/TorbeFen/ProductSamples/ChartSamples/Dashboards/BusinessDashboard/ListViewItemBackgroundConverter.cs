@@ -16,8 +16,8 @@ namespace TorbeFen.ProductSamples.ChartSamples.Dashboards.BusinessDashboard
         {
             ListViewItem item = ((ListViewItem)(value));
             ListView list = System.Windows.Controls.ItemsControl.ItemsControlFromItemContainer(item) as ListView;
-            int num = list.ItemContainerGenerator.IndexFromContainer(item);
-            if ((num % 2) == 0)
+            int index = list.ItemContainerGenerator.IndexFromContainer(item);
+            if ((index % 2) == 0)
             {
                 return System.Windows.SystemColors.ControlLightBrush;
             }

@@ -323,21 +323,21 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
         protected override void OnInitialized(EventArgs e)
         {
             // DataSet 데이타 바인딩
-            string dataSebirce = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-            dataSebirce = dataSebirce.Substring(8); // Remove 'file:///'.
-            dataSebirce = System.IO.Path.GetDirectoryName(dataSebirce);
-            DirectoryInfo dirInfo = new DirectoryInfo(dataSebirce);
+            string dataSourcePath = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
+            dataSourcePath = dataSourcePath.Substring(8); // Remove 'file:///'.
+            dataSourcePath = System.IO.Path.GetDirectoryName(dataSourcePath);
+            DirectoryInfo dirInfo = new DirectoryInfo(dataSourcePath);
 
             // The database is looked up relative to the folder of the running assembly, at
             // ..\Resources\DataSources\Sales.mdb. If the file is moved, Fill fails here.
-            dataSebirce = System.IO.Path.Combine(dirInfo.FullName, @"..\Resources\DataSources\Sales.mdb");
-            string strConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dataSebirce;
+            dataSourcePath = System.IO.Path.Combine(dirInfo.FullName, @"..\Resources\DataSources\Sales.mdb");
+            string strConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dataSourcePath;
             System.Data.OleDb.OleDbConnection conn = new OleDbConnection(strConnection);
-            System.Data.OleDb.OleDbDataAdapter myCommand = new OleDbDataAdapter("SELECT * FROM TotalUnitSalebyMonth;", conn);
+            System.Data.OleDb.OleDbDataAdapter adapter = new OleDbDataAdapter("SELECT * FROM TotalUnitSalebyMonth;", conn);
             this._dataSet = new DataSet();
             // The adapter opens and closes the connection itself when the connection is not
             // already open. Fill loads the rows into a table named "TotalUnitSalebyMonth".
-            myCommand.Fill(this._dataSet, "TotalUnitSalebyMonth");
+            adapter.Fill(this._dataSet, "TotalUnitSalebyMonth");
             this.DataSetBinding.Series[0].DataSource = this._dataSet;
             // The pairs map chart properties to column names in the query result. ZValue drives
             // both ValueZ and Radius, so bubble size follows the same column.
