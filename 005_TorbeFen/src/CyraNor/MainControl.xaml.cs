@@ -133,7 +133,7 @@ namespace CyraNor
             dspoint.Value = Math.Sin(splineTimerTickCount);
             cpointdata.ValueX = splineTimerTickCount;
             dspoint.CustomPointData = cpointdata;
-            // Once more than six points exist, the axis window shifts right by one per point so
+            // Once more than five points exist, the axis window shifts right by one per point so
             // the newest sample stays in view.
             if (splineTimerTickCount > splineChartTickLength)
             {           

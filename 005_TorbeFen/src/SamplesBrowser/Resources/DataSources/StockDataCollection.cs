@@ -8,7 +8,7 @@ namespace SamplesBrowser.Resources.DataSources
     {
         public StockDataCollection()
         {                                                // day       high   low    open  close
-            // These six arrays are parallel: index i in each describes the same day. Inserting or
+            // These seven arrays are parallel: index i in each describes the same day. Inserting or
             // removing a value in one array shifts every later day's data.
             string[] days = new string[]{"3 Nov","4 Nov","5 Nov","6 Nov","7 Nov","10 Nov","11 Nov","12 Nov","13 Nov","14 Nov","17 Nov","18 Nov","19 Nov","20 Nov","21 Nov", "24 Nov", "25 Nov","26 Nov","27 Nov","28 Nov","1 Dec","2 Dec","3 Dec","4 Dec","5 Dec","8 Dec","9 Dec","10 Dec","11 Dec","12 Dec","15 Dec","16 Dec","17 Dec","18 Dec","19 Dec","22 Dec","23 Dec","24 Dec","25 Dec","26 Dec"};
             double[] highs = new double[]{11.1, 11.2, 11.5, 12.1, 13.9, 13, 13.4, 14.1, 11.8, 10.0, 13.5, 15.0, 11.0 , 11.1, 9.5, 15.2,15.5,12.3,12.6, 11.1, 13.5, 13.3, 8.2,8.1,9.2,14.1,14.2,7.3,7.4,8.4, 13.1, 13.2, 12.1, 10.6,8.8,15.1,16.9,13.6, 12.5, 10.0};

@@ -37,7 +37,7 @@ namespace TorbeFen.Chart.Properties {
                 // build a manager; the later assignment wins and both give the same lookups.
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // The base name must match the embedded .resx name exactly, or every lookup
-                    // comes back with no value.
+                    // throws MissingManifestResourceException.
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("TorbeFen.Chart.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
