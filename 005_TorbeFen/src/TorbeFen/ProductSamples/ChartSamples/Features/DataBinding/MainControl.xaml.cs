@@ -74,7 +74,7 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
             // width of 2. The list order must match the switch cases below.
             this.chartTypeComboBox.SelectedIndex = 22;
 
-            this.timer.Tick += new EventHandler(this.timerTick);
+            this.timer.Tick += new EventHandler(this.OnTimerTick);
             // This TimeSpan constructor counts ticks of 100 ns, so 1,000,000 ticks is 0.1 s. That
             // gives about ten new live points per second.
             this.timer.Interval = new TimeSpan(1000000);
@@ -115,14 +115,14 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
         /// <summary>
         /// Adds one random point per tick to the live series, at X equal to the tick count.
         /// </summary>
-        private void timerTick(object sender, EventArgs e)
+        private void OnTimerTick(object sender, EventArgs e)
         {
             DataPoint dp = new DataPoint();
             CustomPointData cpd = new CustomPointData();
 
             // Random.Next excludes its upper bound, so the values run from 0 to 49.
-            dp.Value = (double)rnd.Next(0, 50);
-            cpd.ValueX = (double)this.timerTickCount;
+            dp.Value = rnd.Next(0, 50);
+            cpd.ValueX = this.timerTickCount;
 
             dp.CustomPointData = cpd;
 
@@ -323,21 +323,21 @@ using ValmeMex.Windows.Controls.Graph.Enumerations;
         protected override void OnInitialized(EventArgs e)
         {
             // DataSet 데이타 바인딩
-            string dataSebirce = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-            dataSebirce = dataSebirce.Substring(8); // Remove 'file:///'.
-            dataSebirce = System.IO.Path.GetDirectoryName(dataSebirce);
-            DirectoryInfo dirInfo = new DirectoryInfo(dataSebirce);
+            string dataSourcePath = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
+            dataSourcePath = dataSourcePath.Substring(8); // Remove 'file:///'.
+            dataSourcePath = System.IO.Path.GetDirectoryName(dataSourcePath);
+            DirectoryInfo dirInfo = new DirectoryInfo(dataSourcePath);
 
             // The database is looked up relative to the folder of the running assembly, at
             // ..\Resources\DataSources\Sales.mdb. If the file is moved, Fill fails here.
-            dataSebirce = System.IO.Path.Combine(dirInfo.FullName, @"..\Resources\DataSources\Sales.mdb");
-            string strConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dataSebirce;
+            dataSourcePath = System.IO.Path.Combine(dirInfo.FullName, @"..\Resources\DataSources\Sales.mdb");
+            string strConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dataSourcePath;
             System.Data.OleDb.OleDbConnection conn = new OleDbConnection(strConnection);
-            System.Data.OleDb.OleDbDataAdapter myCommand = new OleDbDataAdapter("SELECT * FROM TotalUnitSalebyMonth;", conn);
+            System.Data.OleDb.OleDbDataAdapter adapter = new OleDbDataAdapter("SELECT * FROM TotalUnitSalebyMonth;", conn);
             this._dataSet = new DataSet();
             // The adapter opens and closes the connection itself when the connection is not
             // already open. Fill loads the rows into a table named "TotalUnitSalebyMonth".
-            myCommand.Fill(this._dataSet, "TotalUnitSalebyMonth");
+            adapter.Fill(this._dataSet, "TotalUnitSalebyMonth");
             this.DataSetBinding.Series[0].DataSource = this._dataSet;
             // The pairs map chart properties to column names in the query result. ZValue drives
             // both ValueZ and Radius, so bubble size follows the same column.
